@@ -1,0 +1,11 @@
+#region
+
+#endregion
+
+namespace Dranera.PocketTroopers.Common.Configuration
+{
+    public class BattleConsumableAdRewardConfig : AdRewardConfig
+    {
+        public int BattleLimit { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Dranera.PocketTroopers.Common.Configuration
+{
+    public class TypeDependentGenerationCost
+    {
+        public Money Cost { get; set; }
+
+        public RookiesGenerationType GenerationType { get; set; }
+    }
+}

@@ -1,0 +1,13 @@
+#region
+
+using System;
+
+#endregion
+
+namespace Dranera.PocketTroopers.Common.Configuration
+{
+    public class VipSubscriptionAdRewardConfig : AdRewardConfig
+    {
+        public TimeSpan ProlongInterval { get; set; }
+    }
+}

@@ -1,0 +1,23 @@
+namespace Dranera.PocketTroopers.Common
+{
+    /// <summary>
+    /// The parameterless private constructor lets serializers build the object before setting
+    /// private properties.
+    /// </summary>
+    public class Rookie
+    {
+        public Rookie(int index, SoldierProfile initialProfile)
+        {
+            Index = index;
+            InitialProfile = initialProfile;
+        }
+
+        private Rookie()
+        {
+        }
+
+        public int Index { get; private set; }
+
+        public SoldierProfile InitialProfile { get; private set; }
+    }
+}

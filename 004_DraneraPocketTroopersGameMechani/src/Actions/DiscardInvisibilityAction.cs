@@ -1,0 +1,40 @@
+using Dranera.PocketTroopers.Common.Simulation;
+using Dranera.PocketTroopers.GameMechanics.Configuration.ActionConfigs;
+
+namespace Dranera.PocketTroopers.GameMechanics.Actions
+{
+    public class DiscardInvisibilityAction : SoldierAction
+    {
+        public DiscardInvisibilityAction(Soldier soldier, ActionConfig config) : base(soldier, config)
+        {
+        }
+
+        public override ActionLog Execute()
+        {
+            // Removed before the check, so the action is used up even when the soldier is no
+            // longer invisible.
+            Soldier.RemoveAction(this);
+
+            if (Soldier.IsInvisible)
+            {
+                var log = base.Execute();
+                Soldier.IsInvisible = false;
+
+                return log;
+            }
+
+            // A null log, not an empty one, marks a run that had no invisibility to end.
+            return null;
+        }
+
+        public override AvailabilityResult IsAvailable()
+        {
+            if (Soldier.IsDead)
+            {
+                return AvailabilityResult.Error("Can't execute discard invisibility action. Soldier is dead.");
+            }
+
+            return AvailabilityResult.Ok;
+        }
+    }
+}

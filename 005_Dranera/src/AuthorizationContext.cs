@@ -1,0 +1,18 @@
+using Dranera.PocketTroopers.Communication;
+
+/// <summary>
+/// Holds one process-wide token. Operations copy it into their header only when they are
+/// constructed.
+/// </summary>
+public class AuthorizationContext {
+    public static string AuthToken { get; private set; }
+
+    public static void SetToken(string token) {
+        AssertUtils.NotEmpty(token, nameof(token));
+        AuthToken = token;
+    }
+
+    public static void ResetToken() {
+        AuthToken = null;
+    }
+}

@@ -1,0 +1,34 @@
+using Dranera.PocketTroopers.Common;
+using Dranera.PocketTroopers.Communication;
+using Dranera.PocketTroopers.Communication.DataTransferObjects;
+using Dranera.Unity.Common.Networking.Rest;
+
+/// <summary>
+/// PUT that buys a product and returns its id with the new balance and skill points.
+/// </summary>
+public sealed class BuyProductOperation : AuthorizedOperation<ProductOperationEventArgs>
+{
+  public BuyProductOperation(IRestClient webClient, IPocketTroopsOperationsFailureHandler operationsFailureHandler, string url)
+    : base(webClient, operationsFailureHandler, url)
+  {
+    RestRequestType = RequestType.Put;
+  }
+
+  protected override System.Type GetResponseOkObjectType()
+  {
+    // GetSucceededArgs casts to this same type, so both must change together.
+    return typeof(ResponseOk<BuyProductResponseDTO>);
+  }
+
+  protected override ProductOperationEventArgs GetSucceededArgs(ResponseOk responseOk)
+  {
+    var buyProductResponseDTO = ((ResponseOk<BuyProductResponseDTO>)responseOk).Content;
+
+    Logger.Log(string.Format("Process BUY PRODUCT operation response. Balance: {0}, Skill Points: {1}", buyProductResponseDTO.Balance, buyProductResponseDTO.SkillPoints),
+      LogTag.NETWORKING);
+
+    var balance = buyProductResponseDTO.Balance;
+    var currentSkillPoints = buyProductResponseDTO.SkillPoints;
+    return new ProductOperationEventArgs(buyProductResponseDTO.ProductId, balance, currentSkillPoints);
+  }
+}

@@ -1,0 +1,14 @@
+using System;
+using System.Collections.Generic;
+
+public interface IFriendsStatsStorage
+{
+    event Action FriendsStatsRefreshed;
+
+    void RefreshFriendsStats();
+
+    /// <summary>
+    /// Read after FriendsStatsRefreshed to get the refreshed list.
+    /// </summary>
+    List<PlayerStats> GetFriendsStats();
+}

@@ -1,0 +1,7 @@
+namespace LegacySystem
+{
+	/// <summary>
+	/// Thread entry taking one argument.
+	/// </summary>
+	public delegate void ParameterizedThreadStart(object target);
+}

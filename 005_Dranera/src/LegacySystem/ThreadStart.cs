@@ -1,0 +1,7 @@
+namespace LegacySystem
+{
+	/// <summary>
+	/// Thread entry without arguments.
+	/// </summary>
+	public delegate void ThreadStart();
+}

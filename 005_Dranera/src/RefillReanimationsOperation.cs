@@ -1,0 +1,21 @@
+using System;
+using Dranera.PocketTroopers.Communication;
+using Dranera.Unity.Common.Networking.Operations;
+using Dranera.Unity.Common.Networking.Rest;
+
+/// <summary>
+/// Sends the reanimations refill with a PUT. No response content is read, so success always yields
+/// EventArgs.Empty.
+/// </summary>
+public sealed class RefillReanimationsOperation : AuthorizedOperation<EventArgs> {
+    public RefillReanimationsOperation(IRestClient webClient, IPocketTroopsOperationsFailureHandler operationsFailureHandler, IOffersSynchronizationHandler offersSynchronizationHandler, string url)
+        : base(webClient, operationsFailureHandler, offersSynchronizationHandler, url) {
+        RestRequestType = RequestType.PUT;
+    }
+
+    protected override EventArgs GetSucceededArgs(ResponseOk responseOk) {
+        Logger.Log($"Process REFILL PLAYER'S REANIMATIONS operation.", "NETWORKING");
+
+        return EventArgs.Empty;
+    }
+}

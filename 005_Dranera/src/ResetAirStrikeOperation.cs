@@ -1,0 +1,21 @@
+using System;
+using Dranera.PocketTroopers.Communication;
+using Dranera.Unity.Common.Networking.Operations;
+using Dranera.Unity.Common.Networking.Rest;
+
+/// <summary>
+/// Resets the air strike with a PUT. No response content is read, so success always yields
+/// EventArgs.Empty.
+/// </summary>
+public class ResetAirStrikeOperation : AuthorizedOperation<EventArgs> {
+    public ResetAirStrikeOperation(IRestClient webClient, IPocketTroopsOperationsFailureHandler operationsFailureHandler, IOffersSynchronizationHandler offersSynchronizationHandler, string url)
+        : base(webClient, operationsFailureHandler, offersSynchronizationHandler, url) {
+        RestRequestType = RequestType.PUT;
+    }
+
+    protected override EventArgs GetSucceededArgs(ResponseOk responseOk) {
+        Logger.Log($"Process Reset air strike operation response.", "NETWORKING");
+
+        return EventArgs.Empty;
+    }
+}

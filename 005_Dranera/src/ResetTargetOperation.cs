@@ -1,0 +1,21 @@
+using Dranera.PocketTroopers.Communication;
+using Dranera.Unity.Common.Networking.Rest;
+using System;
+
+/// <summary>
+/// Posts a target reset; the reply content is ignored and success yields EventArgs.Empty.
+/// </summary>
+public sealed class ResetTargetOperation : AuthorizedOperation<EventArgs>
+{
+    public ResetTargetOperation(IRestClient webClient, IPocketTroopsOperationsFailureHandler operationsFailureHandler, string url) : base(webClient, operationsFailureHandler, url)
+    {
+        RestRequestType = RequestType.Post;
+    }
+
+    protected override EventArgs GetSucceededArgs(ResponseOk responseOk)
+    {
+        Logger.Log(string.Format("Process Reset target operation response."), ModuleName.NETWORKING);
+
+        return EventArgs.Empty;
+    }
+}

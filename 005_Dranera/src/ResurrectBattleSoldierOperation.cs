@@ -1,0 +1,22 @@
+using Dranera.PocketTroopers.Communication;
+using Dranera.Unity.Common.Networking.Rest;
+using System;
+
+/// <summary>
+/// Posts a resurrection request for a battle soldier; the reply content is ignored, so callers
+/// learn only success or failure.
+/// </summary>
+public sealed class ResurrectBattleSoldierOperation : AuthorizedOperation<EventArgs>
+{
+    public ResurrectBattleSoldierOperation(IRestClient webClient, IPocketTroopsOperationsFailureHandler operationsFailureHandler, string url) : base(webClient, operationsFailureHandler, url)
+    {
+        RestRequestType = RequestType.Post;
+    }
+
+    protected override EventArgs GetSucceededArgs(ResponseOk responseOk)
+    {
+        Logger.Log(string.Format("Process Resurrect Battle Soldier operation response."), ModuleName.NETWORKING);
+
+        return EventArgs.Empty;
+    }
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Switcher class for soldier slots.
+/// </summary>
+public class SoldierSwitcher : GameObjectsSwitcher<SoldierSlot>
+{
+}

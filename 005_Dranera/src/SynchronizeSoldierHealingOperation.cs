@@ -1,0 +1,12 @@
+using Dranera.Unity.Common.Networking.Rest;
+
+public class SynchronizeSoldierHealingOperation : SoldierOperation
+{
+	/// <summary>
+	/// Posts the soldier's healing state to the given url to sync it.
+	/// </summary>
+	public SynchronizeSoldierHealingOperation(IRestClient webClient, IPocketTroopsOperationsFailureHandler operationsFailureHandler, string url) : base(webClient, operationsFailureHandler, url)
+	{
+		base.RestRequestType = RequestType.Post;
+	}
+}

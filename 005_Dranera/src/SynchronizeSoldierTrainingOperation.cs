@@ -1,0 +1,12 @@
+using Dranera.Unity.Common.Networking.Rest;
+
+public class SynchronizeSoldierTrainingOperation : SoldierOperation
+{
+	/// <summary>
+	/// Posts the soldier's training state to the given url to sync it.
+	/// </summary>
+	public SynchronizeSoldierTrainingOperation(IRestClient webClient, IPocketTroopsOperationsFailureHandler operationsFailureHandler, string url) : base(webClient, operationsFailureHandler, url)
+	{
+		base.RestRequestType = RequestType.Post;
+	}
+}

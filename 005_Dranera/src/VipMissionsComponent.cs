@@ -1,0 +1,38 @@
+using System.Collections.Generic;
+using Dranera.PocketTroopers.Common.Simulation;
+using Dranera.Unity.Common.Core;
+using Dranera.Unity.Common.Networking.Rest;
+
+/// <summary>
+/// Builds server operations for premium daily missions; the caller sends them.
+/// </summary>
+public sealed class VipMissionsComponent : MissionComponent, IMissionComponent, IVipMissionsComponent
+{
+  public VipMissionsComponent(IRestClient webClient, IPocketTroopsOperationsFailureHandler operationsFailureHandler)
+    : base(webClient, operationsFailureHandler)
+  {
+  }
+
+  public override IAsyncOperation<BattleLogReceivedEventArgs> ContinueMission(IEnumerable<KeyValuePair<SoldierIdentity, SoldierIdentity>> defaultTargets)
+  {
+    Logger.Log(string.Format("Create continue VIP daily mission."), LogTag.NETWORKING);
+
+    // Continues the premium mission in progress on the server, with default targets per soldier.
+    string url = Game.ServerUrl + "/api/battles/vip/continue";
+    var operation = new ContinueBattleOperation(WebClient, PocketTroopsOperationsFailureHandler, url, defaultTargets);
+    return operation;
+  }
+
+  /// <summary>
+  /// The mission id is inserted into the path as given; the returned operation is not yet sent.
+  /// </summary>
+  public InitiateVipMissionOperation InitiateMission(string missionId)
+  {
+    Logger.Log(string.Format("Create initiate VIP daily mission."), LogTag.NETWORKING);
+
+    string url = Game.ServerUrl + "/api/battles/vip/initiate/{0}";
+    string parametrizedUrl = string.Format(url, missionId);
+    var operation = new InitiateVipMissionOperation(WebClient, PocketTroopsOperationsFailureHandler, parametrizedUrl);
+    return operation;
+  }
+}
