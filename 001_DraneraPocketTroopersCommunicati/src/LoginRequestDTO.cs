@@ -6,6 +6,7 @@ namespace Dranera.PocketTroopers.Communication.DataTransferObjects
     /// </summary>
     public class LoginRequestDTO : SignableDTO
     {
+        public AccountType AccountType { get; set; }
         public string DeviceId { get; set; }
         public string ClientConfigVersion { get; set; }
         public int CampaignMissionsVersion { get; set; }

@@ -9,5 +9,6 @@ namespace Dranera.PocketTroopers.Common
         Defense = 3,
         Accuracy = 4,
         HealthPoints = 5,
+        Speed = 6,
     }
 }

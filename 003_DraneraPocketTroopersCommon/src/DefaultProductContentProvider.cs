@@ -17,7 +17,7 @@ namespace Dranera.PocketTroopers.Common
             this.dayIncomeCash = dayIncomeCash;
         }
 
-        public object GetContent(Product product)
+        public object GetContent(ResourceProduct product)
         {
             AssertUtils.NotNull(product, "product");
 

@@ -5,6 +5,6 @@ namespace Dranera.PocketTroopers.Common
     /// </summary>
     public interface IProductContentProvider
     {
-        object GetContent(Product product);
+        object GetContent(ResourceProduct product);
     }
 }

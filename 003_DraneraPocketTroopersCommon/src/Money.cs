@@ -28,9 +28,9 @@ namespace Dranera.PocketTroopers.Common
             }
         }
 
-        public int Real { get; private set; }
+        public int Real { get; set; }
 
-        public int Virtual { get; private set; }
+        public int Virtual { get; set; }
 
         public static bool operator ==(Money m1, Money m2)
         {

@@ -22,6 +22,10 @@ namespace Dranera.PocketTroopers.Common
 
         public Money Price { get; set; }
 
+        public ProductType Type { get; set; }
+
+        public object Data { get; set; }
+
         /// <summary>
         /// Content is resolved by the given provider; a null provider fails the assertion.
         /// </summary>

@@ -6,6 +6,7 @@ namespace Dranera.PocketTroopers.Common
     /// </summary>
     public enum SoldierClass
     {
+        Player = 0,
         Doctor = 1,
         Rocketeer = 2,
         Commando = 3,
@@ -17,8 +18,21 @@ namespace Dranera.PocketTroopers.Common
         /// ScoutGirl shares the daily mob class with Scout even though its number sits outside the
         /// player class range.
         /// </summary>
+        AssaultSoldier = 8,
+        Cultist = 9,
+        Destructor = 10,
+        Detective = 11,
+        Machinegunner = 12,
+        Mage = 13,
+        Priest = 14,
+        Robot = 15,
+        StuntmanBrad = 16,
+        Universal = 17,
+        Vines = 18,
+        GirlPlayer = 50,
         ScoutGirl = 57, // The same daily mob class as Scout,
         //From Enemy SoldierClasses 
+        EnemiesRangeStart = 100,
         EnemyTrooper = 101,
         EnemyCommando = 102,
         EnemyManiac = 103,
@@ -37,6 +51,7 @@ namespace Dranera.PocketTroopers.Common
         /// </summary>
         EnemyDailyMob = 111, // Scout, the same daily mob class as ScoutGirl
         //Bosses
+        BossesRangeStart = 200,
         BossMain = 201,
         BossTinhead = 202,
         BossTinheadJungle = 203,
@@ -49,6 +64,7 @@ namespace Dranera.PocketTroopers.Common
         BossDailyPeppa = 209,
 
         //Shop soldiers
+        LegendaryRangeStart = 300,
         CheGuevara = 301,
         Stallone = 302,
         Chan = 303,
@@ -65,6 +81,7 @@ namespace Dranera.PocketTroopers.Common
         UncleSam = 314,
 
         //Special
+        LastLegendaryGody = 350,
         Sonya = 351,
         Bride = 352
     }

@@ -15,6 +15,9 @@ namespace Dranera.PocketTroopers.Common
         Light = 2,
         Medium = 3,
         Serious = 4,
-        Critical = 5
+        Critical = 5,
+        MinorWound = 6,
+        Wound3 = 7,
+        Wound4 = 8,
     }
 }

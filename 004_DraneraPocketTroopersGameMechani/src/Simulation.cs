@@ -87,7 +87,7 @@ namespace Dranera.PocketTroopers.GameMechanics {
 
         private void StartRound() {
             // Id -1 is used as a marker for the round-begins entry rather than an actual soldier.
-            this.simulationInfo.AddActionLog(new ActionLog(new SoldierIdentity(-1, Camp.Player), ActionName.RoundBegins, null));
+            this.simulationInfo.AddActionLog(new ActionLog(new SoldierIdentity(-1, Camp.Attacker), ActionName.StartRound, null));
             this.orderedSoldiers = this.arena.OrderSoldiersByUpdatedInitiative();
             foreach (var soldier in this.orderedSoldiers) {
                 this.ExecutePassiveActions(soldier, ActionPhase.StartRound);
@@ -128,7 +128,7 @@ namespace Dranera.PocketTroopers.GameMechanics {
                 if (winner == null) {
                     squadInfo.BattleResult = BattleResult.Draw;
                 } else {
-                    squadInfo.BattleResult = squadInfo.Camp == winner.GetValueOrDefault() && winner != null ? BattleResult.Victory : BattleResult.Loss;
+                    squadInfo.BattleResult = squadInfo.Camp == winner.GetValueOrDefault() && winner != null ? BattleResult.Win : BattleResult.Lost;
                 }
 
                 var army = this.arena.GetArmy(squadInfo.Camp);
@@ -202,7 +202,7 @@ namespace Dranera.PocketTroopers.GameMechanics {
         }
 
         private static bool NeedUpdateBattleStats(SoldierInfo soldierInfo) {
-            return soldierInfo.Identity.Camp == Camp.Player && !soldierInfo.IsVkFriendSoldier;
+            return soldierInfo.Identity.Camp == Camp.Attacker && !soldierInfo.IsFriendSoldier;
         }
 
         private Soldier CreateSoldier(SoldierInfo soldierInfo) {
@@ -220,7 +220,7 @@ namespace Dranera.PocketTroopers.GameMechanics {
             this.InitDefaultSolderActions(soldier);
             // Skills marked lost earlier are not applied.
             this.ApplySoldierSkills(soldier, soldierInfo.Skills.Where(item => !item.IsLost));
-            if (soldierInfo.StartWeapon != Common.Simulation.Weapon.Invalid) {
+            if (soldierInfo.StartWeapon != WeaponName.None) {
                 soldier.RevealWeapon(soldierInfo.StartWeapon);
             }
 
@@ -270,7 +270,7 @@ namespace Dranera.PocketTroopers.GameMechanics {
         private void InitDefaultSolderActions(Soldier soldier) {
             SoldierAction action = new MoveAction(soldier, (MoveActionConfig)this.configProvider.GetActionConfiguration(new ActionConfigKey(ActionName.Move, 1)));
             soldier.AddAction(action);
-            action = new BareHandAttackAction(soldier, (AttackActionConfig)this.configProvider.GetActionConfiguration(new ActionConfigKey(ActionName.BareHandAttack, 1)), this.configProvider.GetSimulationFactorsConfig());
+            action = new BareHandAttackAction(soldier, (AttackActionConfig)this.configProvider.GetActionConfiguration(new ActionConfigKey(ActionName.BareHandsAttack, 1)), this.configProvider.GetSimulationFactorsConfig());
             soldier.AddAction(action);
             action = new WeaponReloadAction(soldier, (WeaponReloadActionConfig)this.configProvider.GetActionConfiguration(new ActionConfigKey(ActionName.WeaponReload, 1)));
             soldier.AddAction(action);

@@ -222,7 +222,7 @@ namespace Dranera.PocketTroopers.GameMechanics
                 case BaseParameter.Defense:
                     parameters.Defense += addValue;
                     break;
-                case BaseParameter.MaxHealth:
+                case BaseParameter.HealthPoints:
                     parameters.MaxHealth += addValue;
                     // Raising MaxHealth heals by the same amount, keeping the current missing
                     // health the same. A negative addValue also lowers Health through AddHealth.

@@ -6,7 +6,7 @@ namespace Dranera.PocketTroopers.Common.Configuration
 {
     public class SkillConfig : ICloneable
     {
-        public SkillConfig() : this(new List<SkillLevelConfig>(), new List<SkillImprovementConfig>())
+        public SkillConfig() : this(new List<SkillLevelPresentationConfig>(), new List<SkillImprovementConfig>())
         {
         }
 
@@ -14,7 +14,7 @@ namespace Dranera.PocketTroopers.Common.Configuration
         /// The given lists are stored as they are, not copied, so later changes by the caller show
         /// through here.
         /// </summary>
-        public SkillConfig(IList<SkillLevelConfig> levelsConfig, IList<SkillImprovementConfig> improvementsConfig)
+        public SkillConfig(IList<SkillLevelPresentationConfig> levelsConfig, IList<SkillImprovementConfig> improvementsConfig)
         {
             LevelsConfig = levelsConfig;
             ImprovementsConfig = improvementsConfig;
@@ -36,7 +36,7 @@ namespace Dranera.PocketTroopers.Common.Configuration
         public bool HasAmmo { get; set; }
         public bool HasAccuracy { get; set; }
 
-        public IList<SkillLevelConfig> LevelsConfig { get; private set; }
+        public IList<SkillLevelPresentationConfig> LevelsConfig { get; private set; }
         public IList<SkillImprovementConfig> ImprovementsConfig { get; private set; }
 
         /// <summary>
@@ -47,7 +47,7 @@ namespace Dranera.PocketTroopers.Common.Configuration
         {
             if (HasDamage)
             {
-                var skillLevelConfig = GetSkillLevelConfig(skillLevel);
+                var skillLevelConfig = GetSkillLevelPresentationConfig(skillLevel);
                 if (skillLevelConfig != null && skillLevelConfig.WeaponStats != null)
                 {
                     return skillLevelConfig.WeaponStats.Damage;
@@ -60,7 +60,7 @@ namespace Dranera.PocketTroopers.Common.Configuration
         {
             if (HasRange)
             {
-                var skillLevelConfig = GetSkillLevelConfig(skillLevel);
+                var skillLevelConfig = GetSkillLevelPresentationConfig(skillLevel);
                 if (skillLevelConfig != null && skillLevelConfig.WeaponStats != null)
                 {
                     return skillLevelConfig.WeaponStats.Range;
@@ -73,7 +73,7 @@ namespace Dranera.PocketTroopers.Common.Configuration
         {
             if (HasAmmo)
             {
-                var skillLevelConfig = GetSkillLevelConfig(skillLevel);
+                var skillLevelConfig = GetSkillLevelPresentationConfig(skillLevel);
                 if (skillLevelConfig != null && skillLevelConfig.WeaponStats != null)
                 {
                     return skillLevelConfig.WeaponStats.Ammo;
@@ -86,7 +86,7 @@ namespace Dranera.PocketTroopers.Common.Configuration
         {
             if (HasAccuracy)
             {
-                var skillLevelConfig = GetSkillLevelConfig(skillLevel);
+                var skillLevelConfig = GetSkillLevelPresentationConfig(skillLevel);
                 if (skillLevelConfig != null && skillLevelConfig.WeaponStats != null)
                 {
                     return skillLevelConfig.WeaponStats.Accuracy;
@@ -100,14 +100,14 @@ namespace Dranera.PocketTroopers.Common.Configuration
             var skillConfig = (SkillConfig)MemberwiseClone();
 
             // Fresh lists keep the clone from sharing list instances with this object.
-            skillConfig.LevelsConfig = new List<SkillLevelConfig>();
+            skillConfig.LevelsConfig = new List<SkillLevelPresentationConfig>();
             skillConfig.ImprovementsConfig = new List<SkillImprovementConfig>();
 
             // Each level entry is cloned, so editing a level on the copy leaves the source's
             // entries unchanged.
             foreach (var item in this.LevelsConfig)
             {
-                skillConfig.LevelsConfig.Add((SkillLevelConfig)item.Clone());
+                skillConfig.LevelsConfig.Add((SkillLevelPresentationConfig)item.Clone());
             }
             return skillConfig;
         }
@@ -115,7 +115,7 @@ namespace Dranera.PocketTroopers.Common.Configuration
         /// <summary>
         /// Returns the first entry with that exact level, or null if there is none.
         /// </summary>
-        private SkillLevelConfig GetSkillLevelConfig(int skillLevel)
+        private SkillLevelPresentationConfig GetSkillLevelPresentationConfig(int skillLevel)
         {
             var currentLevelConfig = LevelsConfig.FirstOrDefault(item => item.Level == skillLevel);
             return currentLevelConfig;

@@ -82,6 +82,24 @@ namespace Dranera.PocketTroopers.Common.Simulation
         Motorcycle = 57,
         DiscardSleep = 58,
 
+        AdditionalAmmo = 59,
+        Approach = 60,
+        Bag = 61,
+        Chain = 62,
+        DeafenEffect = 63,
+        DiscardHollywoodBullets = 64,
+        Evasion = 65,
+        ImprovingCritChance = 66,
+        ImprovingCritDuration = 67,
+        Overwatch = 68,
+        ParameterRedistribution = 69,
+        Pass = 70,
+        RecklessAim = 71,
+        Reposition = 72,
+        SecondAttackAppearanceInSteps = 73,
+        SecondaryAttack = 74,
+        Sprint = 75,
+        Stiffness = 76,
         /// <summary>
         /// The server produces these two actions, which sit at 100 and above, apart from soldier
         /// actions.

@@ -25,6 +25,10 @@ namespace Dranera.PocketTroopers.Common.Simulation
 		ArmorPiercing = 13,
 		AttackerIsSadist = 14,
 		AttackerHasAfghanSyndrome = 15,
-		Invisible = 16
+		Invisible = 16,
+		AccuracyParameter = 17,
+		AttackParameter = 18,
+		DefenseParameter = 19,
+		Stiffness = 20,
 	}
 }

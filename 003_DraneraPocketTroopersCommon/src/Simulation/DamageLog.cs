@@ -24,6 +24,8 @@ namespace Dranera.PocketTroopers.Common.Simulation
 
         public int HitsCount { get; set; }
 
+        public bool IsRicochet { get; set; }
+
         /// <summary>
         /// The private setter casts to IList, so any value given must be a list.
         /// </summary>

@@ -48,6 +48,10 @@ namespace Dranera.PocketTroopers.Common.Simulation
 
         public int ShotIndex { get; set; }
 
+        public DamageItemEffect Effect { get; set; }
+
+        public bool IsDisarm { get; set; }
+
         public Position ThrowToPosition { get; set; }
 
         public void AddDamageItemEffect(DamageEffectLog effect)

@@ -26,6 +26,11 @@ namespace Dranera.PocketTroopers.Common.Simulation
         DiscardInvisibility = 16,
         Grenade = 17,
         AttackerHealItem = 18,
-        AttackerDamageItem = 19
+        AttackerDamageItem = 19,
+        TargetSrcPos = 20,
+        IncreaseAmountParameter = 21,
+        IncreaseValue = 22,
+        DecreaseAmountParameter = 23,
+        DecreaseValue = 24,
     }
 }

@@ -10,6 +10,7 @@ namespace Dranera.PocketTroopers.Common.Simulation
         ChangeParameter = 3,
         Deafen = 4,
         Stiffness = 5,
-        FatalShot = 6
+        FatalShot = 6,
+        Poison = 7,
     }
 }

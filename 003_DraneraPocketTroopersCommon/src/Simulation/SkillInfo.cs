@@ -13,6 +13,8 @@ namespace Dranera.PocketTroopers.Common.Simulation
 
         public int SlotIndex { get; set; }
 
+        public bool IsLost { get; set; }
+
         public override string ToString()
         {
             return string.Format("Name={0}, Level={1}, Value={2}, Slot Index={3}", Name, Level, Value, SlotIndex);

@@ -64,9 +64,9 @@ namespace Dranera.PocketTroopers.Common.Simulation
         private IList<Position> GetPositions(Camp camp)
         {
             var positions = new List<Position>();
-            // Start row is the centre, rounded up on odd depth. Example: depth 5 gives rows 3, 2,
-            // 4, 1, 5; depth 4 gives rows 2, 1, 3, 0.
-            var y = arenaDepth / 2 + (arenaDepth % 2 == 0 ? 0 : 1);
+            // Start row is the centre, rounded down on odd depth. Example: depth 5 gives rows 2, 1,
+            // 3, 0, 4; depth 4 gives rows 2, 1, 3, 0.
+            var y = arenaDepth / 2;
             var sign = -1;
             // Defenders start one column before the last so that the random offset of 0 or 1 stays
             // inside the arena.

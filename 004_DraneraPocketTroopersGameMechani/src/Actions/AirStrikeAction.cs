@@ -87,8 +87,8 @@ namespace Dranera.PocketTroopers.GameMechanics.Actions
 			actionLog.Parameters.SetParameter(LogKey.TargetSrcPos, Soldier.Position);
 
 			Soldier target = GetTargetSoldier();
-			actionLog.Parameters.SetParameter(LogKey.TargetId, target.Id);
-			actionLog.Parameters.SetParameter(LogKey.TargetDstPos, target.Position);
+			actionLog.Parameters.SetParameter(LogKey.Target, target.Id);
+			actionLog.Parameters.SetParameter(LogKey.TargetPosition, target.Position);
 			return actionLog;
 		}
 

@@ -93,7 +93,7 @@ namespace Dranera.PocketTroopers.GameMechanics.Actions
 			// the hit result.
 			var targets = GetAllTargets();
 
-			var damageLog = new DamageLog {Miss = !isTargetHit};
+			var damageLog = new DamageLog(Burst) {HitsCount = hitsCount};
 			log.Parameters.SetParameter(LogKey.Damage, damageLog);
 
 			// Every target in the area takes the same number of hits, rolled once against the main
@@ -128,8 +128,8 @@ namespace Dranera.PocketTroopers.GameMechanics.Actions
 		{
 			ActionLog actionLog = base.CreateActionLog();
 			actionLog.Parameters.SetParameter(LogKey.TargetSrcPos, Soldier.Position);
-			actionLog.Parameters.SetParameter(LogKey.TargetId, Soldier.Target.Id);
-			actionLog.Parameters.SetParameter(LogKey.TargetDstPos, Soldier.Target.Position);
+			actionLog.Parameters.SetParameter(LogKey.Target, Soldier.Target.Id);
+			actionLog.Parameters.SetParameter(LogKey.TargetPosition, Soldier.Target.Position);
 			return actionLog;
 		}
 

@@ -31,7 +31,7 @@ namespace Dranera.PocketTroopers.GameMechanics.Actions
 			// and then removes the action.
 			++currentDuration;
 			// Damage is attributed to the attacker, so the attacker's damage rules are applied.
-			attacker.CauseDamage(Soldier, damage, isCriticalDamage: false);
+			attacker.CauseDamage(Soldier, damage, isCrit: false);
 			// Soldier.IsDead is read after the damage, so the log records whether this hit was
 			// fatal.
 			var damageItem = new DamageLogItem(Soldier.Id, damage, Soldier.IsDead)
@@ -39,14 +39,14 @@ namespace Dranera.PocketTroopers.GameMechanics.Actions
 				Effect = DamageItemEffect.Burning
 			};
 
-			log.Parameters.SetParameter(LogKey.DamageTaken, damageItem);
+			log.Parameters.SetParameter(LogKey.DamageItem, damageItem);
 
 			if (currentDuration == duration)
 			{
 				// Removed and replaced together, so a burning soldier never keeps both actions at
 				// once.
 				Soldier.RemoveAction(this);
-				var config = new ActionConfig(ActionName.DiscardBurningState, ActionPhase.StartRound);
+				var config = new ActionConfig(ActionName.DiscardBurning, ActionPhase.StartRound);
 				var discardBurningAction = new DiscardBurningAction(Soldier, config);
 				Soldier.AddAction(discardBurningAction);
 			}

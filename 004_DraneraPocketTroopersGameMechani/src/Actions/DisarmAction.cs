@@ -49,7 +49,7 @@ namespace Dranera.PocketTroopers.GameMechanics.Actions
             if (!victim.IsDead && victim.CurrentWeapon != null && RandomService.CheckChanceInPercents(config.Chance))
             {
                 victim.DropWeapon();
-                DamageLogItem damage = e.DamageLog.GetItem(e.Victim.Id);
+                DamageLogItem damage = e.DamageLog.GetItem(e.Victim.Id, 0);
                 damage.IsDisarm = true;
             }
         }

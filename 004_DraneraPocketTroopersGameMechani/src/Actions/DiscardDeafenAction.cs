@@ -22,7 +22,7 @@ namespace Dranera.PocketTroopers.GameMechanics.Actions
             currentDuration++;
             if (currentDuration != duration)
             {
-                return null;
+                return ActionLog.Empty;
             }
 			ActionLog log = base.Execute();
 

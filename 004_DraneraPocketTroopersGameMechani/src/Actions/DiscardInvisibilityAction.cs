@@ -23,8 +23,8 @@ namespace Dranera.PocketTroopers.GameMechanics.Actions
                 return log;
             }
 
-            // A null log, not an empty one, marks a run that had no invisibility to end.
-            return null;
+            // The empty log marks a run that had no invisibility to end.
+            return ActionLog.Empty;
         }
 
         public override AvailabilityResult IsAvailable()

@@ -22,8 +22,8 @@ namespace Dranera.PocketTroopers.GameMechanics.Actions
             currentDuration++;
             if (currentDuration != duration)
             {
-                // Null means no log for the intermediate turns.
-                return null;
+                // The empty log means no log for the intermediate turns.
+                return ActionLog.Empty;
             }
 			ActionLog log = base.Execute();
 

@@ -21,7 +21,7 @@ namespace Dranera.PocketTroopers.GameMechanics.Actions
 		public override ActionLog Execute()
 		{
 			ActionLog log = base.Execute();
-			log.Parameters.SetParameter(LogKey.AmountChanged, changeValue);
+			log.Parameters.SetParameter(LogKey.Amount, changeValue);
 			return log;
 		}
 

@@ -25,10 +25,10 @@ namespace Dranera.PocketTroopers.GameMechanics.Actions
 		public override ActionLog Execute()
 		{
 			ActionLog log = base.Execute();
-			log.Parameters.SetParameter(LogKey.GrenadeType, grenadeName);
+			log.Parameters.SetParameter(LogKey.Grenade, grenadeName);
 			// Logs the weapon in hand, with BigFists when the soldier holds none.
 			WeaponName currentWeaponName = Soldier.CurrentWeapon != null ? Soldier.CurrentWeapon.Name : WeaponName.BigFists;
-			log.Parameters.SetParameter(LogKey.WeaponType, currentWeaponName);
+			log.Parameters.SetParameter(LogKey.Weapon, currentWeaponName);
 			return log;
 		}
 

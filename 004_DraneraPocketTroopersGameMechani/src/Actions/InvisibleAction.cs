@@ -78,7 +78,7 @@ namespace Dranera.PocketTroopers.GameMechanics.Actions
         {
             // Attacking breaks invisibility immediately, and the attack's log records it.
             Soldier.IsInvisible = false;
-            e.ActionLog.Parameters.SetParameter(LogKey.IsDiscardInvisibility, true);
+            e.ActionLog.Parameters.SetParameter(LogKey.DiscardInvisibility, true);
             UnsubscribeFromAttackActionStartedEvents();
             Soldier.RemoveAction(this);
         }

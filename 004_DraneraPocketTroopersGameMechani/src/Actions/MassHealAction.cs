@@ -38,7 +38,7 @@ namespace Dranera.PocketTroopers.GameMechanics.Actions
 				allHeals.Add(woundedAlly.Id);
 			}
 
-			log.Parameters.SetParameter(LogKey.MassHeal, healLog);
+			log.Parameters.SetParameter(LogKey.Heal, healLog);
 
 			// One use is counted per cast, however many allies were healed.
 			currentUsages++;

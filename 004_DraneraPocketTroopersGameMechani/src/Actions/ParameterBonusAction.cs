@@ -27,8 +27,8 @@ namespace Dranera.PocketTroopers.GameMechanics.Actions
 			this.Soldier.ChangeParameter(parameter, bonusAmount);
 			// The parameter and the amount are logged under separate keys, and readers of the log
 			// need both.
-			log.Parameters.SetParameter(LogKey.ParameterBonus, parameter);
-			log.Parameters.SetParameter(LogKey.BonusAmount, bonusAmount);
+			log.Parameters.SetParameter(LogKey.Parameter, parameter);
+			log.Parameters.SetParameter(LogKey.Amount, bonusAmount);
 
 
 			return log;

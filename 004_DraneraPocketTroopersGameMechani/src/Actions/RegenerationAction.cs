@@ -21,9 +21,8 @@ namespace Dranera.PocketTroopers.GameMechanics.Actions
 
 		public override ActionLog Execute()
 		{
-			// Returns null on turns when the soldier is not wounded, so callers must allow for a
-			// null log.
-			ActionLog log = null;
+			// Returns the empty log on turns when the soldier is not wounded.
+			ActionLog log = ActionLog.Empty;
 			if (Soldier.IsWounded)
 			{
 				log = base.Execute();
@@ -31,7 +30,7 @@ namespace Dranera.PocketTroopers.GameMechanics.Actions
 				int healthAdded = Soldier.AddHealth(regenerationAmount);
 
 				var healthItem = new HealLogItem(this.Soldier.Id, healthAdded);
-				log.Parameters.SetParameter(LogKey.HealthRegained, healthItem);
+				log.Parameters.SetParameter(LogKey.HealItem, healthItem);
 			}
 
 			// Turns pass even without healing, so the duration runs out whether or not health was

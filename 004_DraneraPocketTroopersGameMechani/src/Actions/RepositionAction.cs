@@ -28,7 +28,7 @@ namespace Dranera.PocketTroopers.GameMechanics.Actions
                 // 3 yields 1 to 3.
                 int distance = RandomService.Range(config.MinDistance, config.MaxDistance + 1);
                 Position newPosition = Soldier.Position;
-                if (Soldier.Army.Camp == Camp.A)
+                if (Soldier.Army.Camp == Camp.Attacker)
                 {
                     newPosition += new Position(distance, 0);
                 }
@@ -52,8 +52,8 @@ namespace Dranera.PocketTroopers.GameMechanics.Actions
                 log.Parameters.SetParameter(LogKey.Position, Soldier.Position);
                 return log;
             }
-            // A failed chance roll returns null and no log.
-            return null;
+            // A failed chance roll returns the empty log.
+            return ActionLog.Empty;
         }
 
         public override AvailabilityResult IsAvailable()

@@ -30,7 +30,7 @@ namespace Dranera.PocketTroopers.GameMechanics.Actions
 				Soldier.RemoveAction(this);
                 Soldier.IsResistant = false;
 			}
-			return null;
+			return ActionLog.Empty;
 		}
 
 		public override AvailabilityResult IsAvailable()

@@ -27,13 +27,13 @@ namespace Dranera.PocketTroopers.GameMechanics.Actions
             currentDuration++;
 			if (currentDuration != duration)
 			{
-                return null;
+                return ActionLog.Empty;
 			}
             ActionLog log = base.Execute();
             Soldier.ChangeParameter(parameter, addValue);
             Soldier.RemoveAction(this);
-            log.Parameters.SetParameter(LogKey.ParameterName, parameter);
-            log.Parameters.SetParameter(LogKey.AddValue, addValue);
+            log.Parameters.SetParameter(LogKey.Parameter, parameter);
+            log.Parameters.SetParameter(LogKey.Amount, addValue);
 
             return log;
         }

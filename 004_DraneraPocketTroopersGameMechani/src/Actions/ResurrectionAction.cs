@@ -38,7 +38,7 @@ namespace Dranera.PocketTroopers.GameMechanics.Actions
 			corpse.AddHealth(config.HealAmount);
 			var healLogItem = new HealLogItem(corpse.Id, config.HealAmount);
 			log.Parameters.SetParameter(LogKey.Position, Soldier.Position);
-			log.Parameters.SetParameter(LogKey.HealLogItem, healLogItem);
+			log.Parameters.SetParameter(LogKey.HealItem, healLogItem);
             // Counted only after a completed heal, so MaxUsages 2 allows exactly two
             // resurrections.
             currentUsages++;

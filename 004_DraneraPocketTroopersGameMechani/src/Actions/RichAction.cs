@@ -22,7 +22,7 @@ namespace Dranera.PocketTroopers.GameMechanics.Actions
 			// Adds to the army total each time it runs; nothing here stops it running more than
 			// once.
 			Soldier.Army.MoneyEarned += config.Bonus;
-			log.Parameters.SetParameter(LogKey.MoneyEarned, config.Bonus);
+			log.Parameters.SetParameter(LogKey.Money, config.Bonus);
 
 			return log;
 		}

@@ -53,7 +53,7 @@ namespace Dranera.PocketTroopers.GameMechanics.Actions
         {
             var firstTarget = e.Victim;
             var affectedSoldiers = new List<Soldier> { firstTarget };
-            DamageLogItem damage = e.DamageLog.GetItem(e.Victim.Id);
+            DamageLogItem damage = e.DamageLog.GetItem(e.Victim.Id, 0);
             // Keeps bouncing while each chance roll succeeds, so with Chance 50 two extra hits
             // occur with probability 25%.
             while (RandomService.CheckChanceInPercents(config.Chance))

@@ -22,7 +22,7 @@ namespace Dranera.PocketTroopers.GameMechanics.Actions
 			ActionLog log = base.Execute();
 		    IList<WeaponName> weaponNames = new List<WeaponName> {WeaponName.GrenadeLauncher, WeaponName.ShockingLauncher, WeaponName.NapalmLauncher};
             Soldier.IncreaseWeaponsClip(weaponNames, additionalRockets);
-		    log.Parameters.SetParameter(LogKey.AddValue, additionalRockets);
+		    log.Parameters.SetParameter(LogKey.Amount, additionalRockets);
 
 			return log;
 		}

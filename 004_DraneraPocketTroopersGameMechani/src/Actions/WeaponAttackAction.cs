@@ -126,7 +126,7 @@ namespace Dranera.PocketTroopers.GameMechanics.Actions
 
 			// Records which weapon was used, so log entries from different weapons can be told
 			// apart.
-			log.Parameters.SetParameter(LogKey.WeaponName, weapon);
+			log.Parameters.SetParameter(LogKey.Weapon, weapon);
 
 			return log;
 		}

@@ -17,7 +17,7 @@ namespace Dranera.PocketTroopers.GameMechanics.Actions
       // The name is read after the change, so the log records the new weapon, not the old one.
       Soldier.ChangeWeapon();
 
-      log.Parameters.SetParameter(LogKey.WeaponName, Soldier.CurrentWeapon.Name);
+      log.Parameters.SetParameter(LogKey.Weapon, Soldier.CurrentWeapon.Name);
 
       return log;
     }

@@ -16,7 +16,7 @@ namespace Dranera.PocketTroopers.GameMechanics.Actions
       // The name is read after the reveal, so the log records the weapon just drawn.
       Soldier.RevealWeapon();
 
-      log.Parameters.SetParameter(LogKey.WeaponName, Soldier.CurrentWeapon.Name);
+      log.Parameters.SetParameter(LogKey.Weapon, Soldier.CurrentWeapon.Name);
 
       return log;
     }

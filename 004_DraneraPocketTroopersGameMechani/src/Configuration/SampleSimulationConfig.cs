@@ -87,17 +87,17 @@ namespace Dranera.PocketTroopers.GameMechanics.Configuration
                             Health = 200,
                             MaxHealth = 200,
                             StartLevel = 1,
-                            FullName = new FullName { FirstName = "Attacker0" },
+                            FullName = new FullName("Attacker0"),
                             Speed = 10,
                             SkillPointsBonus = 6,
-                            Class = SoldierClass.Medic,
+                            Class = SoldierClass.Doctor,
 							DefaultTarget = new SoldierIdentity(0, Camp.Defender),
                             Genome = new Genome { HatId = 0 }
                         }.AddSkillRange(new[]
                             {
                                 new SkillInfo {Level = 3, Name = SkillName.BetterMedkit},
                                 new SkillInfo {Level = 4, Name = SkillName.BombsMastery},
-                                new SkillInfo {Level = 3, Name = SkillName.DefaultRegeneration}
+                                new SkillInfo {Level = 3, Name = SkillName.Regeneration}
                             }),
                     new SoldierInfo(new SoldierIdentity(1, Camp.Attacker))
                         {
@@ -110,13 +110,13 @@ namespace Dranera.PocketTroopers.GameMechanics.Configuration
                             Speed = 10,
                             SkillPointsBonus = 4,
                             Class = SoldierClass.Machinegunner,
-                            FullName = new FullName { FirstName = "Attacker1" },
+                            FullName = new FullName("Attacker1"),
                             Genome = new Genome { HatId = 1 }
                         }.AddSkillRange(new[]
                             {
                                 new SkillInfo {Level = 2, Name = SkillName.DamageImproving},
                                 new SkillInfo {Level = 4, Name = SkillName.MachinegunsMastery},
-                                new SkillInfo {Level = 3, Name = SkillName.DefaultRegeneration}
+                                new SkillInfo {Level = 3, Name = SkillName.Regeneration}
                             })
                 };
         }
@@ -141,7 +141,7 @@ namespace Dranera.PocketTroopers.GameMechanics.Configuration
                             Health = 200,
                             MaxHealth = 200,
                             StartLevel = 1,
-                            FullName = new FullName { FirstName = "Defender0" },
+                            FullName = new FullName("Defender0"),
                             Speed = 10,
                             SkillPointsBonus = 8,
                             Class = SoldierClass.Machinegunner,
@@ -149,9 +149,8 @@ namespace Dranera.PocketTroopers.GameMechanics.Configuration
                             Genome = new Genome { HatId = 2 }
                         }.AddSkillRange(new[]
                             {
-                                new SkillInfo {Level = 3, Name = SkillName.RecklessAim},
                                 new SkillInfo {Level = 3, Name = SkillName.AccuracyImproving},
-                                new SkillInfo {Level = 4, Name = SkillName.DefaultRegeneration}
+                                new SkillInfo {Level = 4, Name = SkillName.Regeneration}
                             }),
                     new SoldierInfo(new SoldierIdentity(1, Camp.Defender))
                         {
@@ -164,13 +163,13 @@ namespace Dranera.PocketTroopers.GameMechanics.Configuration
                             Speed = 10,
                             SkillPointsBonus = 32,
                             Class = SoldierClass.Statham,
-                            FullName = new FullName { FirstName = "Defender1" },
+                            FullName = new FullName("Defender1"),
                             Genome = new Genome { HatId = 0 }
                         }.AddSkillRange(new[]
                             {
                                 new SkillInfo {Level = 5, Name = SkillName.DefaultCritters},
-                                new SkillInfo {Level = 5, Name = SkillName.ImmortalityHealthImproving},
-                                new SkillInfo {Level = 4, Name = SkillName.DefaultRegeneration}
+                                new SkillInfo {Level = 5, Name = SkillName.UpgradeHealth},
+                                new SkillInfo {Level = 4, Name = SkillName.Regeneration}
                             })
                 };
         }
@@ -244,6 +243,27 @@ namespace Dranera.PocketTroopers.GameMechanics.Configuration
                                      Level = 1,
                                      Weight = 200,
                                      IsActive = true
+                                 },
+                             new ActionConfig(ActionName.WeaponChange, ActionPhase.TurnFirst)
+                                 {
+                                     SkillName = null,
+                                     Level = 1,
+                                     Weight = 100,
+                                     IsActive = true
+                                 },
+                             new ActionConfig(ActionName.WeaponReveal, ActionPhase.TurnFirst)
+                                 {
+                                     SkillName = null,
+                                     Level = 1,
+                                     Weight = 100,
+                                     IsActive = true
+                                 },
+                             new ActionConfig(ActionName.WeaponHide, ActionPhase.TurnFirst)
+                                 {
+                                     SkillName = null,
+                                     Level = 1,
+                                     Weight = 100,
+                                     IsActive = true
                                  }
                          };
 
@@ -265,7 +285,7 @@ namespace Dranera.PocketTroopers.GameMechanics.Configuration
             // clone keeps its level 1 value.
             var weaponReload = new WeaponReloadActionConfig
                                    {
-                                       SkillName = SkillName.ReloadImprovement,
+                                       SkillName = SkillName.WeaponReload,
                                        Name = ActionName.WeaponReload,
                                        Level = 1,
                                        Weight = 400,
@@ -301,7 +321,7 @@ namespace Dranera.PocketTroopers.GameMechanics.Configuration
                         {
                             // MinRange and MaxRange of 1 limit this attack to adjacent targets.
                             SkillName = null,
-                            Name = ActionName.MainAttack,
+                            Name = ActionName.BareHandsAttack,
                             Level = 1,
                             Weight = 200,
                             Phase = ActionPhase.TurnAny,
@@ -351,7 +371,7 @@ namespace Dranera.PocketTroopers.GameMechanics.Configuration
                 });
 
 
-            // Chain deals 0 to 0 damage. Its effect comes entirely from the SuppressiveFire second
+            // Chain deals 0 to 0 damage. Its effect comes entirely from the Stiffness second
             // effect, which has Chance 100 and Duration 2 and uses InteractionCondition.Then.
             var attackChainWithGrenages = new AttackActionConfig
                                                   {
@@ -375,7 +395,7 @@ namespace Dranera.PocketTroopers.GameMechanics.Configuration
                                                                              MaxRange = 1,
                                                                              CritMultiplier = 1,
                                                                              HitChance = 60,
-                                                                             SecondEffect = SecondEffectType.SuppressiveFire,
+                                                                             SecondEffect = SecondEffectType.Stiffness,
                                                                              SecondEffectConfig =
                                                                                  new HasDurationEffectConfig
                                                                                      {
@@ -504,7 +524,7 @@ namespace Dranera.PocketTroopers.GameMechanics.Configuration
                                                          MaxRange = 10,
                                                          CritMultiplier = 1,
                                                          HitChance = 200,
-                                                         SecondEffect = SecondEffectType.SuppressiveFire,
+                                                         SecondEffect = SecondEffectType.Stiffness,
                                                          SecondEffectConfig =
                                                              new HasDurationEffectConfig
                                                                  {
@@ -514,7 +534,7 @@ namespace Dranera.PocketTroopers.GameMechanics.Configuration
                                                                  }
                                                      }
                                              };
-            // Damage rises by 5 per level (25 to 45 min, 50 to 90 max), and SuppressiveFire Chance
+            // Damage rises by 5 per level (25 to 45 min, 50 to 90 max), and Stiffness Chance
             // rises by 20 per level (20, 40, 60, 80, 100).
             var attackWorkerBeesBoots2 = (AttackActionConfig)attackWorkerBeesBoots.Clone();
             attackWorkerBeesBoots2.Level = 2;
@@ -781,7 +801,7 @@ namespace Dranera.PocketTroopers.GameMechanics.Configuration
                     attackPericles5
                 });
 
-            // Pride's SuppressiveFire Chance stays 50 at every level, since no clone overwrites
+            // Pride's Stiffness Chance stays 50 at every level, since no clone overwrites
             // SecondEffectConfig.
             var attackPride = new AttackActionConfig
                                   {
@@ -805,7 +825,7 @@ namespace Dranera.PocketTroopers.GameMechanics.Configuration
                                           MaxRange = 10,
                                           CritMultiplier = 1,
                                           HitChance = 110,
-                                          SecondEffect = SecondEffectType.SuppressiveFire,
+                                          SecondEffect = SecondEffectType.Stiffness,
                                           SecondEffectConfig = new HasDurationEffectConfig
                                           {
                                               Chance = 50,
@@ -1385,7 +1405,7 @@ namespace Dranera.PocketTroopers.GameMechanics.Configuration
                                                  MaxRange = 10,
                                                  CritMultiplier = 1,
                                                  HitChance = 100,
-                                                 SecondEffect = SecondEffectType.ChangedParameter,
+                                                 SecondEffect = SecondEffectType.ChangeParameter,
                                                  SecondEffectConfig = new ChangeParameterEffectConfig
                                                  {
                                                      Chance = 100,
@@ -1428,7 +1448,7 @@ namespace Dranera.PocketTroopers.GameMechanics.Configuration
                 });
 
             // Holiday is the AccuracyImproving skill, which defender 0 has at level 3.
-            // SuppressiveFire always triggers (Chance 100) for a Duration of 2.
+            // Stiffness always triggers (Chance 100) for a Duration of 2.
             var attackHoliday = new AttackActionConfig
                                     {
                                         SkillName = SkillName.AccuracyImproving,
@@ -1451,7 +1471,7 @@ namespace Dranera.PocketTroopers.GameMechanics.Configuration
                                             MaxRange = 10,
                                             CritMultiplier = 1,
                                             HitChance = 100,
-                                            SecondEffect = SecondEffectType.SuppressiveFire,
+                                            SecondEffect = SecondEffectType.Stiffness,
                                             SecondEffectConfig = new HasDurationEffectConfig
                                             {
                                                 Chance = 100,
@@ -1497,7 +1517,7 @@ namespace Dranera.PocketTroopers.GameMechanics.Configuration
             // RegenerationAmount grows by 5 per level.
             var attackRegeneration = new RegenerationActionConfig
                 {
-                    SkillName = SkillName.DefaultRegeneration,
+                    SkillName = SkillName.Regeneration,
                     Name = ActionName.Regeneration,
                     Level = 1,
                     Weight = 0,
@@ -1535,7 +1555,7 @@ namespace Dranera.PocketTroopers.GameMechanics.Configuration
             // it equals the level (1 to 5). The first argument stays 0.
             var attackRich = new RichActionConfig
             {
-                SkillName = SkillName.FindMoneyDefaultSkill,
+                SkillName = SkillName.Rich,
                 Name = ActionName.Rich,
                 Level = 1,
                 Weight = 0,
@@ -1569,11 +1589,11 @@ namespace Dranera.PocketTroopers.GameMechanics.Configuration
                 });
 
             // Despite the local name, this series raises Speed under
-            // SkillName.ImmortalityImproving. All four ParameterBonus series below add 5 per level
+            // SkillName.MasterySpeed. All four ParameterBonus series below add 5 per level
             // (5 to 25).
             var immortalityDefaultSkill = new ParameterBonusActionConfig
                 {
-                    SkillName = SkillName.ImmortalityImproving,
+                    SkillName = SkillName.MasterySpeed,
                     Name = ActionName.ParameterBonus,
                     Level = 1,
                     Weight = 0,
@@ -1609,7 +1629,7 @@ namespace Dranera.PocketTroopers.GameMechanics.Configuration
             // (6 to 10) instead of restarting at a new base name.
             var immortalityDefaultSkill6 = new ParameterBonusActionConfig
             {
-                SkillName = SkillName.ImmortalityAccuracyImproving,
+                SkillName = SkillName.MasteryAccuracy,
                 Name = ActionName.ParameterBonus,
                 Level = 1,
                 Weight = 0,
@@ -1682,13 +1702,13 @@ namespace Dranera.PocketTroopers.GameMechanics.Configuration
             // 25.
             var immortalityDefaultSkill21 = new ParameterBonusActionConfig
             {
-                SkillName = SkillName.ImmortalityHealthImproving,
+                SkillName = SkillName.UpgradeHealth,
                 Name = ActionName.ParameterBonus,
                 Level = 1,
                 Weight = 0,
                 Phase = ActionPhase.StartMission,
                 IsActive = false,
-                Parameter = BaseParameter.Health,
+                Parameter = BaseParameter.HealthPoints,
                 Amount = 5
             };
 
@@ -1795,7 +1815,7 @@ namespace Dranera.PocketTroopers.GameMechanics.Configuration
                 IsActive = false,
                 ParameterToIncrease = BaseParameter.Accuracy,
                 IncreaseAmount = 10,
-                ParameterToDecrease = BaseParameter.Health,
+                ParameterToDecrease = BaseParameter.HealthPoints,
                 DecreaseAmount = 10
             };
 
@@ -1828,8 +1848,8 @@ namespace Dranera.PocketTroopers.GameMechanics.Configuration
                     parameterRedistributionSkill5,
                 });
 
-            // RecklessAim runs at StartRound with Duration equal to the level. Defender 0 has it
-            // at level 3.
+            // RecklessAim runs at StartRound with Duration equal to the level. No skill of the
+            // factory applies it, so no sample soldier has it.
             var recklessAimSkill = new HasDurationActionConfig
             {
                 SkillName = SkillName.RecklessAim,
@@ -1969,7 +1989,7 @@ namespace Dranera.PocketTroopers.GameMechanics.Configuration
                     secondAttackDefaultSkill5               
                 });
 
-            // OverShot is a melee-range weapon (1 to 1) that always applies SuppressiveFire for 2.
+            // OverShot is a melee-range weapon (1 to 1) that always applies Stiffness for 2.
             // Damage rises by roughly 7 to 8 min and 15 max per level.
             var attackOverShot = new AttackActionConfig
                                      {
@@ -1993,7 +2013,7 @@ namespace Dranera.PocketTroopers.GameMechanics.Configuration
                                                  MaxRange = 1,
                                                  CritMultiplier = 1,
                                                  HitChance = 90,
-                                                 SecondEffect = SecondEffectType.SuppressiveFire,
+                                                 SecondEffect = SecondEffectType.Stiffness,
                                                  SecondEffectConfig = new HasDurationEffectConfig
                                                  {
                                                      Chance = 100,
@@ -2322,7 +2342,7 @@ namespace Dranera.PocketTroopers.GameMechanics.Configuration
             // plain Move.
             var sprintSkill = new MoveActionConfig
                 {
-                    SkillName = SkillName.SprintImproving,
+                    SkillName = SkillName.Sprint,
                     Name = ActionName.Sprint,
                     Level = 1,
                     Weight = 200,
@@ -2358,7 +2378,7 @@ namespace Dranera.PocketTroopers.GameMechanics.Configuration
             // second only to the 500 used by Reposition, Approach and Resurrection.
             var healSkill = new HealActionConfig
                 {
-                    SkillName = SkillName.HealImproving,
+                    SkillName = SkillName.Heal,
                     Name = ActionName.Heal,
                     Level = 1,
                     Weight = 400,
@@ -2395,12 +2415,12 @@ namespace Dranera.PocketTroopers.GameMechanics.Configuration
                 });
 
             // Group heal uses the same HealActionConfig type as Heal and is told apart only by
-            // ActionName.GroupHeal and its own SkillName. Reusing ActionName.Heal here would merge
+            // ActionName.MassHeal and its own SkillName. Reusing ActionName.Heal here would merge
             // the two skills' entries under one action name.
             var groupHealSkill = new HealActionConfig
                 {
-                    SkillName = SkillName.GroupHealImproving,
-                    Name = ActionName.GroupHeal,
+                    SkillName = SkillName.MassHeal,
+                    Name = ActionName.MassHeal,
                     Level = 1,
                     Weight = 200,
                     Phase = ActionPhase.TurnBoth,
@@ -2443,7 +2463,7 @@ namespace Dranera.PocketTroopers.GameMechanics.Configuration
             // level because no clone overwrites it.
             var attackRebirth = new ResurrectionActionConfig
                 {
-                    SkillName = SkillName.RebirthImproving,
+                    SkillName = SkillName.Resurrection,
                     Name = ActionName.Resurrection,
                     Level = 1,
                     Weight = 500,
@@ -2519,7 +2539,7 @@ namespace Dranera.PocketTroopers.GameMechanics.Configuration
                            });
             config.Add(new WoundConfig
                            {
-                               Name = WoundName.CriticalWound,
+                               Name = WoundName.Critical,
                                IsCritRequired = true,
                                BaseWeight = 75,
                                PlayerRatingRequired = 0,
@@ -2630,7 +2650,7 @@ namespace Dranera.PocketTroopers.GameMechanics.Configuration
 
             var medicConfig = new SoldierClassConfig
                                   {
-                                      Class = SoldierClass.Medic,
+                                      Class = SoldierClass.Doctor,
                                       ExperienceRewardFactor = 1.0
                                   };
 

@@ -37,7 +37,7 @@ namespace Dranera.PocketTroopers.GameMechanics.Configuration
 		/// <summary>
 		/// Gets configurations of all the actions in game.
 		/// </summary>
-		public IList<ActionConfig> Actions { get; internal set; }
+		public List<ActionConfig> Actions { get; set; }
 
 		/// <summary>
 		/// Gets global simulation factors.

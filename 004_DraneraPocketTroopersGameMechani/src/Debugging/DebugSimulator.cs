@@ -40,9 +40,9 @@ namespace Dranera.PocketTroopers.GameMechanics.Debugging
 			AssertUtils.NotNull(defenderSoldier, "defender");
 
 			// Both squads are given 0 as the third SquadInfo argument.
-			var attackerSquadInfo = new SquadInfo("Attacker", Camp.Attacker, 0);
+			var attackerSquadInfo = new SquadInfo("Attacker", Camp.Attacker, 0, 0);
 			var attackerSoldiers = GetSquadSoldiers(attackerSquadInfo.Camp, attackerSoldiersCount, attackerSoldier);
-			var defenderSquadInfo = new SquadInfo("Defender", Camp.Defender, 0);
+			var defenderSquadInfo = new SquadInfo("Defender", Camp.Defender, 0, 0);
 			var defenderSoldiers = GetSquadSoldiers(defenderSquadInfo.Camp, defenderSoldiersCount, defenderSoldier);
 			var battleInfo = new BattleInfo();
 			battleInfo.PlaceSquad(attackerSquadInfo, attackerSoldiers);
@@ -71,7 +71,8 @@ namespace Dranera.PocketTroopers.GameMechanics.Debugging
 				           		Class = defaultSoldeirInfo.Class,
 				           		Genome = defaultSoldeirInfo.Genome,
 				           		Defense = defaultSoldeirInfo.Defense,
-								Speed = defaultSoldeirInfo.Speed
+								Speed = defaultSoldeirInfo.Speed,
+								StartLevel = defaultSoldeirInfo.StartLevel
 				           	};
 				// Skills are added separately because the initializer copies only the stat values.
 				info.AddSkills(defaultSoldeirInfo.Skills);

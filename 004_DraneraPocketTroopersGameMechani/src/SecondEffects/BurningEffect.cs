@@ -21,23 +21,23 @@ namespace Dranera.PocketTroopers.GameMechanics.SecondEffects
         {
             // One config is shared by every burning action this call creates, and each runs at the
             // start of a round.
-            var burningConfig = new ActionConfig(ActionName.BurningEffect, ActionPhase.StartRound);
+            var burningConfig = new ActionConfig(ActionName.Burning, ActionPhase.StartRound);
             var damageLog = context.Log.Parameters.GetParameter<DamageLog>(LogKey.Damage);
             DamageLogItem logItem;
             foreach (var target in context.Targets)
             {
                 // Every target must already have an item in the damage log.
-                logItem = damageLog.GetItem(target.Id);
+                logItem = damageLog.GetItem(target.Id, 0);
 
                 // Resistant targets are only logged and get no action.
                 if (!target.IsResistant)
                 {
                     target.AddAction(new BurningAction(target, burningConfig, context.Soldier, effectConfig.Duration, effectConfig.Damage));
-                    logItem.Effect = DamageItemEffect.Burn;
+                    logItem.Effect = DamageItemEffect.Burning;
                 }
                 else
                 {
-                    logItem.Effect = DamageItemEffect.Resistant;
+                    logItem.Effect = DamageItemEffect.Resistance;
                 }
             }
         }

@@ -25,7 +25,7 @@ namespace Dranera.PocketTroopers.GameMechanics.SecondEffects
             RestoreParameterActionConfig restoreParameterConfig;
             foreach (var target in context.Targets)
             {
-                logItem = damageLog.GetItem(target.Id);
+                logItem = damageLog.GetItem(target.Id, 0);
                 if (!target.IsResistant)
                 {
                     // Each change is paired with a restore by the negated amount, so +5 Attack is
@@ -39,7 +39,7 @@ namespace Dranera.PocketTroopers.GameMechanics.SecondEffects
                 }
                 else
                 {
-                    logItem.Effect = DamageItemEffect.Resistant;
+                    logItem.Effect = DamageItemEffect.Resistance;
                 }
             }
         }
@@ -52,7 +52,7 @@ namespace Dranera.PocketTroopers.GameMechanics.SecondEffects
                                  Phase = ActionPhase.EndTurn, 
                                  IsActive = false,
                                  Weight = 0,
-                                 Name = ActionName.RestoreParameterEffect, 
+                                 Name = ActionName.RestoreParameter, 
                                  Parameter = effectConfig.Parameter, 
                                  AddValue = addValue, 
                                  Duration = effectConfig.Duration 

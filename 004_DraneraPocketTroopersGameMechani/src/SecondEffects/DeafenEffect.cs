@@ -25,7 +25,7 @@ namespace Dranera.PocketTroopers.GameMechanics.SecondEffects
             DamageLogItem logItem;
             foreach (var target in context.Targets)
             {
-                logItem = damageLog.GetItem(target.Id);
+                logItem = damageLog.GetItem(target.Id, 0);
 
                 if (!target.IsResistant)
                 {
@@ -36,7 +36,7 @@ namespace Dranera.PocketTroopers.GameMechanics.SecondEffects
                 }
                 else
                 {
-                    logItem.Effect = DamageItemEffect.Resistant;
+                    logItem.Effect = DamageItemEffect.Resistance;
                 }
             }
         }

@@ -24,7 +24,7 @@ namespace Dranera.PocketTroopers.GameMechanics.SecondEffects
             DamageLogItem logItem;
             foreach (var target in context.Targets)
             {
-                logItem = damageLog.GetItem(target.Id);
+                logItem = damageLog.GetItem(target.Id, 0);
                 // The extra damage is the logged amount times the multiplier minus one, so 40
                 // damage at 1.5 adds 20.
                 var addDamage = (int)Math.Round(logItem.Amount * (damageMultiplier - 1));

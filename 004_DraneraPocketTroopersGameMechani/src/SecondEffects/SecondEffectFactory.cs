@@ -19,7 +19,7 @@ namespace Dranera.PocketTroopers.GameMechanics.SecondEffects
 
             switch (effectType)
             {
-                case SecondEffectType.Burn:
+                case SecondEffectType.Burning:
                     return new BurningEffect((BurningEffectConfig)config);
                 case SecondEffectType.ChangeParameter:
                     return new ChangeParameterEffect((ChangeParameterEffectConfig)config);
@@ -27,7 +27,7 @@ namespace Dranera.PocketTroopers.GameMechanics.SecondEffects
                     return new DeafenEffect((HasDurationEffectConfig)config);
                 case SecondEffectType.Stiffness:
                     return new StiffnessEffect((HasDurationEffectConfig)config);
-                case SecondEffectType.Fatal:
+                case SecondEffectType.FatalShot:
                     return new FatalShotEffect((FatalShotEffectConfig)config);
                 default:
                     throw new System.NotImplementedException(string.Format("The second effect type {0} is not supported yet.", effectType));

@@ -21,7 +21,7 @@ namespace Dranera.PocketTroopers.GameMechanics.SecondEffects
             DamageLogItem logItem;
             foreach (var target in context.Targets)
             {
-                logItem = damageLog.GetItem(target.Id);
+                logItem = damageLog.GetItem(target.Id, 0);
 
                 if (!target.IsResistant)
                 {
@@ -31,7 +31,7 @@ namespace Dranera.PocketTroopers.GameMechanics.SecondEffects
                 }
                 else
                 {
-                    logItem.Effect = DamageItemEffect.Resistant;
+                    logItem.Effect = DamageItemEffect.Resistance;
                 }
             }
         }

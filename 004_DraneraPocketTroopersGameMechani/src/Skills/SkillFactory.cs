@@ -54,6 +54,9 @@ namespace Dranera.PocketTroopers.GameMechanics.Skills
 				case SkillName.Weapon_Alan_Sniperrifle:
 				case SkillName.Weapon_Alan_Lighting:
 				case SkillName.Weapon_Alan_HyperionBlaster:
+				case SkillName.BombsMastery:
+				case SkillName.MachinegunsMastery:
+				case SkillName.DefaultCritters:
 					return new WeaponSkill(configProvider, skillInfo.Name, skillInfo.Level);
 
 
@@ -107,12 +110,16 @@ namespace Dranera.PocketTroopers.GameMechanics.Skills
 					return new HealSkill(configProvider, skillInfo.Name, skillInfo.Level);
 				case SkillName.MassHeal:
 					return new MassHealSkill(configProvider, skillInfo.Name, skillInfo.Level);
-				case SkillName.Ressurection:
+				case SkillName.Resurrection:
 					return new ResurrectionSkill(configProvider, skillInfo.Name, skillInfo.Level);
-				// Grenade, Frags and Machete are all handled by GrenadeAttackSkill.
+				// Grenade, Frags, Machete and the secondary attacks are all handled by
+				// GrenadeAttackSkill.
 				case SkillName.Grenade:
 				case SkillName.Frags:
 				case SkillName.Machete:
+				case SkillName.BetterMedkit:
+				case SkillName.DamageImproving:
+				case SkillName.AccuracyImproving:
 					return new GrenadeAttackSkill(configProvider, skillInfo.Name, skillInfo.Level);
 
 				default:
