@@ -1,0 +1,26 @@
+// Stand-in for the game's server: Newtonsoft's default contract, plus type names on the ad reward configs.
+using System.Reflection;
+using Dranera.PocketTroopers.Common.Configuration;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Serialization;
+
+namespace Server
+{
+    /// <summary>
+    /// AdConfig.AdRewardsConfig holds subclasses of AdRewardConfig that AdConfigurationBase casts to, so its items
+    /// carry a "$type". A reader with default settings skips it; a reader with TypeNameHandling.Auto gets the subclass.
+    /// </summary>
+    internal sealed class ResponseContractResolver : DefaultContractResolver
+    {
+        protected override JsonProperty CreateProperty(MemberInfo member, MemberSerialization memberSerialization)
+        {
+            var property = base.CreateProperty(member, memberSerialization);
+            if (property.DeclaringType == typeof(AdConfig) && property.PropertyName == "AdRewardsConfig")
+            {
+                property.ItemTypeNameHandling = TypeNameHandling.Auto;
+            }
+
+            return property;
+        }
+    }
+}
