@@ -44,5 +44,13 @@ namespace UnityEngine
         {
             Debug.Log("OpenURL: " + url);
         }
+
+        /// <summary>
+        /// Sends OnApplicationQuit to the running scripts; the host ends the process.
+        /// </summary>
+        public static void Quit()
+        {
+            EngineLoop.Quit();
+        }
     }
 }

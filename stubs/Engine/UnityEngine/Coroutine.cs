@@ -55,7 +55,11 @@ namespace UnityEngine
                 if (!more)
                 {
                     routines.Pop();
-                    done = routines.Count == 0;
+                    if (routines.Count == 0)
+                    {
+                        done = true;
+                        ResumeWaiters();
+                    }
                     continue;
                 }
                 if (top.Current is IEnumerator nested)
@@ -70,6 +74,21 @@ namespace UnityEngine
                     resumeAt = Time.now + wait.seconds;
                 }
                 return;
+            }
+        }
+
+        /// <summary>
+        /// The coroutines that yielded this one go on at once, as in the engine.
+        /// </summary>
+        private void ResumeWaiters()
+        {
+            foreach (Coroutine waiter in EngineLoop.Coroutines.ToArray())
+            {
+                if (ReferenceEquals(waiter.waitingFor, this) && !waiter.done)
+                {
+                    waiter.waitingFor = null;
+                    waiter.Resume();
+                }
             }
         }
 

@@ -21,11 +21,12 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// Writes "Exception: " and the exception with its stack trace.
+        /// Writes "Exception: &lt;type&gt;: &lt;message&gt; (at &lt;where it was thrown&gt;)".
         /// </summary>
         public static void LogException(Exception exception)
         {
-            Console.WriteLine("Exception: " + exception);
+            string where = exception.StackTrace?.Split('\n')[0].Trim();
+            Console.WriteLine("Exception: " + exception.GetType().FullName + ": " + exception.Message + (where == null ? string.Empty : " (" + where + ")"));
         }
 
         private static string Text(object message)

@@ -15,6 +15,10 @@ namespace UnityEngine
 
         private Vector3 localScaleValue = Vector3.one;
 
+        internal Transform()
+        {
+        }
+
         public Vector3 localPosition
         {
             get { return localPositionValue; }
