@@ -1,0 +1,4 @@
+// Stand-in for the NGUI plugin: a texture widget.
+public class UITexture : UIWidget
+{
+}

@@ -1,0 +1,97 @@
+// Stand-in for the VK SDK: login, friends and group checks, answered at once from VKSignIn with the events the SDK raises.
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class VKManager : MonoBehaviour
+{
+    private VKAccessToken token;
+
+    public event Action<VKAccessToken> LoginSucceed;
+
+    public event Action<VKFriendsResponse> AppFriendsReceived;
+
+    public event Action<VKFriendsResponse> NotAppFriendsReceived;
+
+    public event Action<VKGroupMemberEventArgs> GroupMemberChecked;
+
+    public event Action<VKErrorEventArgs> ErrorOccurred;
+
+    public bool IsLoggedIn
+    {
+        get { return token != null; }
+    }
+
+    /// <summary>
+    /// Receives the token of the user signed in by VKSignIn, or reports AccessTokenReceiveFailed when no one is.
+    /// </summary>
+    public void Login()
+    {
+        if (VKSignIn.AccessToken == null)
+        {
+            OnErrorOccurred(VKErrorType.AccessTokenReceiveFailed, "No VK user is signed in.");
+            return;
+        }
+
+        HandleVkAccessTokenReceived(new VKAccessToken { AccessToken = VKSignIn.AccessToken, UserId = VKSignIn.UserId });
+    }
+
+    public void Logout()
+    {
+        token = null;
+    }
+
+    public void RequestAppFriends()
+    {
+        if (CheckLoggedIn() && AppFriendsReceived != null)
+        {
+            AppFriendsReceived(new VKFriendsResponse { VKUsers = new List<VKUser>(VKSignIn.AppFriends) });
+        }
+    }
+
+    public void RequestNotAppFriends()
+    {
+        if (CheckLoggedIn() && NotAppFriendsReceived != null)
+        {
+            NotAppFriendsReceived(new VKFriendsResponse { VKUsers = new List<VKUser>(VKSignIn.NotAppFriends) });
+        }
+    }
+
+    public void SendIsGroupMemberRequest(int groupId)
+    {
+        if (CheckLoggedIn() && GroupMemberChecked != null)
+        {
+            GroupMemberChecked(new VKGroupMemberEventArgs(groupId));
+        }
+    }
+
+    /// <summary>
+    /// The SDK's callback when a token arrives; also reached by SendMessage("HandleVkAccessTokenReceived", token).
+    /// </summary>
+    private void HandleVkAccessTokenReceived(VKAccessToken accessToken)
+    {
+        token = accessToken;
+        if (LoginSucceed != null)
+        {
+            LoginSucceed(accessToken);
+        }
+    }
+
+    private bool CheckLoggedIn()
+    {
+        if (!IsLoggedIn)
+        {
+            OnErrorOccurred(VKErrorType.AccessTokenReceiveFailed, "No VK user is logged in.");
+        }
+
+        return IsLoggedIn;
+    }
+
+    private void OnErrorOccurred(VKErrorType errorType, string description)
+    {
+        if (ErrorOccurred != null)
+        {
+            ErrorOccurred(new VKErrorEventArgs(errorType, description));
+        }
+    }
+}
