@@ -11,7 +11,7 @@ public sealed class AddRealMoneyOperation : AuthorizedOperation<Money>
   public AddRealMoneyOperation(IRestClient webClient, IPocketTroopsOperationsFailureHandler operationsFailureHandler, string url)
     : base(webClient, operationsFailureHandler, url)
   {
-    RestRequestType = RequestType.Put;
+    RestRequestType = RequestType.PUT;
   }
 
   protected override System.Type GetResponseOkObjectType()

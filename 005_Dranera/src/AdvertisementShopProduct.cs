@@ -52,6 +52,6 @@ public sealed class AdvertisementShopProduct : ShopProduct
         // never plays.
         OnAcquireSucceeded();
 
-        LazyPersistenceGenericSingleton<RewardedVideoController>.Instance.ShowRewardedVideo();
+        LazyPersistentSingleton<RewardedVideoController>.Instance.ShowRewardedVideo();
     }
 }

@@ -1,6 +1,7 @@
 using Dranera.PocketTroopers.Unity.UI.Popups;
 using Dranera.Unity.Common.Threading.Schedulers;
 using UnityEngine;
+using Dranera.PocketTroopers.Common.Utils;
 
 /// <summary>
 /// Shows one soldier of another army with its skills and stats, and can start a battle against that

@@ -1,4 +1,5 @@
 using Dranera.PocketTroopers.Communication;
+using Dranera.PocketTroopers.Common.Utils;
 
 /// <summary>
 /// Holds one process-wide token. Operations copy it into their header only when they are

@@ -1,6 +1,7 @@
 using Dranera.PocketTroopers.Communication;
 using Dranera.Unity.Common.Networking.Operations;
 using Dranera.Unity.Common.Networking.Rest;
+using Dranera.PocketTroopers.Common.Utils;
 
 public abstract class AuthorizedOperation<TSucceededArgs> : BasePocketTroopersOperation<TSucceededArgs> {
     private readonly IOffersSynchronizationHandler offersSynchronizationHandler;

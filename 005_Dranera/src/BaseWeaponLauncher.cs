@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using Dranera.PocketTroopers.Common.Simulation;
 using UnityEngine;
+using Dranera.PocketTroopers.Common.Utils;
 using Object = UnityEngine.Object;
 using Random = UnityEngine.Random;
 
@@ -122,7 +123,7 @@ public abstract class BaseWeaponLauncher : MonoBehaviour
 
                 string path = string.Format("{0}/{1}", "Bullets", resourceName);
                 prefab = Resources.Load(path);
-                AssertUtils.ResourceLoaded(prefab, path);
+                AssertUtils.NotNull(prefab, path);
 
                 bulletsPrefabsPool.Add(weapon, prefab);
             }

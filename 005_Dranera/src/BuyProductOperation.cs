@@ -11,7 +11,7 @@ public sealed class BuyProductOperation : AuthorizedOperation<ProductOperationEv
   public BuyProductOperation(IRestClient webClient, IPocketTroopsOperationsFailureHandler operationsFailureHandler, string url)
     : base(webClient, operationsFailureHandler, url)
   {
-    RestRequestType = RequestType.Put;
+    RestRequestType = RequestType.PUT;
   }
 
   protected override System.Type GetResponseOkObjectType()

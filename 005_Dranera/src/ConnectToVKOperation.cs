@@ -38,8 +38,8 @@ public class ConnectToVKOperation : AuthorizedOperation<PlayerResourcesOperation
             serializerSettings.TypeNameHandling = previousTypeNameHandling;
         }
 
-        RestRequestType = RequestType.Post; 
-        Logger.Log(string.Format("Send request to connect player's account with vk."), LogTags.Networking);
+        RestRequestType = RequestType.POST; 
+        Logger.Log(string.Format("Send request to connect player's account with vk."), LogTag.NETWORKING);
     }
 
     protected override object DeserializeResponseOk(string responseString)
@@ -53,7 +53,7 @@ public class ConnectToVKOperation : AuthorizedOperation<PlayerResourcesOperation
         var playerResourcesDTO = response.Content;
         Money balance = playerResourcesDTO.Balance;
         int skillPoints = playerResourcesDTO.SkillPoints;
-        Logger.Log(string.Format("Process Connect To VK operation response. Money: {0}, SkillPoints: {1}.", balance, skillPoints), LogTags.Networking);
+        Logger.Log(string.Format("Process Connect To VK operation response. Money: {0}, SkillPoints: {1}.", balance, skillPoints), LogTag.NETWORKING);
 
         // Balance is logged through a local copy but passed on read straight from the DTO.
         return new PlayerResourcesOperationEventArgs(playerResourcesDTO.Balance, playerResourcesDTO.SkillPoints);
@@ -89,7 +89,7 @@ public class ConnectToVKOperation : AuthorizedOperation<PlayerResourcesOperation
                 break;
             // Unknown codes are logged and reported as NotSpecified instead of throwing.
             default:
-                Logger.LogWarning(string.Format("API error code is not handled: {0}.", responseError.Code), LogTags.Ungrouped);
+                Logger.LogWarning(string.Format("API error code is not handled: {0}.", responseError.Code), LogTag.Ungrouped);
                 loginResponseErrorData.FailureReason = AuthorizationFailureReason.NotSpecified;
                 break;
         }

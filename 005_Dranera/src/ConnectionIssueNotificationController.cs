@@ -5,6 +5,7 @@ using Dranera.PocketTroopers.Common;
 using Dranera.PocketTroopers.Communication;
 using Dranera.PocketTroopers.Localization;
 using UnityEngine;
+using Dranera.PocketTroopers.Common.Utils;
 
 /// <summary>
 /// Controller for notifications about connection issues.

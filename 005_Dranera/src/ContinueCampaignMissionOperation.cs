@@ -16,7 +16,7 @@ public sealed class ContinueCampaignMissionOperation : AuthorizedOperation<Battl
         // would not deserialize as expected.
         var serializer = (JSONSerializer)Serializer;
         serializer.Settings.Converters.Add(new ActionLogParametersConverter());
-        RestRequestType = RequestType.Put;
+        RestRequestType = RequestType.PUT;
     }
 
     /// <summary>
@@ -36,7 +36,7 @@ public sealed class ContinueCampaignMissionOperation : AuthorizedOperation<Battl
         PlayerProfileData playerData = EntitiesDtoMapper.ToEntity(playerBattleDTO.Player);
 
         Logger.Log(string.Format("Process continue campaign operation response. PlayerName: {0}; OpponentName: {1}; BattleResult: {2}.",
-                                battleData.PlayerArmyName, battleData.OpponentArmyName, battleData.BattleResult), ModuleName.NETWORKING);
+                                battleData.PlayerArmyName, battleData.OpponentArmyName, battleData.BattleResult), LogTag.NETWORKING);
 
         return new BattleLogReceivedEventArgs(battleData, playerData);
     }

@@ -16,7 +16,7 @@ public class ContinueRevengeOperation : AuthorizedOperation<BattleLogReceivedEve
         // must be registered before any response is parsed.
         var serializer = (JSONSerializer)Serializer;
         serializer.Settings.Converters.Add(new ActionLogParametersConverter());
-        RestRequestType = RequestType.Put;
+        RestRequestType = RequestType.PUT;
     }
 
     /// <summary>
@@ -38,7 +38,7 @@ public class ContinueRevengeOperation : AuthorizedOperation<BattleLogReceivedEve
 
         // The log text says campaign although this operation continues a revenge battle.
         Logger.Log(string.Format("Process continue campaign operation response. PlayerName: {0}; OpponentName: {1}; BattleResult: {2}.",
-                                battleData.PlayerArmyName, battleData.OpponentArmyName, battleData.BattleResult), ModuleName.NETWORKING);
+                                battleData.PlayerArmyName, battleData.OpponentArmyName, battleData.BattleResult), LogTag.NETWORKING);
 
         return new BattleLogReceivedEventArgs(battleData, playerData);
     }

@@ -15,7 +15,7 @@ public class ContinueVipMissionOperation : AuthorizedOperation<BattleLogReceived
         // JSONSerializer.
         var serializer = (JSONSerializer)Serializer;
         serializer.Settings.Converters.Add(new ActionLogParametersConverter());
-        RestRequestType = RequestType.Put;
+        RestRequestType = RequestType.PUT;
     }
 
     /// <summary>
@@ -35,7 +35,7 @@ public class ContinueVipMissionOperation : AuthorizedOperation<BattleLogReceived
         PlayerProfileData playerData = EntitiesDtoMapper.ToEntity(playerBattleDTO.Player);
 
         Logger.Log(string.Format("Process continue VIP daily mission operation response. PlayerName: {0}; OpponentName: {1}; BattleResult: {2}.",
-                                battleData.PlayerArmyName, battleData.OpponentArmyName, battleData.BattleResult), ModuleName.NETWORKING);
+                                battleData.PlayerArmyName, battleData.OpponentArmyName, battleData.BattleResult), LogTag.NETWORKING);
 
         return new BattleLogReceivedEventArgs(battleData, playerData);
     }

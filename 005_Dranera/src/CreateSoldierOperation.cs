@@ -11,7 +11,7 @@ public sealed class CreateSoldierOperation : AuthorizedOperation<SoldierOperatio
   public CreateSoldierOperation(IRestClient webClient, IPocketTroopsOperationsFailureHandler operationsFailureHandler, string url)
     : base(webClient, operationsFailureHandler, url)
   {
-    RestRequestType = RequestType.Post;
+    RestRequestType = RequestType.POST;
   }
 
   protected override System.Type GetResponseOkObjectType()

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class DebugProgressHUD : LazyPersistenceGenericSingleton<DebugProgressHUD>
+public class DebugProgressHUD : LazyPersistentSingleton<DebugProgressHUD>
 {
     private const float width = 100;
     private const float height = 100;

@@ -7,6 +7,6 @@ public sealed class FreeRepairSkillOperation : SkillOperation
 	/// </summary>
 	public FreeRepairSkillOperation(IRestClient webClient, IPocketTroopsOperationsFailureHandler operationsFailureHandler, string url) : base(webClient, operationsFailureHandler, url)
 	{
-		base.RestRequestType = RequestType.Get;
+		base.RestRequestType = RequestType.GET;
 	}
 }

@@ -1,5 +1,6 @@
 using Dranera.PocketTroopers.Common.Simulation;
 using UnityEngine;
+using Dranera.PocketTroopers.Common.Utils;
 
 public class GasAttackAction : SoldierAttackAction
 {

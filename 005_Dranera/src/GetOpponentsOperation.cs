@@ -12,7 +12,7 @@ public sealed class GetOpponentsOperation : AuthorizedOperation<OpponentsReceive
   public GetOpponentsOperation(IRestClient webClient, IPocketTroopsOperationsFailureHandler operationsFailureHandler, string url)
     : base(webClient, operationsFailureHandler, url)
   {
-    RestRequestType = RequestType.Get;
+    RestRequestType = RequestType.GET;
   }
 
   public event Action OpponentNotFoundError;

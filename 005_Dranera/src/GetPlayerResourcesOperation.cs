@@ -11,7 +11,7 @@ public class GetPlayerResourcesOperation : AuthorizedOperation<PlayerResourcesEv
 {
     public GetPlayerResourcesOperation(IRestClient webClient, IPocketTroopsOperationsFailureHandler operationsFailureHandler, string url) : base(webClient, operationsFailureHandler, url)
     {
-        RestRequestType = RequestType.Get;
+        RestRequestType = RequestType.GET;
     }
 
     /// <summary>
@@ -27,7 +27,7 @@ public class GetPlayerResourcesOperation : AuthorizedOperation<PlayerResourcesEv
         var responseOkOfT = (ResponseOk<PlayerResourcesDTO>)responseOk;
         var playerResourcesDTO = responseOkOfT.Content;
 
-        Logger.Log(string.Format("Process GET PLAYER RESOURCES operation response."), ModuleName.NETWORKING);
+        Logger.Log(string.Format("Process GET PLAYER RESOURCES operation response."), LogTag.NETWORKING);
 
         // Only Balance and SkillPoints are forwarded; other DTO fields are dropped.
         return new PlayerResourcesEventArgs(playerResourcesDTO.Balance, playerResourcesDTO.SkillPoints);

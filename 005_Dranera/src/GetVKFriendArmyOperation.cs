@@ -15,9 +15,9 @@ public sealed class GetVKFriendArmyOperation : AuthorizedOperation<ArmyData>
     public GetVKFriendArmyOperation(IRestClient webClient, long friendVKId)
         : base(webClient)
     {
-        Logger.Log(string.Format("Send request to get friends army {0}.", friendVKId), LogTags.Networking);
+        Logger.Log(string.Format("Send request to get friends army {0}.", friendVKId), LogTag.NETWORKING);
 
-        RestRequestType = RequestType.Get;
+        RestRequestType = RequestType.GET;
         // The VK id is put straight into the path, for example 123 gives
         // /api/players/vkfriends/123.
         Uri = string.Format("/api/players/vkfriends/{0}", friendVKId);
@@ -35,7 +35,7 @@ public sealed class GetVKFriendArmyOperation : AuthorizedOperation<ArmyData>
         // The army is mapped with an empty name argument.
         var armyData = EntitiesDtoMapper.ToEntity(armyDto, string.Empty);
 
-        Logger.Log(string.Format("Get friend army"), LogTags.Networking);
+        Logger.Log(string.Format("Get friend army"), LogTag.NETWORKING);
 
         return armyData;
     }

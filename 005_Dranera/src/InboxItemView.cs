@@ -1,5 +1,6 @@
 using System;
 using UnityEngine;
+using Dranera.PocketTroopers.Common.Utils;
 
 /// <summary>
 /// Base view for an inbox row; raises Applied when its inbox item is applied.

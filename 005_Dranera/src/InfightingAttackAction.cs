@@ -5,6 +5,7 @@ using Dranera.PocketTroopers.Common;
 using Dranera.PocketTroopers.Common.Simulation;
 
 using UnityEngine;
+using Dranera.PocketTroopers.Common.Utils;
 
 public sealed class InfightingAttackAction : BattleAction
 {

@@ -1,4 +1,5 @@
 using System;
+using System.Net;
 
 using Dranera.PocketTroopers.Communication;
 using Dranera.PocketTroopers.Communication.DataTransferObjects;
@@ -16,7 +17,7 @@ public sealed class InitiateBattleOperation : AuthorizedOperation<BattlePreparin
     : base(webClient, operationsFailureHandler, url)
   {
     ((JSONSerializer)Serializer).Settings.Converters.Add(new ActionLogParametersConverter());
-    RestRequestType = RequestType.Post;
+    RestRequestType = RequestType.POST;
   }
 
   public event Action InitiateBattleError;

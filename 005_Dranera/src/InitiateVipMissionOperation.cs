@@ -1,4 +1,5 @@
 using System;
+using System.Net;
 using Dranera.PocketTroopers.Communication;
 using Dranera.PocketTroopers.Communication.DataTransferObjects;
 using Dranera.Unity.Common.Networking.Rest;
@@ -16,7 +17,7 @@ public sealed class InitiateVipMissionOperation : AuthorizedOperation<BattlePrep
 
 	public InitiateVipMissionOperation(IRestClient webClient, IPocketTroopsOperationsFailureHandler operationsFailureHandler, string url) : base(webClient, operationsFailureHandler, url)
 	{
-		RestRequestType = RequestType.Post;
+		RestRequestType = RequestType.POST;
 	}
 
 	protected override Type GetResponseOkObjectType()

@@ -60,12 +60,12 @@ public class InteractiveObjectInputController : MonoBehaviour
     protected void Awake()
     {
         // Fetched in Awake because OnEnable, which runs before Start, subscribes to it.
-        singleFingerGestures = LazyGenericSingleton<SingleFingerGestures>.Instance;
+        singleFingerGestures = LazyPersistentSingleton<SingleFingerGestures>.Instance;
     }
 
     protected void Start()
     {
-        raycaster = LazyGenericSingleton<InteractiveObjectRaycaster>.Instance;
+        raycaster = LazyPersistentSingleton<InteractiveObjectRaycaster>.Instance;
         
         SetupGesturesRecognizer();
     }

@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using Dranera.Unity.Common.Core;
 using UnityEngine;
+using Dranera.PocketTroopers.Common.Utils;
 
 /// <summary>
 /// Queues accepted log objects in a file under persistent data and sends them in batches of at most

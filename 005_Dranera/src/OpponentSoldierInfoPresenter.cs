@@ -1,6 +1,7 @@
 using Dranera.PocketTroopers.Common;
 using Dranera.PocketTroopers.Common.Configuration;
 using UnityEngine;
+using Dranera.PocketTroopers.Common.Utils;
 
 public class OpponentSoldierInfoPresenter : MonoBehaviour
 {

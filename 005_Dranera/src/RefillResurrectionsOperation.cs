@@ -10,12 +10,12 @@ public class RefillResurrectionsOperation : AuthorizedOperation<EventArgs>
     public RefillResurrectionsOperation(IRestClient webClient, IPocketTroopsOperationsFailureHandler operationsFailureHandler, string url) : base(webClient, operationsFailureHandler, url)
     {
         // POST with no typed response type, so success carries only EventArgs.Empty.
-        RestRequestType = RequestType.Post;
+        RestRequestType = RequestType.POST;
     }
 
     protected override EventArgs GetSucceededArgs(ResponseOk responseOk)
     {
-        Logger.Log(string.Format("Process refill player's resurrections operation."), ModuleName.NETWORKING);
+        Logger.Log(string.Format("Process refill player's resurrections operation."), LogTag.NETWORKING);
         return EventArgs.Empty;
     }
 }

@@ -9,12 +9,12 @@ public sealed class ResetTargetOperation : AuthorizedOperation<EventArgs>
 {
     public ResetTargetOperation(IRestClient webClient, IPocketTroopsOperationsFailureHandler operationsFailureHandler, string url) : base(webClient, operationsFailureHandler, url)
     {
-        RestRequestType = RequestType.Post;
+        RestRequestType = RequestType.POST;
     }
 
     protected override EventArgs GetSucceededArgs(ResponseOk responseOk)
     {
-        Logger.Log(string.Format("Process Reset target operation response."), ModuleName.NETWORKING);
+        Logger.Log(string.Format("Process Reset target operation response."), LogTag.NETWORKING);
 
         return EventArgs.Empty;
     }

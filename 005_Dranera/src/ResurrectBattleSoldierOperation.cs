@@ -10,12 +10,12 @@ public sealed class ResurrectBattleSoldierOperation : AuthorizedOperation<EventA
 {
     public ResurrectBattleSoldierOperation(IRestClient webClient, IPocketTroopsOperationsFailureHandler operationsFailureHandler, string url) : base(webClient, operationsFailureHandler, url)
     {
-        RestRequestType = RequestType.Post;
+        RestRequestType = RequestType.POST;
     }
 
     protected override EventArgs GetSucceededArgs(ResponseOk responseOk)
     {
-        Logger.Log(string.Format("Process Resurrect Battle Soldier operation response."), ModuleName.NETWORKING);
+        Logger.Log(string.Format("Process Resurrect Battle Soldier operation response."), LogTag.NETWORKING);
 
         return EventArgs.Empty;
     }

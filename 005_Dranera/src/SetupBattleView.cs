@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using UnityEngine;
+using Dranera.PocketTroopers.Common.Utils;
 
     /// <summary>
     /// Battle preparation HUD: mode buttons backed by consumables, a wave progress view, a

@@ -7,7 +7,7 @@ using UnityEngine;
 /// Per-player record of which shop products have been seen as new. Kept in PlayerPrefs and saved on
 /// scene load, pause and quit.
 /// </summary>
-public sealed class ShopProductsNewArrivalsStorage : LazyPersistenceGenericSingleton<ShopProductsNewArrivalsStorage>
+public sealed class ShopProductsNewArrivalsStorage : LazyPersistentSingleton<ShopProductsNewArrivalsStorage>
 {
 	private sealed class ShopProductNewArrivalSeenMarker
 	{

@@ -20,7 +20,7 @@ public class SocialConnectionsComponent : RestComponent, ISocialConnectionsCompo
     /// </summary>
     public IAsyncOperation<JoinGroupEventArgs, ResponseErrorEventArgs> GetJoinVKGroupReward(string groupId)
     {
-        Logger.Log(string.Format("Execute Join Group operation."), LogTags.Networking);
+        Logger.Log(string.Format("Execute Join Group operation."), LogTag.NETWORKING);
 
         return new JoinGroupOperation(WebClient, groupId);
     }

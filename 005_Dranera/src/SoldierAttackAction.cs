@@ -1,4 +1,5 @@
 using Dranera.PocketTroopers.Common.Simulation;
+using Dranera.PocketTroopers.Common.Utils;
 
 /// <summary>
 /// An attack finishes only once its animation is done, every negative effect has reported Applied,

@@ -1,4 +1,5 @@
 using UnityEngine;
+using Dranera.PocketTroopers.Common.Utils;
 
 public class SoldierInfoWindow : MonoBehaviour
 {

@@ -7,6 +7,6 @@ public class SynchronizeSoldierTrainingOperation : SoldierOperation
 	/// </summary>
 	public SynchronizeSoldierTrainingOperation(IRestClient webClient, IPocketTroopsOperationsFailureHandler operationsFailureHandler, string url) : base(webClient, operationsFailureHandler, url)
 	{
-		base.RestRequestType = RequestType.Post;
+		base.RestRequestType = RequestType.POST;
 	}
 }

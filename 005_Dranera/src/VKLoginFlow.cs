@@ -79,7 +79,7 @@ public class VKLoginFlow
     {
         if (this.currentState != FlowState.NotStarted)
         {
-            Logger.LogWarning("The current state of flow must be NotStarted.", LogTags.Controllers);
+            Logger.LogWarning("The current state of flow must be NotStarted.", LogTag.Controllers);
             return;
         }
 
@@ -126,7 +126,7 @@ public class VKLoginFlow
     {
         if (this.currentState != FlowState.Started)
         {
-            Logger.LogWarning(string.Format("You are trying to execute VkAccessFlow Successful handler. But currentState is {0}. Expected State {1}", this.currentState, FlowState.Started), LogTags.Vk);
+            Logger.LogWarning(string.Format("You are trying to execute VkAccessFlow Successful handler. But currentState is {0}. Expected State {1}", this.currentState, FlowState.Started), LogTag.Vk);
             return;
         }
 
@@ -146,7 +146,7 @@ public class VKLoginFlow
     {
         if (this.currentState != FlowState.VKAccessReceived)
         {
-            Logger.LogWarning(string.Format("You are trying to execute LoginSucceeded handler. But currentState is {0}. Expected State {1}", this.currentState, FlowState.VKAccessReceived), LogTags.Vk);
+            Logger.LogWarning(string.Format("You are trying to execute LoginSucceeded handler. But currentState is {0}. Expected State {1}", this.currentState, FlowState.VKAccessReceived), LogTag.Vk);
             return;
         }
 
@@ -170,7 +170,7 @@ public class VKLoginFlow
     {
         if (this.currentState != FlowState.VKAccessReceived)
         {
-            Logger.LogWarning(string.Format("You are trying to execute LoginFailed handler. But currentState is {0}. Expected State {1}", this.currentState, FlowState.VKAccessReceived), LogTags.Vk);
+            Logger.LogWarning(string.Format("You are trying to execute LoginFailed handler. But currentState is {0}. Expected State {1}", this.currentState, FlowState.VKAccessReceived), LogTag.Vk);
             return;
         }
 
@@ -185,7 +185,7 @@ public class VKLoginFlow
     {
         if (currentState != FlowState.PlayerLoginSucceeded)
         {
-            Logger.LogWarning(string.Format("You are trying to execute PlayersStatsRefreshed handler. But currentState is {0}. Expected State {1}", currentState, FlowState.PlayerLoginSucceeded), LogTags.Vk);
+            Logger.LogWarning(string.Format("You are trying to execute PlayersStatsRefreshed handler. But currentState is {0}. Expected State {1}", currentState, FlowState.PlayerLoginSucceeded), LogTag.Vk);
             return;
         }
 

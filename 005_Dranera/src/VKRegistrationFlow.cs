@@ -78,7 +78,7 @@ public class VKRegistrationFlow
     {
         if (this.currentState != FlowState.NotStarted)
         {
-            Logger.LogWarning("The current state of flow must be NotStarted.", LogTags.Controllers);
+            Logger.LogWarning("The current state of flow must be NotStarted.", LogTag.Controllers);
             return;
         }
 
@@ -123,7 +123,7 @@ public class VKRegistrationFlow
     {
         if (currentState != FlowState.Started)
         {
-            Logger.LogWarning(string.Format("You are trying to execute VkAccessFlow Successful handler. But currentState is {0}. Expected State {1}", this.currentState, FlowState.Started), LogTags.Vk);
+            Logger.LogWarning(string.Format("You are trying to execute VkAccessFlow Successful handler. But currentState is {0}. Expected State {1}", this.currentState, FlowState.Started), LogTag.Vk);
             return;
         }
 
@@ -143,7 +143,7 @@ public class VKRegistrationFlow
     {
         if (currentState != FlowState.VKAccessReceived)
         {
-            Logger.LogWarning(string.Format("You are trying to execute RegistrationSucceeded handler. But currentState is {0}. Expected State {1}", this.currentState, FlowState.VKAccessReceived), LogTags.Vk);
+            Logger.LogWarning(string.Format("You are trying to execute RegistrationSucceeded handler. But currentState is {0}. Expected State {1}", this.currentState, FlowState.VKAccessReceived), LogTag.Vk);
             return;
         }
 
@@ -163,7 +163,7 @@ public class VKRegistrationFlow
     {
         if (currentState != FlowState.VKAccessReceived)
         {
-            Logger.LogWarning(string.Format("You are trying to execute RegistrationFailed handler. But currentState is {0}. Expected State {1}", this.currentState, FlowState.VKAccessReceived), LogTags.Vk);
+            Logger.LogWarning(string.Format("You are trying to execute RegistrationFailed handler. But currentState is {0}. Expected State {1}", this.currentState, FlowState.VKAccessReceived), LogTag.Vk);
             return;
         }
 
@@ -177,7 +177,7 @@ public class VKRegistrationFlow
     {
         if (currentState != FlowState.PlayerRegistrationSucceeded)
         {
-            Logger.LogWarning(string.Format("You are trying to execute PlayersStatsRefreshed handler. But currentState is {0}. Expected State {1}", currentState, FlowState.PlayerRegistrationSucceeded), LogTags.Vk);
+            Logger.LogWarning(string.Format("You are trying to execute PlayersStatsRefreshed handler. But currentState is {0}. Expected State {1}", currentState, FlowState.PlayerRegistrationSucceeded), LogTag.Vk);
             return;
         }
 

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Dranera.PocketTroopers.Communication.DataTransferObjects;
+using Dranera.PocketTroopers.Common.Utils;
 
 /// <summary>
 /// Persists premium mission progress under "VipMissionsSummary" and versions it by MissionsVersion.

@@ -73,7 +73,7 @@ namespace Tutorial
 
         public void Start()
         {
-            Logger.Log(string.Format("Start tutorial Part \"{0}\"", Name), ModuleName.TUTORIAL);
+            Logger.Log(string.Format("Start tutorial Part \"{0}\"", Name), LogTag.TUTORIAL);
             // Set to -1 so the increment in HandleNextStep lands on step 0; restarting replays
             // from the first step.
             currentStepIndex = -1;
@@ -160,7 +160,7 @@ namespace Tutorial
 
         private void OnFinished()
         {
-            Logger.Log(string.Format("FINISH PART {0}", Name), ModuleName.TUTORIAL);
+            Logger.Log(string.Format("FINISH PART {0}", Name), LogTag.TUTORIAL);
 
             Finished();
         }

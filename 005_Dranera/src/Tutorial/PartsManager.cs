@@ -76,7 +76,7 @@ namespace Tutorial
         /// </summary>
         public void SkipPart(Part part)
         {
-            Logger.LogWarning(string.Format("Skip tutorial part {0}.", part.Name), ModuleName.TUTORIAL);
+            Logger.LogWarning(string.Format("Skip tutorial part {0}.", part.Name), LogTag.TUTORIAL);
             part.Complete();
         }
 

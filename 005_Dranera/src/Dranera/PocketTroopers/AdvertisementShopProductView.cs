@@ -81,7 +81,7 @@ namespace Dranera.PocketTroopers
         /// <inheritdoc/>
         protected override void OnAcquiringUnavailable()
         {
-            Logger.LogWarning("Trying to execute OnAcquiringUnavailable method on Advertisement Shop Product that not makes sense.", LogChannel.Ungrouped);
+            Logger.LogWarning("Trying to execute OnAcquiringUnavailable method on Advertisement Shop Product that not makes sense.", LogTag.Ungrouped);
         }
     }
 }

@@ -65,7 +65,7 @@ namespace Dranera.PocketTroopers
         {
             if (this.currentState != FlowState.NotStarted)
             {
-                Logger.LogWarning("The current state of flow must be NotStarted.", LogChannel.Social);
+                Logger.LogWarning("The current state of flow must be NotStarted.", LogTag.Social);
                 return;
             }
 
@@ -131,7 +131,7 @@ namespace Dranera.PocketTroopers
         {
             if (this.currentState != FlowState.Started)
             {
-                Logger.LogWarning(string.Format("You are trying to execute SocialNetworkAccessFlow Successful handler. But currentState is {0}. Expected State {1}", this.currentState, FlowState.Started), LogChannel.Social);
+                Logger.LogWarning(string.Format("You are trying to execute SocialNetworkAccessFlow Successful handler. But currentState is {0}. Expected State {1}", this.currentState, FlowState.Started), LogTag.Social);
                 return;
             }
 
@@ -154,7 +154,7 @@ namespace Dranera.PocketTroopers
         {
             if (this.currentState != FlowState.AccessReceived)
             {
-                Logger.LogWarning(string.Format("You are trying to execute RegistrationSucceeded handler. But currentState is {0}. Expected State {1}", this.currentState, FlowState.AccessReceived), LogChannel.Social);
+                Logger.LogWarning(string.Format("You are trying to execute RegistrationSucceeded handler. But currentState is {0}. Expected State {1}", this.currentState, FlowState.AccessReceived), LogTag.Social);
                 return;
             }
 
@@ -178,7 +178,7 @@ namespace Dranera.PocketTroopers
         {
             if (this.currentState != FlowState.AccessReceived)
             {
-                Logger.LogWarning(string.Format("You are trying to execute RegistrationFailed handler. But currentState is {0}. Expected State {1}", this.currentState, FlowState.AccessReceived), LogChannel.Social);
+                Logger.LogWarning(string.Format("You are trying to execute RegistrationFailed handler. But currentState is {0}. Expected State {1}", this.currentState, FlowState.AccessReceived), LogTag.Social);
                 return;
             }
 
@@ -195,7 +195,7 @@ namespace Dranera.PocketTroopers
         {
             if (this.currentState != FlowState.PlayerRegistrationSucceeded)
             {
-                Logger.LogWarning(string.Format("You are trying to execute PlayersStatsRefreshed handler. But currentState is {0}. Expected State {1}", this.currentState, FlowState.PlayerRegistrationSucceeded), LogChannel.Social);
+                Logger.LogWarning(string.Format("You are trying to execute PlayersStatsRefreshed handler. But currentState is {0}. Expected State {1}", this.currentState, FlowState.PlayerRegistrationSucceeded), LogTag.Social);
                 return;
             }
 

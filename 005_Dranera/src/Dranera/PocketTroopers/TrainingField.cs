@@ -8,6 +8,7 @@ using Dranera.PocketTroopers.Communication.Protocol;
 using Dranera.PocketTroopers.Unity.Scheduler;
 
 using Dranera.Unity.Common.Core;
+using Dranera.PocketTroopers.Common.Utils;
 
 namespace Dranera.PocketTroopers
 {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 
 using Dranera.Unity.Common.Core;
 using Dranera.Unity.Common.Networking.Rest;
+using Dranera.PocketTroopers.Common.Utils;
 
 namespace Dranera.PocketTroopers.Networking.Rest
 {
@@ -45,7 +46,7 @@ namespace Dranera.PocketTroopers.Networking.Rest
             // "/api/army/soldiers/42/sell".
             var url = Game.ServerUrl + "/api/army/soldiers/{0}/sell";
             var uri = string.Format(url, id);
-            return new ArmyOperation(WebClient, PocketTroopsOperationsFailureHandler, offersSynchronizationHandler, uri, RequestType.Post);
+            return new ArmyOperation(WebClient, PocketTroopsOperationsFailureHandler, offersSynchronizationHandler, uri, RequestType.POST);
         }
 
         public IAsyncOperation<SkillOperationEventArgs> SellArsenalSkill(int slotIndex)
@@ -81,7 +82,7 @@ namespace Dranera.PocketTroopers.Networking.Rest
             // instead posts to ".../gradeup/start" and returns ArmyEventArgs.
             var url = Game.ServerUrl + "/api/army/arsenal/slots/{0}/gradeup/start";
             var uri = string.Format(url, slotIndex);
-            return new ArmyOperation(WebClient, PocketTroopsOperationsFailureHandler, offersSynchronizationHandler, uri, RequestType.Post);
+            return new ArmyOperation(WebClient, PocketTroopsOperationsFailureHandler, offersSynchronizationHandler, uri, RequestType.POST);
         }
 
         public IAsyncOperation<PlayerEventArgs> UnlockArsenalExtraSlots()
@@ -133,7 +134,7 @@ namespace Dranera.PocketTroopers.Networking.Rest
             var uri = string.Format(url, id);
             // LevelUpSoldier and GradeUpSoldier differ only in the last path segment; both yield
             // SoldierOperationEventArgs.
-            return new SoldierOperation(WebClient, PocketTroopsOperationsFailureHandler, offersSynchronizationHandler, uri, RequestType.Post);
+            return new SoldierOperation(WebClient, PocketTroopsOperationsFailureHandler, offersSynchronizationHandler, uri, RequestType.POST);
         }
 
         public IAsyncOperation<SoldierOperationEventArgs> GradeUpSoldier(int id)
@@ -141,7 +142,7 @@ namespace Dranera.PocketTroopers.Networking.Rest
             Logger.Log($"Create GRADE UP SOLDIER operation. Soldier id: {id}", "NETWORKING");
             var url = Game.ServerUrl + "/api/army/soldiers/{0}/gradeup";
             var uri = string.Format(url, id);
-            return new SoldierOperation(WebClient, PocketTroopsOperationsFailureHandler, offersSynchronizationHandler, uri, RequestType.Post);
+            return new SoldierOperation(WebClient, PocketTroopsOperationsFailureHandler, offersSynchronizationHandler, uri, RequestType.POST);
         }
 
         public IAsyncOperation<EvolutionEventArgs> StartSoldierEvolution(int soldierId)
@@ -151,14 +152,14 @@ namespace Dranera.PocketTroopers.Networking.Rest
             // id.
             var url = Game.ServerUrl + "/api/army/soldiers/{0}/gradeup/start";
             var uri = string.Format(url, soldierId);
-            return new EvolutionOperation(WebClient, PocketTroopsOperationsFailureHandler, offersSynchronizationHandler, uri, RequestType.Post);
+            return new EvolutionOperation(WebClient, PocketTroopsOperationsFailureHandler, offersSynchronizationHandler, uri, RequestType.POST);
         }
 
         public IAsyncOperation<ArmyEventArgs> CompleteEvolution()
         {
             Logger.Log($"Create Complete Evolution operation.", "NETWORKING");
             var url = Game.ServerUrl + "/api/army/evolution/complete";
-            return new ArmyOperation(WebClient, PocketTroopsOperationsFailureHandler, offersSynchronizationHandler, url, RequestType.Post);
+            return new ArmyOperation(WebClient, PocketTroopsOperationsFailureHandler, offersSynchronizationHandler, url, RequestType.POST);
         }
 
         public IAsyncOperation<ArmyEventArgs> SynchronizeEvolution()

@@ -1,5 +1,6 @@
 using Dranera.Unity.Common.Core;
 using Dranera.Unity.Common.Networking.Rest;
+using Dranera.PocketTroopers.Common.Utils;
 
 namespace Dranera.PocketTroopers.Networking.Rest
 {
