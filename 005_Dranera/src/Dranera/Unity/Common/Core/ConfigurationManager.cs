@@ -29,7 +29,7 @@ namespace Dranera.Unity.Common.Core
         private static T Load()
         {
             string path = ConfigurationFolder + typeof(T).Name;
-            var asset = (TextAsset)Resources.Load(path);
+            var asset = Resources.Load(path) as TextAsset;
             if (asset == null)
             {
                 Logger.LogError(string.Format("Configuration {0} is not found in Resources.", path), LogTag.CONFIGURATION);

@@ -19,6 +19,7 @@ namespace Dranera.Unity.Common.Networking.Rest
 
         public void SendRequest(IBaseOperation operation)
         {
+            Logger.Log(string.Format("Send {0} request to {1}.", operation.RestRequestType, operation.Url), LogTag.NETWORKING);
             this.StartCoroutine(this.Send(operation));
         }
 
@@ -52,8 +53,6 @@ namespace Dranera.Unity.Common.Networking.Rest
 
         private IEnumerator Send(IBaseOperation operation)
         {
-            Logger.Log(string.Format("Send {0} request to {1}.", operation.RestRequestType, operation.Url), LogTag.NETWORKING);
-
             // The request is read here, on the main thread; the worker only gets copies.
             RequestType requestType = operation.RestRequestType;
             string url = operation.Url;
