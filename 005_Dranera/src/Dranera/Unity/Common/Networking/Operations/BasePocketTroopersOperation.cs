@@ -9,8 +9,8 @@ namespace Dranera.Unity.Common.Networking.Operations
     /// <summary>
     /// One request to the game's server. Send hands it to the rest client; the answer comes back
     /// on the engine's main thread. A success body is read as GetResponseOkObjectType() and raised
-    /// through Succeeded. An error body is read as GetResponseErrorObjectType() and handed to
-    /// ProcessApiError, which by default tells the failure handler and raises Failed.
+    /// through Succeeded. An error body is read as a ResponseError (DeserializeResponseError) and
+    /// handed to ProcessApiError.
     /// </summary>
     public abstract class BasePocketTroopersOperation<TSucceededArgs> : IAsyncOperation<TSucceededArgs>, IBaseOperation
     {
@@ -62,7 +62,7 @@ namespace Dranera.Unity.Common.Networking.Operations
             int statusCode = (int)response.StatusCode;
             if (statusCode >= 200 && statusCode < 300)
             {
-                object responseOk = this.Serializer.Deserialize(response.Text, this.GetResponseOkObjectType());
+                object responseOk = this.DeserializeResponseOk(response.Text);
                 this.OnSucceeded(this.ProcessResponseOk(responseOk));
             }
             else
@@ -81,12 +81,25 @@ namespace Dranera.Unity.Common.Networking.Operations
             return typeof(ResponseOk);
         }
 
-        protected virtual Type GetResponseErrorObjectType()
+        protected virtual object DeserializeResponseOk(string responseString)
         {
-            return typeof(ResponseError);
+            return this.Serializer.Deserialize(responseString, this.GetResponseOkObjectType());
+        }
+
+        /// <summary>
+        /// An operation whose errors carry more than ResponseError reads them as the subtype here.
+        /// </summary>
+        protected virtual object DeserializeResponseError(string responseString)
+        {
+            return this.Serializer.Deserialize<ResponseError>(responseString);
         }
 
         protected abstract TSucceededArgs GetSucceededArgs(ResponseOk responseOk);
+
+        protected virtual ResponseErrorEventArgs GetFailedArgs(ResponseError responseError, ResponseErrorType errorType)
+        {
+            return new ResponseErrorEventArgs(errorType, responseError.Message);
+        }
 
         protected virtual TSucceededArgs ProcessResponseOk(object response)
         {
@@ -94,50 +107,54 @@ namespace Dranera.Unity.Common.Networking.Operations
         }
 
         /// <summary>
-        /// An error status without a ResponseError in its body is an unknown error.
+        /// An error status without a ResponseError in its body fails as an HttpError.
         /// </summary>
         protected virtual void ProcessResponseError(ResponseErrorHandleResult errorHandleResult)
         {
-            var responseError = (ResponseError)this.Serializer.Deserialize(errorHandleResult.Response.Text, this.GetResponseErrorObjectType());
+            var responseError = (ResponseError)this.DeserializeResponseError(errorHandleResult.Response.Text);
             if (responseError == null)
             {
                 string message = string.Format("HTTP error {0} from {1}.", (int)errorHandleResult.Response.StatusCode, this.Url);
                 Logger.LogWarning(message, LogTag.NETWORKING);
-                this.pocketTroopsOperationsFailureHandler.HandleUnkownApiError();
-                this.OnFailed(new ResponseErrorEventArgs(ResponseErrorType.HttpError, message));
+                this.Fail(new ResponseErrorEventArgs(ResponseErrorType.HttpError, message));
                 return;
             }
 
             this.ProcessApiError(responseError);
         }
 
+        /// <summary>
+        /// A new client version goes to the failure handler. Any other error is raised through
+        /// Failed when someone listens to it, and goes to the failure handler as unknown otherwise.
+        /// </summary>
         protected virtual void ProcessApiError(ResponseError responseError)
         {
             Logger.LogWarning(string.Format("API error {0} from {1}: {2}", responseError.Code, this.Url, responseError.Message), LogTag.NETWORKING);
             if (responseError.Code == ApiErrorCode.InvalidClientVersion)
             {
                 this.pocketTroopsOperationsFailureHandler.HandleNewClientVersionIsAvailable();
+                return;
+            }
+
+            this.Fail(this.GetFailedArgs(responseError, ResponseErrorType.ApiError));
+        }
+
+        private void Fail(ResponseErrorEventArgs args)
+        {
+            var handler = this.Failed;
+            if (handler != null)
+            {
+                handler(args);
             }
             else
             {
                 this.pocketTroopsOperationsFailureHandler.HandleUnkownApiError();
             }
-
-            this.OnFailed(new ResponseErrorEventArgs(ResponseErrorType.ApiError, responseError.Message));
         }
 
         private void OnSucceeded(TSucceededArgs args)
         {
             var handler = this.Succeeded;
-            if (handler != null)
-            {
-                handler(args);
-            }
-        }
-
-        private void OnFailed(ResponseErrorEventArgs args)
-        {
-            var handler = this.Failed;
             if (handler != null)
             {
                 handler(args);
