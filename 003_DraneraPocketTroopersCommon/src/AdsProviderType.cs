@@ -8,6 +8,7 @@ namespace Dranera.PocketTroopers.Common
     {
         Tapsell = 0,
         Fyber,
-        UnityAds
+        UnityAds,
+        TapJoy
     }
 }

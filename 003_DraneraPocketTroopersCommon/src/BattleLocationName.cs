@@ -15,5 +15,6 @@ namespace Dranera.PocketTroopers.Common
         MultiwaveJungle = 8,
         MultiwaveHelicarrierChristmas = 9,        
         MultiwaveHelicarrierSpringFestival = 10,        
+        Tutorial = 11,
     }
 }

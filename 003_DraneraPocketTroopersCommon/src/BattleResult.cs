@@ -8,5 +8,6 @@ namespace Dranera.PocketTroopers.Common
         Win = 0,
         Draw = 1,
         Lost = 2,
+        LeftBattle = 3,
     }
 }

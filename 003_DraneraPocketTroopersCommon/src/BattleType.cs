@@ -18,6 +18,7 @@ namespace Dranera.PocketTroopers.Common
         /// Value 7 is not used. Do not reuse it without checking existing data.
         /// </summary>
         VipCampaignMission = 8,
-        DailyBossMission = 9
+        DailyBossMission = 9,
+        Tutorial = 10
     }
 }

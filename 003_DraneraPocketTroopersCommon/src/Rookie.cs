@@ -19,5 +19,10 @@ namespace Dranera.PocketTroopers.Common
         public int Index { get; private set; }
 
         public SoldierProfile InitialProfile { get; private set; }
+
+        /// <summary>
+        /// Whether the rookie is a veteran; its recruitment is paid and logged apart.
+        /// </summary>
+        public bool IsVeteran { get; set; }
     }
 }

@@ -33,6 +33,12 @@ namespace Dranera.PocketTroopers.Common
         /// </summary>
         AirStrike = 10, // battle improvements
 
-        Arsenal = 11
+        Arsenal = 11,
+
+        TurretPrice = 12,
+
+        Laboratory = 13,
+
+        HQCageConnectivityRange = 14
     }
 }

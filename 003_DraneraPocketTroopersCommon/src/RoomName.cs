@@ -11,6 +11,13 @@ namespace Dranera.PocketTroopers.Common
         Gym = 0,
         Headquarters = 1,
         Hospital = 2,
-        Warehouse = 3
+        Warehouse = 3,
+
+        /// <summary>
+        /// Places of the base's soldier slots that are not rooms of the server config.
+        /// </summary>
+        FightingSquad = 4,
+        Explore = 5,
+        Mainscreen = 6
     }
 }

@@ -7,6 +7,13 @@ namespace Dranera.PocketTroopers.Common
         /// </summary>
         Ready = 0,
         Training = 1,
-        Healing = 2
+        Healing = 2,
+
+        /// <summary>
+        /// Away from the base on an expedition, and busy producing in the base; the client shows a
+        /// hint when either ends.
+        /// </summary>
+        OnExpedition = 3,
+        Production = 4
     }
 }

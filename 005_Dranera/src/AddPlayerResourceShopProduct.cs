@@ -1,5 +1,5 @@
 using Dranera.Unity.Common.Core;
-using ProductType = Dranera.PocketTroopers.Common.ProductType;
+using ResourceType = Dranera.PocketTroopers.Common.ResourceType;
 using Money = Dranera.PocketTroopers.Common.Money;
 
 /// <summary>
@@ -69,9 +69,10 @@ public sealed class AddPlayerResourceShopProduct : ShopProduct
         // The base call runs before the request is sent, so any base bookkeeping happens even if
         // the operation never succeeds.
         base.Acquire();
-        ProductType preferredProductType = resourceType.ToProductType();
+        // PlayerResourceType and ResourceType number gold, cash and skill points alike.
+        ResourceType preferredResourceType = (ResourceType)resourceType;
 
-        IAsyncOperation<PlayerResourcesEventArgs> buyOperation = shopComponent.BuyResource(amount, preferredProductType);
+        IAsyncOperation<PlayerResourcesEventArgs> buyOperation = shopComponent.BuyResource(amount, preferredResourceType);
         // Only success is handled; on failure nothing calls OnAcquireFailed, so listeners waiting
         // for a result get no signal.
         buyOperation.Succeeded += Operation_Succeeded;

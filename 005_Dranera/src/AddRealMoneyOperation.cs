@@ -8,8 +8,8 @@ using Dranera.Unity.Common.Networking.Rest;
 /// </summary>
 public sealed class AddRealMoneyOperation : AuthorizedOperation<Money>
 {
-  public AddRealMoneyOperation(IRestClient webClient, IPocketTroopsOperationsFailureHandler operationsFailureHandler, string url)
-    : base(webClient, operationsFailureHandler, url)
+  public AddRealMoneyOperation(IRestClient webClient, IPocketTroopsOperationsFailureHandler operationsFailureHandler, IOffersSynchronizationHandler offersSynchronizationHandler, string url)
+    : base(webClient, operationsFailureHandler, offersSynchronizationHandler, url)
   {
     RestRequestType = RequestType.PUT;
   }

@@ -1,5 +1,3 @@
-using Dranera.PocketTroopers.Unity.UI.Popups;
-using Dranera.Unity.Common.Threading.Schedulers;
 using UnityEngine;
 using Dranera.PocketTroopers.Common.Utils;
 
@@ -115,7 +113,7 @@ public sealed class AnotherArmySoldierInfoPresenter : MonoBehaviour
 	{
 		if (battleInitiator != null)
 		{
-			battleInitiator.InitiateBattleError += BattleInitiator_InitiateBattleError;
+			battleInitiator.BattleInitiateFailed += BattleInitiator_InitiateBattleError;
 		}
 		// Only arena initiators report the shield error, so that subscription depends on the
 		// runtime type.
@@ -130,7 +128,7 @@ public sealed class AnotherArmySoldierInfoPresenter : MonoBehaviour
 	{
 		if (battleInitiator != null)
 		{
-			battleInitiator.InitiateBattleError -= BattleInitiator_InitiateBattleError;
+			battleInitiator.BattleInitiateFailed -= BattleInitiator_InitiateBattleError;
 		}
 		IArena arena = battleInitiator as IArena;
 		if (arena != null)
@@ -183,7 +181,7 @@ public sealed class AnotherArmySoldierInfoPresenter : MonoBehaviour
 	/// The loading screen opened on attack must be hidden here, otherwise it stays up after a
 	/// failed start.
 	/// </summary>
-	private void BattleInitiator_InitiateBattleError()
+	private void BattleInitiator_InitiateBattleError(BattleInitiateFailedReason reason)
 	{
 		Logger.LogWarning("Battle log has not been received. Initialize Battle Error.", "UI", null);
 		PersistentGenericSingleton<LoadingScreen>.Instance.Hide();

@@ -16,4 +16,19 @@ public class AuthorizationContext {
     public static void ResetToken() {
         AuthToken = null;
     }
+
+    /// <summary>
+    /// Told when the token expires, so it can sign in again.
+    /// </summary>
+    public static IAuthorizationListener Listener { get; set; }
+
+    /// <summary>
+    /// Drops the token and tells the listener, which signs in again.
+    /// </summary>
+    public static void TokenHasExpired() {
+        ResetToken();
+        if (Listener != null) {
+            Listener.OnTokenExpired();
+        }
+    }
 }

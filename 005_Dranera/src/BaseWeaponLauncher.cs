@@ -207,7 +207,7 @@ public abstract class BaseWeaponLauncher : MonoBehaviour
             case WeaponName.SniperGun:
             case WeaponName.SideGun:
             case WeaponName.Bazooka:
-            case WeaponName.ShotGun:
+            case WeaponName.Shotgun:
             case WeaponName.Knife:
                 resourceName = "BT_Base_White";
                 break;
@@ -233,7 +233,7 @@ public abstract class BaseWeaponLauncher : MonoBehaviour
             case WeaponName.OrbitalRay:
                 resourceName = "Signal_Gun";
                 break;
-            case WeaponName._Undefined:
+            case WeaponName.None:
             case WeaponName.Fart:
             case WeaponName.BattleAxe:
                 resourceName = null;

@@ -24,12 +24,12 @@ public class BattleView : MonoBehaviour
     }
 
     /// <summary>
-    /// Names and health ratios come from the Friend camp as attacker and the Foe camp as defender.
+    /// Names and health ratios come from the Attacker camp and the Defender camp.
     /// </summary>
     public void Initialize(Battle battle)
     {
-        BattleSquad attackerSquad = battle.GetSquad(Camp.Friend);
-        BattleSquad defenderSquad = battle.GetSquad(Camp.Foe);
+        BattleSquad attackerSquad = battle.GetSquad(Camp.Attacker);
+        BattleSquad defenderSquad = battle.GetSquad(Camp.Defender);
 
         attackerHealthBar.Text = attackerSquad.Name;
         defenderHealthBar.Text = GetDefenderText(battle);
@@ -50,8 +50,8 @@ public class BattleView : MonoBehaviour
         // A MaxHealth of zero gives a non-finite ratio here; there is no guard.
         var healthRatio = health / maxHealth;
 
-        // Only Friend goes to the attacker bar; every other camp updates the defender bar.
-        if (faction == Camp.Friend)
+        // Only Attacker goes to the attacker bar; every other camp updates the defender bar.
+        if (faction == Camp.Attacker)
         {
             attackerHealthBar.HealthValue = healthRatio;
             return;
@@ -69,7 +69,7 @@ public class BattleView : MonoBehaviour
 
     string GetDefenderText(Battle battle)
     {
-        BattleSquad defenderSquad = battle.GetSquad(Camp.Foe);
+        BattleSquad defenderSquad = battle.GetSquad(Camp.Defender);
         string textForDefender;
 
         // In multi-wave battles the defender label shows wave progress instead of the squad name,

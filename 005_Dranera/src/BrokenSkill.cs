@@ -1,5 +1,3 @@
-using Dranera.PocketTroopers.ValueObjects;
-
 /// <summary>
 /// Pairs a soldier's id with the skill that needs repair. Both are fixed after construction.
 /// </summary>

@@ -78,7 +78,7 @@ public sealed class BulletEffectsManager : Singleton<BulletEffectsManager>
                 return "StunGrenadeHit";
             case WeaponName.MolotovCocktail:
                 return "MolotovCocktailHit";
-            case WeaponName.NapalmLaucher:
+            case WeaponName.NapalmLauncher:
                 return "NapalmLaucherHit";
             case WeaponName.SignalRocket:
                 return "SignalRocketHit";
@@ -115,8 +115,8 @@ public sealed class BulletEffectsManager : Singleton<BulletEffectsManager>
 
             case WeaponName.MP40:
             case WeaponName.Thompson:
-            case WeaponName.MosinNagant:
-            case WeaponName.AK47:
+            case WeaponName.Mosin:
+            case WeaponName.AK:
             case WeaponName.M60:
             case WeaponName.Winchester:
             case WeaponName.M24:

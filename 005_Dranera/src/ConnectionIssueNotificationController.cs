@@ -1,9 +1,7 @@
 using System;
-using Communication.Messages.v11;
 using Dranera.PocketTroopers;
 using Dranera.PocketTroopers.Common;
 using Dranera.PocketTroopers.Communication;
-using Dranera.PocketTroopers.Localization;
 using UnityEngine;
 using Dranera.PocketTroopers.Common.Utils;
 

@@ -10,7 +10,7 @@ using System;
 /// </summary>
 public sealed class ContinueBossMissionOperation : AuthorizedOperation<BattleLogReceivedEventArgs>
 {
-    public ContinueBossMissionOperation(IRestClient webClient, IPocketTroopsOperationsFailureHandler operationsFailureHandler, string url) : base(webClient, operationsFailureHandler, url)
+    public ContinueBossMissionOperation(IRestClient webClient, IPocketTroopsOperationsFailureHandler operationsFailureHandler, IOffersSynchronizationHandler offersSynchronizationHandler, string url) : base(webClient, operationsFailureHandler, offersSynchronizationHandler, url)
     {
         // The converter is added once per instance, before any response is deserialized; the cast
         // requires a JSONSerializer.

@@ -10,7 +10,7 @@ using System;
 /// </summary>
 public sealed class ContinueCampaignMissionOperation : AuthorizedOperation<BattleLogReceivedEventArgs>
 {
-    public ContinueCampaignMissionOperation(IRestClient webClient, IPocketTroopsOperationsFailureHandler operationsFailureHandler, string url) : base(webClient, operationsFailureHandler, url)
+    public ContinueCampaignMissionOperation(IRestClient webClient, IPocketTroopsOperationsFailureHandler operationsFailureHandler, IOffersSynchronizationHandler offersSynchronizationHandler, string url) : base(webClient, operationsFailureHandler, offersSynchronizationHandler, url)
     {
         // Registers the action log converter; without it, action log parameters in the battle log
         // would not deserialize as expected.

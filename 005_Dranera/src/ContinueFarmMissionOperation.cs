@@ -10,7 +10,7 @@ using System;
 /// </summary>
 public sealed class ContinueFarmMissionOperation : AuthorizedOperation<BattleLogReceivedEventArgs>
 {
-    public ContinueFarmMissionOperation(IRestClient webClient, IPocketTroopsOperationsFailureHandler operationsFailureHandler, string url) : base(webClient, operationsFailureHandler, url)
+    public ContinueFarmMissionOperation(IRestClient webClient, IPocketTroopsOperationsFailureHandler operationsFailureHandler, IOffersSynchronizationHandler offersSynchronizationHandler, string url) : base(webClient, operationsFailureHandler, offersSynchronizationHandler, url)
     {
         // The cast requires the serializer to be a JSONSerializer; the converter handles action
         // log parameters.

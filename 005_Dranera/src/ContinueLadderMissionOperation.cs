@@ -10,7 +10,7 @@ using System;
 /// </summary>
 public sealed class ContinueLadderMissionOperation : AuthorizedOperation<BattleLogReceivedEventArgs>
 {
-    public ContinueLadderMissionOperation(IRestClient webClient, IPocketTroopsOperationsFailureHandler operationsFailureHandler, string url) : base(webClient, operationsFailureHandler, url)
+    public ContinueLadderMissionOperation(IRestClient webClient, IPocketTroopsOperationsFailureHandler operationsFailureHandler, IOffersSynchronizationHandler offersSynchronizationHandler, string url) : base(webClient, operationsFailureHandler, offersSynchronizationHandler, url)
     {
         // Converter registration has to happen before the first response is deserialized.
         var serializer = (JSONSerializer)Serializer;

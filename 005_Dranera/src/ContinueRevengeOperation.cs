@@ -10,7 +10,7 @@ using System;
 /// </summary>
 public class ContinueRevengeOperation : AuthorizedOperation<BattleLogReceivedEventArgs>
 {
-    public ContinueRevengeOperation(IRestClient webClient, IPocketTroopsOperationsFailureHandler operationsFailureHandler, string url) : base(webClient, operationsFailureHandler, url)
+    public ContinueRevengeOperation(IRestClient webClient, IPocketTroopsOperationsFailureHandler operationsFailureHandler, IOffersSynchronizationHandler offersSynchronizationHandler, string url) : base(webClient, operationsFailureHandler, offersSynchronizationHandler, url)
     {
         // The cast assumes the base Serializer is a JSONSerializer; ActionLogParametersConverter
         // must be registered before any response is parsed.

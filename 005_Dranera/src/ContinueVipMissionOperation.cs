@@ -9,7 +9,7 @@ using System;
 /// </summary>
 public class ContinueVipMissionOperation : AuthorizedOperation<BattleLogReceivedEventArgs>
 {
-    public ContinueVipMissionOperation(IRestClient webClient, IPocketTroopsOperationsFailureHandler operationsFailureHandler, string url) : base(webClient, operationsFailureHandler, url)
+    public ContinueVipMissionOperation(IRestClient webClient, IPocketTroopsOperationsFailureHandler operationsFailureHandler, IOffersSynchronizationHandler offersSynchronizationHandler, string url) : base(webClient, operationsFailureHandler, offersSynchronizationHandler, url)
     {
         // The action log converter must be present before deserialization; the cast assumes a
         // JSONSerializer.

@@ -79,11 +79,11 @@ public class CutsceneSoldiers : Singleton<CutsceneSoldiers>
 				if (SideHeroName == string.Empty)
 				{
 					SideHeroName = new FullName
-					{
-						FirstName = "Ivor",
-						LastName = "Brannick",
-						Nickname = "Rivet"
-					}.ToString();
+					(
+						"Ivor",
+						"Brannick",
+						"Rivet"
+					).ToString();
 				}
 			}
 		}

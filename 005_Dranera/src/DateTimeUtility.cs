@@ -75,4 +75,13 @@ public static class DateTimeUtility
         // Hours are total, not wrapped at 24. For example, 1 d 2 h 5 m 9 s gives "26:05:09".
         return string.Format("{0:00}:{1:00}:{2:00}", (int)span.TotalHours, span.Minutes, span.Seconds);
     }
+
+    /// <summary>
+    /// The largest unit and the next one down, as ToShortString writes them; with
+    /// omitZeroComponent a zero smaller unit is dropped, as ToShortSingleString does.
+    /// </summary>
+    public static string ToShortCoupleTimeComonentString(this TimeSpan span, bool omitZeroComponent)
+    {
+        return omitZeroComponent ? span.ToShortSingleString() : span.ToShortString();
+    }
 }

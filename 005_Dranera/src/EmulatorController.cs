@@ -7,6 +7,13 @@ using Dranera.PocketTroopers.Communication.DataTransferObjects;
 using Dranera.PocketTroopers.Common;
 
 /// <summary>
+/// A debug stand-in for one area of the server's communication; it has no behaviour of its own.
+/// </summary>
+public class EmulatorController : MonoBehaviour
+{
+}
+
+/// <summary>
 /// Empty subclasses; all behaviour comes from EmulatorController.
 /// </summary>
 public class  ArenaEmulator : EmulatorController

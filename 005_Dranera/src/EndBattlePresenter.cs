@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using ArabicSupport;
 using Dranera.PocketTroopers;
 using Dranera.PocketTroopers.Common;
 using Tutorial;
@@ -149,13 +148,13 @@ public sealed class EndBattlePresenter : MonoBehaviour
     {
         switch (result)
         {
-            case BattleResult.Defeat:
+            case BattleResult.Lost:
                 this.AudioController.PlayUISfx(AudioKeys.UISfx.Defeat);
                 break;
             case BattleResult.LeftBattle:
                 this.AudioController.PlayUISfx(AudioKeys.UISfx.Defeat);
                 break;
-            case BattleResult.Victory:
+            case BattleResult.Win:
                 this.AudioController.PlayUISfx(AudioKeys.UISfx.Victory);
                 break;
         }
@@ -208,7 +207,7 @@ public sealed class EndBattlePresenter : MonoBehaviour
         {
             Wound = data.Wound, 
             Id = data.Id,
-            Status = SoldierStatus.Alive,
+            Status = SoldierStatus.Ready,
             IsFighter = true,
             Training = training
         };
@@ -306,7 +305,7 @@ public sealed class EndBattlePresenter : MonoBehaviour
             BattleResult battleResult = this.battleResultData.PlayerBattleResult;
             var battleSquad = new List<BattleSoldier>(this.battle.PlayerSquad.Soldiers);
 
-            if (battleResult == BattleResult.Victory && cutsceneId != null)
+            if (battleResult == BattleResult.Win && cutsceneId != null)
             {
                 PersistentGenericSingleton<StoryManager>.Instance.ShowCampaignCutscene(cutsceneId, battleSquad);
                 return;

@@ -25,15 +25,15 @@ public class FartEffect : Effect
     public override void Apply()
     {
         base.Apply();
-        this.effectObject = this.actor.EffectObjectCache.GetVisualEffect(this.EffectType);
+        this.effectObject = this.Actor.EffectObjectCache.GetVisualEffect(this.EffectType);
         this.Reset();
         this.effectObject.FXStarted += this.EffectObject_FXStarted;
         this.effectObject.ShowFX(0.6f);
     }
     
-    private void EffectObject_FXStarted(object sender, EventArgs e)
+    private void EffectObject_FXStarted()
     {
-        ((VisualEffectObject)sender).FXStarted -= this.EffectObject_FXStarted;
+        this.effectObject.FXStarted -= this.EffectObject_FXStarted;
         this.OnEffectApplied();
     }
 

@@ -1,6 +1,6 @@
 using UnityEngine;
 using Dranera.PocketTroopers.Networking.Data.Responses;
-using Dranera.PocketTroopers.Common.Core;
+using Dranera.Unity.Common.Core;
 using Dranera.PocketTroopers.Common;
 
 /// <summary>

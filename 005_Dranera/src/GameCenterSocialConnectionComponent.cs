@@ -8,8 +8,8 @@ using Dranera.Unity.Common.Networking.Rest;
 /// </summary>
 public class GameCenterSocialConnectionComponent : SocialConnectionComponent
 {
-  public GameCenterSocialConnectionComponent(IRestClient webClient, IPocketTroopsOperationsFailureHandler operationsFailureHandler)
-    : base(webClient, operationsFailureHandler)
+  public GameCenterSocialConnectionComponent(IRestClient webClient, IPocketTroopsOperationsFailureHandler operationsFailureHandler, IOffersSynchronizationHandler offersSynchronizationHandler)
+    : base(webClient, operationsFailureHandler, offersSynchronizationHandler)
   {
   }
 

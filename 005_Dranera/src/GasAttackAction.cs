@@ -7,7 +7,7 @@ public class GasAttackAction : SoldierAttackAction
     private const float LOOK_AT_DELTA_TIME = 0.2f;
 
     public GasAttackAction(SoldierIdentity actorIdentity, Grid grid, BattleSoldierView victim, DamageLog damageLog, ActionName actionName)
-        : base(actorIdentity, grid, actionName, victim, damageLog, WeaponName._Undefined)
+        : base(actorIdentity, grid, actionName, victim, damageLog, WeaponName.None)
     {
     }
 
@@ -51,7 +51,7 @@ public class GasAttackAction : SoldierAttackAction
     /// </summary>
     protected void ApplyDamage()
     {
-        DamageLogItem[] suffers = this.DamageLog.GetItems();
+        var suffers = this.DamageLog.Items;
         foreach (DamageLogItem attacked in suffers)
         {
             BattleSoldierView targetSoldier = this.grid.GetAliveSoldier(attacked.SoldierId);

@@ -5,7 +5,7 @@ public class GasAttackCompositeAction : SoldierAttackCompositeAction
     private const float LOOK_AT_DELTA_TIME = 0.2f;
 
     public GasAttackCompositeAction(SoldierIdentity actorIdentity, Grid grid, SoldierIdentity targetSoldierIdentity, DamageLog damageLog, ActionName actionName)
-        : base(actorIdentity, grid, targetSoldierIdentity, damageLog, actionName, WeaponName._Undefined)
+        : base(actorIdentity, grid, targetSoldierIdentity, damageLog, actionName, WeaponName.None)
     {
         this.InitializeActionsQueue();
     }

@@ -9,8 +9,8 @@ using Dranera.Unity.Common.Networking.Rest;
 /// </summary>
 public sealed class GetOpponentsOperation : AuthorizedOperation<OpponentsReceivedEventArgs>
 {
-  public GetOpponentsOperation(IRestClient webClient, IPocketTroopsOperationsFailureHandler operationsFailureHandler, string url)
-    : base(webClient, operationsFailureHandler, url)
+  public GetOpponentsOperation(IRestClient webClient, IPocketTroopsOperationsFailureHandler operationsFailureHandler, IOffersSynchronizationHandler offersSynchronizationHandler, string url)
+    : base(webClient, operationsFailureHandler, offersSynchronizationHandler, url)
   {
     RestRequestType = RequestType.GET;
   }

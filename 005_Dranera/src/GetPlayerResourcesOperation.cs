@@ -9,7 +9,7 @@ using System;
 /// </summary>
 public class GetPlayerResourcesOperation : AuthorizedOperation<PlayerResourcesEventArgs>
 {
-    public GetPlayerResourcesOperation(IRestClient webClient, IPocketTroopsOperationsFailureHandler operationsFailureHandler, string url) : base(webClient, operationsFailureHandler, url)
+    public GetPlayerResourcesOperation(IRestClient webClient, IPocketTroopsOperationsFailureHandler operationsFailureHandler, IOffersSynchronizationHandler offersSynchronizationHandler, string url) : base(webClient, operationsFailureHandler, offersSynchronizationHandler, url)
     {
         RestRequestType = RequestType.GET;
     }

@@ -5,6 +5,8 @@ public interface IArena : IBattleInitiator
 {
     IList<OpponentData> ActiveOpponents { get; }
 
+    OpponentData SelectedOpponent { get; }
+
     event Action OpponentsReceivedSuccessfully;
     event Action OpponentNotFoundError;
     event Action OpponentHasShieldError;

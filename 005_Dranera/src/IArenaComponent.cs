@@ -2,7 +2,7 @@ using Dranera.PocketTroopers.Common;
 
 public interface IArenaComponent : IMissionComponent
 {
-    GetRaidOpponentsOperation GetBattleOpponents();
+    GetOpponentsOperation GetBattleOpponents();
 
     /// <summary>
     /// Replaces one opponent, picked by id; IArena reports the newcomer through
@@ -10,5 +10,5 @@ public interface IArenaComponent : IMissionComponent
     /// </summary>
     RerollRaidOpponentOperation RerollRaidOpponent(string opponentId);
 
-    InitiateRaidOperation InitiateBattle(string opponentId, BattleLocationName locationName);
+    InitiateBattleOperation InitiateBattle(string opponentId, BattleLocationName locationName);
 }

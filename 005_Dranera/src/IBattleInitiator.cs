@@ -2,10 +2,10 @@ using System;
 
 public interface IBattleInitiator
 {
-    event Action InitiateBattleError;
+    event Action<BattleInitiateFailedReason> BattleInitiateFailed;
 
     /// <summary>
-    /// Returns nothing; failure is reported through InitiateBattleError, not a return value.
+    /// Returns nothing; failure is reported through BattleInitiateFailed, not a return value.
     /// </summary>
     void InitiateBattle();
 }

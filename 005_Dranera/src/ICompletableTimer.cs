@@ -1,3 +1,5 @@
+using Dranera.PocketTroopers;
+
 public interface ICompletableTimer : ITimer
 {
     /// <summary>

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Dranera.PocketTroopers.Common;
 
 public interface IFriendsStatsStorage
 {

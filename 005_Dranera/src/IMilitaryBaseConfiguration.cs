@@ -23,4 +23,8 @@ public interface IMilitaryBaseConfiguration
     double GetImprovementParameter(RoomImprovementName improvementName, RoomImprovementParameterName roomImprovementParameterName, int level);
 
     bool GetImprovementVisibleState(RoomImprovementName improvementId);
+
+    string GetImprovementDescription(RoomName room, RoomImprovementName improvementName, int level);
+
+    string GetImprovementDisplayName(RoomName room, RoomImprovementName improvementName);
 }

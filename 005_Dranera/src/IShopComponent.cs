@@ -5,7 +5,7 @@ public interface IShopComponent
 {
     ConfirmTransactionOperation ConfirmInAppPurchase(string data, IInAppPurchaseContext inAppPurchaseContext);
 
-    IAsyncOperation<ResourceProductOperationEventArgs> BuyResourceProduct(string productId);
+    IAsyncOperation<ProductOperationEventArgs> BuyResourceProduct(string productId);
 
     /// <summary>
     /// Buys an amount of one resource type directly, unlike BuyResourceProduct, which goes by

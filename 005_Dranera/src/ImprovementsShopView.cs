@@ -1,7 +1,7 @@
 using Dranera.Unity.Actions;
 
 /// <summary>
-/// This shop view contains products from <see cref="RoomImprovementProductView"/> class 
+/// This shop view contains products from <see cref="RoomImprovementShopProductView"/> class 
 /// </summary>
 public sealed class ImprovementsShopView : ShopView
 {
@@ -20,7 +20,7 @@ public sealed class ImprovementsShopView : ShopView
         // twice.
         this.AddEventHandlers();
 
-        foreach (RoomImprovementProductView productView in this.ShopProductViews)
+        foreach (RoomImprovementShopProductView productView in this.ShopProductViews)
         {
             productView.HideInfo();
         }
@@ -67,7 +67,7 @@ public sealed class ImprovementsShopView : ShopView
     /// </summary>
     private void AddEventHandlers()
     {
-        foreach (RoomImprovementProductView productView in this.ShopProductViews)
+        foreach (RoomImprovementShopProductView productView in this.ShopProductViews)
         {
             productView.InfoButtonClick += this.ImprovementProductView_InfoButtonClick;
         }
@@ -78,7 +78,7 @@ public sealed class ImprovementsShopView : ShopView
     /// </summary>
     private void RemoveEventHandlers()
     {
-        foreach (RoomImprovementProductView productView in this.ShopProductViews)
+        foreach (RoomImprovementShopProductView productView in this.ShopProductViews)
         {
             productView.InfoButtonClick -= this.ImprovementProductView_InfoButtonClick;
         }
@@ -87,14 +87,14 @@ public sealed class ImprovementsShopView : ShopView
     /// <summary>
     /// Hides info for other non-cliked product views. Shows info only for clicked product view.
     /// </summary>
-    private void ImprovementProductView_InfoButtonClick(RoomImprovementProductView clickedView)
+    private void ImprovementProductView_InfoButtonClick(RoomImprovementShopProductView clickedView)
     {
-        // Every view here is assumed to be a RoomImprovementProductView, and the cast throws for
+        // Every view here is assumed to be a RoomImprovementShopProductView, and the cast throws for
         // any other type.
         foreach (ShopProductView productView in this.ShopProductViews)
         {
             if (!ReferenceEquals(productView, clickedView))
-                ((RoomImprovementProductView)productView).HideInfo();
+                ((RoomImprovementShopProductView)productView).HideInfo();
         }
     }
 }

@@ -43,7 +43,7 @@ public sealed class InAppPurchaseShopProduct : ShopProduct
         // instead.
         price = new Price(inAppPurchase.PriceUSD);
         id = purchaseData.Id;
-        description = GetDescription(inAppPurchase.Money);
+        description = GetDescription(new Money(inAppPurchase.GoldContent, 0));
         formatedPrice = purchaseData.FormatedPrice;
         name = Loc.GetTranslation("ProductInfo", purchaseData.Title);
     }

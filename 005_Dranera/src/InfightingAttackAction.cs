@@ -79,7 +79,7 @@ public sealed class InfightingAttackAction : BattleAction
 
             if (actor != null)
             {
-                foreach (var effect in damageItem.Effects)
+                foreach (var effect in new[] { damageItem.Effect })
                     ApplyAttackerEffect(effect);
             }
             // A mortal hit removes the victim from the grid before the death animation, and the
@@ -91,7 +91,7 @@ public sealed class InfightingAttackAction : BattleAction
             }
             else
             {
-                foreach (var effect in damageItem.Effects)
+                foreach (var effect in new[] { damageItem.Effect })
                 {
                     ApplyVictimEffect(effect, victim);
                 }
@@ -121,7 +121,7 @@ public sealed class InfightingAttackAction : BattleAction
 
         switch (effectType)
         {
-            case DamageItemEffect.Hypnosis: 
+            case DamageItemEffect.AttackerHasAfghanSyndrome: 
                 effect = new AfghanSyndromeEffect(actor);
                 break;
         }
@@ -144,28 +144,28 @@ public sealed class InfightingAttackAction : BattleAction
 
         switch (effectType)
         {                
-            case DamageItemEffect.BurningIgnite: 
+            case DamageItemEffect.Burning: 
                 effect = new BurningEffect(targetSoldier);
                 break;
-            case DamageItemEffect.Blinding: 
+            case DamageItemEffect.Blindness: 
                 effect = new BlindnessEffect(targetSoldier);
                 break;
-            case DamageItemEffect.Concussion: 
+            case DamageItemEffect.Deafen: 
                 effect = new DeafenEffect(targetSoldier);
                 break;
-            case DamageItemEffect.WeaknessExhaustion: 
+            case DamageItemEffect.Weakness: 
                 effect = new WeaknessEffect(targetSoldier);
                 break;
-            case DamageItemEffect.NoProtection: 
+            case DamageItemEffect.Defenseless: 
                 effect = new DefenselessEffect(targetSoldier);
                 break;
-            case DamageItemEffect.Invulnerable:
+            case DamageItemEffect.Slowdown:
                 return;
-            case DamageItemEffect.GoldSpeedBoost:
+            case DamageItemEffect.Resistance:
                 effect = new ResistanceEffect(targetSoldier);
                 break;
             
-            case DamageItemEffect.Poisoning: 
+            case DamageItemEffect.Poison: 
                 effect = new PoisonEffect(targetSoldier);
                 break;
             case DamageItemEffect.Panic: 
@@ -177,7 +177,7 @@ public sealed class InfightingAttackAction : BattleAction
             case DamageItemEffect.HolyFire: 
                 effect = new HolyFireEffect(targetSoldier);
                 break;
-            case DamageItemEffect.Stealth: 
+            case DamageItemEffect.Invisible: 
                 effect = new InvisibilityEffect(targetSoldier);
                 break;
         }

@@ -195,9 +195,9 @@ public class InfightingAttackCompositeAction : SoldierAttackCompositeAction
 
         switch (attackWeapon)
         {
-            case WeaponName.HandKnife:
+            case WeaponName.Knife:
                 return new KnifeFatalAttackCompositeAction(actor, victim, grid, actorPosition, victimPosition, damageLog, ActionName.FatalAttack);
-            case WeaponName.StunBaton:
+            case WeaponName.Shocker:
                 return new ShockerFatalAttackCompositeAction(actor, victim, grid, actorPosition, victimPosition, damageLog, ActionName.FatalAttack);
         }
 

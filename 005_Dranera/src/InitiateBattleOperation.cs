@@ -13,8 +13,8 @@ using Dranera.Unity.Common.Core;
 /// </summary>
 public sealed class InitiateBattleOperation : AuthorizedOperation<BattlePreparingStateEventArgs>
 {
-  public InitiateBattleOperation(IRestClient webClient, IPocketTroopsOperationsFailureHandler operationsFailureHandler, string url)
-    : base(webClient, operationsFailureHandler, url)
+  public InitiateBattleOperation(IRestClient webClient, IPocketTroopsOperationsFailureHandler operationsFailureHandler, IOffersSynchronizationHandler offersSynchronizationHandler, string url)
+    : base(webClient, operationsFailureHandler, offersSynchronizationHandler, url)
   {
     ((JSONSerializer)Serializer).Settings.Converters.Add(new ActionLogParametersConverter());
     RestRequestType = RequestType.POST;
@@ -51,11 +51,11 @@ public sealed class InitiateBattleOperation : AuthorizedOperation<BattlePreparin
     }
   }
 
-  protected override void ProcessResponseError(HttpStatusCode statusCode, object response)
+  protected override void ProcessResponseError(ResponseErrorHandleResult errorHandleResult)
   {
     // Raised before base handling so listeners learn of the failure whatever the base does next.
     OnInitiateBattleError();
-    base.ProcessResponseError(statusCode, response);
+    base.ProcessResponseError(errorHandleResult);
   }
 
   private void OnInitiateBattleError()

@@ -15,7 +15,7 @@ public sealed class InitiateVipMissionOperation : AuthorizedOperation<BattlePrep
 	public event Action VipMissionNotFoundError;
 
 
-	public InitiateVipMissionOperation(IRestClient webClient, IPocketTroopsOperationsFailureHandler operationsFailureHandler, string url) : base(webClient, operationsFailureHandler, url)
+	public InitiateVipMissionOperation(IRestClient webClient, IPocketTroopsOperationsFailureHandler operationsFailureHandler, IOffersSynchronizationHandler offersSynchronizationHandler, string url) : base(webClient, operationsFailureHandler, offersSynchronizationHandler, url)
 	{
 		RestRequestType = RequestType.POST;
 	}
@@ -36,10 +36,10 @@ public sealed class InitiateVipMissionOperation : AuthorizedOperation<BattlePrep
 	/// Any HTTP-level failure raises InitiateBattleError before the base handling, so listeners can
 	/// hide loading UI even if the base reports further.
 	/// </summary>
-	protected override void ProcessResponseError(HttpStatusCode statusCode, object response)
+	protected override void ProcessResponseError(ResponseErrorHandleResult errorHandleResult)
 	{
 		OnInitiateBattleError();
-		base.ProcessResponseError(statusCode, response);
+		base.ProcessResponseError(errorHandleResult);
 	}
 
 	protected override void ProcessApiError(ResponseError responseError)

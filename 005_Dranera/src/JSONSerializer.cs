@@ -1,16 +1,25 @@
 using System;
+using System.Reflection;
 using Dranera.Unity.Common.Serialization;
 using Newtonsoft.Json;
+using Newtonsoft.Json.Serialization;
 
 /// <summary>
 /// Json.NET serializer. Settings belongs to this instance, so converters added to it apply only
-/// to what this instance reads and writes.
+/// to what this instance reads and writes. By default it reads the server's objects as their
+/// classes are written: it sets properties with private setters, uses non-public default
+/// constructors, and takes the "$type" the server writes on items of a base class.
 /// </summary>
 public class JSONSerializer : IDataSerializer
 {
     public JSONSerializer()
     {
-        this.Settings = new JsonSerializerSettings();
+        this.Settings = new JsonSerializerSettings
+        {
+            ContractResolver = new PrivateSetterContractResolver(),
+            ConstructorHandling = ConstructorHandling.AllowNonPublicDefaultConstructor,
+            TypeNameHandling = TypeNameHandling.Auto
+        };
     }
 
     public JsonSerializerSettings Settings { get; private set; }
@@ -28,5 +37,23 @@ public class JSONSerializer : IDataSerializer
     public object Deserialize(string text, Type type)
     {
         return JsonConvert.DeserializeObject(text, type, this.Settings);
+    }
+
+    /// <summary>
+    /// Makes a property whose setter is private writable, as it is for a public setter.
+    /// </summary>
+    private sealed class PrivateSetterContractResolver : DefaultContractResolver
+    {
+        protected override JsonProperty CreateProperty(MemberInfo member, MemberSerialization memberSerialization)
+        {
+            var property = base.CreateProperty(member, memberSerialization);
+            var propertyInfo = member as PropertyInfo;
+            if (!property.Writable && propertyInfo != null && propertyInfo.GetSetMethod(true) != null)
+            {
+                property.Writable = true;
+            }
+
+            return property;
+        }
     }
 }

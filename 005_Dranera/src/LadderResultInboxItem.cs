@@ -1,6 +1,6 @@
 using Dranera.PocketTroopers.Common;
 using System;
-using Dranera.PocketTroopers.Common.Core;
+using Dranera.Unity.Common.Core;
 using Dranera.PocketTroopers.Networking.Data.Responses;
 
 /// <summary>

@@ -64,7 +64,7 @@ public sealed class LadderResultInboxItemView : InboxItemView
         {
             var playerName = GameContext.Game.Player.Name;
 
-            popup.Setup(playerName.Value, ladderResultInboxItem.Position, ladderResultInboxItem.Reward, PopupEndLadder_CollectReward);
+            popup.Setup(playerName, ladderResultInboxItem.Position, ladderResultInboxItem.Reward, PopupEndLadder_CollectReward);
             popup.Show();
         }
     }
@@ -75,13 +75,13 @@ public sealed class LadderResultInboxItemView : InboxItemView
         
         ladderResultInboxItem.ApplyAction();
 
-        Singleton<TopPanelPresenter>.Instance.CollectResource(e.GoldResourceIconTransform.position,
+        Singleton<TopPanelPresenter>.Instance.CollectResource(e.GoldResourceIconTransform.Position,
                                                               PlayerResourceType.Gold,
                                                               ladderResultInboxItem.Reward.Money.Real);
-        Singleton<TopPanelPresenter>.Instance.CollectResource(e.CashResourceIconTransform.position,
+        Singleton<TopPanelPresenter>.Instance.CollectResource(e.CashResourceIconTransform.Position,
                                                               PlayerResourceType.Cash,
                                                               ladderResultInboxItem.Reward.Money.Virtual);
-        Singleton<TopPanelPresenter>.Instance.CollectResource(e.SkillPointsResourceIconTransfrom.position,
+        Singleton<TopPanelPresenter>.Instance.CollectResource(e.SkillPointsResourceIconTransfrom.Position,
                                                               PlayerResourceType.SkillPoints,
                                                               ladderResultInboxItem.Reward.SkillPoints);
 

@@ -48,7 +48,7 @@ public class Ladders : BattleLauncher, IBattleInitiator, IHasRunnables
 
 	public event Action<Ladders> LadderMissionsChanged;
 
-	public event Action InitiateBattleError;
+	public event Action<BattleInitiateFailedReason> BattleInitiateFailed;
 
 	public Ladders(Game game, Player player, LadderSummaryStorage ladderSummaryStorage, ILadderComponent ladderComponent)
 		: base(player, ladderComponent)
@@ -112,12 +112,12 @@ public class Ladders : BattleLauncher, IBattleInitiator, IHasRunnables
 
 	protected override void LogContinueBattleSucceeded(BattleResult result)
 	{
-		AnalyticLogger.LogBattle(BattleType.Ladder, result);
+		AnalyticLogger.LogBattle(BattleType.LadderMission, result);
 	}
 
 	protected override void LogLeaveBattle()
 	{
-		AnalyticLogger.LogBattle(BattleType.Ladder, BattleResult.Cancel);
+		AnalyticLogger.LogBattle(BattleType.LadderMission, BattleResult.LeftBattle);
 	}
 
 	private void ILadderComponent_InitiateMissionSucceeded(BattlePreparingStateEventArgs e)
@@ -146,10 +146,10 @@ public class Ladders : BattleLauncher, IBattleInitiator, IHasRunnables
 
 	private void OnInitiateBattleError()
 	{
-		Action initiateBattleError = InitiateBattleError;
+		Action<BattleInitiateFailedReason> initiateBattleError = BattleInitiateFailed;
 		if (initiateBattleError != null)
 		{
-			initiateBattleError();
+			initiateBattleError(BattleInitiateFailedReason.Other);
 		}
 	}
 }

@@ -1,4 +1,5 @@
 using System;
+using Dranera.PocketTroopers;
 
 /// <summary>
 /// Computes remaining time from the UTC clock on each read instead of ticking.

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
-using Dranera.PocketTroopers.Controls;
-using Dranera.PocketTroopers.Tween;
 using UnityEngine;
 
 public class MissionOpponentViewController : EnemyPreviewController

@@ -1,6 +1,5 @@
 using System;
 using Dranera.PocketTroopers;
-using Dranera.PocketTroopers.Analytics;
 using Dranera.PocketTroopers.Common;
 using Dranera.PocketTroopers.Logic;
 using UnityEngine;
@@ -35,7 +34,7 @@ public class OfficerPackProductView : InAppPurchaseProductView, IChestFXCollecta
 	{
 		base.Initialize(product);
 		OfficerPackProduct officerPackProduct = (OfficerPackProduct)(object)product;
-		descriptionLabel.text = product.Description;
+		descriptionLabel.text = product.ProductDescription;
 		ShopProductView.SetPictureForSprite(productPicture, officerPackProduct.PictureName, true);
 	}
 
@@ -103,7 +102,7 @@ public class OfficerPackProductView : InAppPurchaseProductView, IChestFXCollecta
 	/// </summary>
 	protected override void OnAcquiringAvailable()
 	{
-		((IProductAcquiring)Product).AcquireSucceeded += StarterPackView_AcquireSucceeded;
+		((IShopProductAcquiring)Product).AcquireSucceeded += StarterPackView_AcquireSucceeded;
 		Acquire();
 	}
 
@@ -116,9 +115,9 @@ public class OfficerPackProductView : InAppPurchaseProductView, IChestFXCollecta
 	/// The handler removes itself, so one subscription gives one effect. Completed is detached
 	/// before it is attached, so it is never attached twice.
 	/// </summary>
-	private void StarterPackView_AcquireSucceeded(IProductAcquiring obj)
+	private void StarterPackView_AcquireSucceeded(IShopProductAcquiring obj)
 	{
-		((IProductAcquiring)(object)Product).AcquireSucceeded -= StarterPackView_AcquireSucceeded;
+		((IShopProductAcquiring)(object)Product).AcquireSucceeded -= StarterPackView_AcquireSucceeded;
 		// Shop input is blocked before the collect effect starts.
 		PopupManager.ShopBlockUI(blocked: true);
 		collectFXSystem.Completed -= CollectFXSystem_Completed;

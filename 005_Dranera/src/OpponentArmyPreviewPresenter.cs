@@ -125,7 +125,7 @@ public sealed class OpponentArmyPreviewPresenter : MonoBehaviour
 	{
 		if (battleInitiator != null)
 		{
-			battleInitiator.InitiateBattleError += BattleInitiator_InitiateBattleError;
+			battleInitiator.BattleInitiateFailed += BattleInitiator_InitiateBattleError;
 		}
 		if (battleInitiator is IArena)
 		{
@@ -141,7 +141,7 @@ public sealed class OpponentArmyPreviewPresenter : MonoBehaviour
 	{
 		if (battleInitiator != null)
 		{
-			battleInitiator.InitiateBattleError -= BattleInitiator_InitiateBattleError;
+			battleInitiator.BattleInitiateFailed -= BattleInitiator_InitiateBattleError;
 		}
 		// The arena handlers were attached only for arena initiators, so the same type test
 		// decides the removal.
@@ -160,7 +160,7 @@ public sealed class OpponentArmyPreviewPresenter : MonoBehaviour
 		Singleton<UIHintController>.Instance.ShowHint(Loc.GetTranslation("PopupConfirm", "CanNotAttackMessage"), Color.white);
 	}
 
-	private void BattleInitiator_InitiateBattleError()
+	private void BattleInitiator_InitiateBattleError(BattleInitiateFailedReason reason)
 	{
 		Logger.LogWarning("Battle log has not been received. Initialize Battle Error.", "UI", null);
 		PersistentGenericSingleton<LoadingScreen>.Instance.Hide();

@@ -101,7 +101,7 @@ public class OpponentSelectionViewPresenter : MonoBehaviour
         isOpponentsRequestHandled = false;
         DisableButtons();
         mapScanner.Scan();
-        arena.GetBattelOpponents();
+        arena.GetBattleOpponents();
     }
 
     private void DisableButtons()
@@ -214,7 +214,7 @@ public class OpponentSelectionViewPresenter : MonoBehaviour
         }
     }
 
-    private void Arena_OpponentsReceivedSuccessfully(OpponentsReceivedEventArgs e)
+    private void Arena_OpponentsReceivedSuccessfully()
     {
         isOpponentsRequestHandled = true;
         // While the scan is still running, the display waits for LocationWasScanned.
@@ -243,6 +243,6 @@ public class OpponentSelectionViewPresenter : MonoBehaviour
         isOpponentsRequestHandled = false;
         DisableButtons();
         mapScanner.Scan();
-        arena.GetBattelOpponents();
+        arena.GetBattleOpponents();
     }
 }

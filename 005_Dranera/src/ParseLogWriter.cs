@@ -109,7 +109,7 @@ public sealed class ParseLogWriter : LazyPersistentSingleton<ParseLogWriter>, IL
         string armyName = null;
         if (GameContext.Game != null && GameContext.Game.Player != null)
         {
-            armyName = GameContext.Game.Player.Name.Value;
+            armyName = GameContext.Game.Player.Name;
         }
 
         return !string.IsNullOrEmpty(armyName) ? armyName : "N/A";

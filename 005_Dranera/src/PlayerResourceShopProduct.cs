@@ -3,10 +3,10 @@ using ProductType = Dranera.PocketTroopers.Common.ProductType;
 using Dranera.Unity.Common.Core;
 using UnityEngine;
 using Money = Dranera.PocketTroopers.Common.Money;
-using Product = Dranera.PocketTroopers.Common.Product;
+using Product = Dranera.PocketTroopers.Common.ResourceProduct;
 
 /// <summary>
-/// Product bought with in-game money through the server; grants cash for Coins products and skill
+/// Product bought with in-game money through the server; grants cash for Money products and skill
 /// points for all other types.
 /// </summary>
 public sealed class PlayerResourceShopProduct : ShopProduct
@@ -33,9 +33,9 @@ public sealed class PlayerResourceShopProduct : ShopProduct
         name = Loc.GetTranslation("ProductInfo", product.Name);
         id = product.Id;
         price = new Price(product.Price);
-        // Any type other than Coins maps to skill points here, while GetShopProductType throws for
-        // types other than Coins and Stars.
-        Resource = product.Type == ProductType.Coins ? PlayerResourceType.Cash : PlayerResourceType.SkillPoints;
+        // Any type other than Money maps to skill points here, while GetShopProductType throws for
+        // types other than Money and SkillPoints.
+        Resource = product.Type == ProductType.Money ? PlayerResourceType.Cash : PlayerResourceType.SkillPoints;
         formatedPrice = FormatNumberWithDelimiters.GetFormatedLongInteger(price.InGameCurrency.Real);
     }
 
@@ -92,7 +92,7 @@ public sealed class PlayerResourceShopProduct : ShopProduct
     {
         switch (product.Type)
         {
-            case ProductType.Coins:
+            case ProductType.Money:
                 // Coin content depends on daily income, so the cash shown changes as income
                 // changes.
                 var content = (Money)cfg.GetProductContent(product, GetDayIncomeCash());
@@ -113,7 +113,7 @@ public sealed class PlayerResourceShopProduct : ShopProduct
 
     private void BuyProduct(string productId)
     {
-        var buyOperation = shopComponent.BuyProduct(productId);
+        var buyOperation = shopComponent.BuyResourceProduct(productId);
         buyOperation.Succeeded += BuyProductOperation_Succeeded;
         buyOperation.Send();
     }
@@ -146,9 +146,9 @@ public sealed class PlayerResourceShopProduct : ShopProduct
         {
             switch (shopProduct.Type)
             {
-                case ProductType.Coins:
+                case ProductType.Money:
                     return PlayerResourceType.Cash;
-                case ProductType.Stars:
+                case ProductType.SkillPoints:
                     return PlayerResourceType.SkillPoints;
                 default:
                     // Throws for unknown types or ids; this runs inside the success handler, so

@@ -140,9 +140,9 @@ public class PlayerResourceShopProductsManager : ShopProductsManager
 
     private void MilitaryBase_RoomUpgraded(RoomUpgradedEventArgs e)
     {
-        // A Treasury upgrade changes which cash packs apply, so only cash products are rebuilt and
-        // appended at the list end.
-        if (e.UpgradedImprovement == RoomImprovementName.Treasury)
+        // A strong box (treasury) upgrade changes which cash packs apply, so only cash products are
+        // rebuilt and appended at the list end.
+        if (e.UpgradedImprovement == RoomImprovementName.StrongBox)
         {
             RemoveProducts(PlayerResourceType.Cash);
             AddProducts(PlayerResourceType.Cash);

@@ -22,7 +22,7 @@ public class PopupExternalURLTransitionOffer : Popup
     #region Public Methods
 
     public void Setup(string title, string text, string url,string buttonText, Action<DialogResult> onClose,
-                      ConfirmPopupIcon popupIcon = ConfirmPopupIcon.Alert, bool isCautionPopup = false)
+                      PopupIcon popupIcon = PopupIcon.Alert, bool isCautionPopup = false)
     {
         this.url = url;
         // Defaults to No, so any way of closing other than the yes button reports No.
@@ -75,19 +75,19 @@ public class PopupExternalURLTransitionOffer : Popup
         dialogResult = result;
     }
 
-    private string GetSpriteName(ConfirmPopupIcon resourceType)
+    private string GetSpriteName(PopupIcon resourceType)
     {
         switch (resourceType)
         {
-            case ConfirmPopupIcon.Cash:
+            case PopupIcon.Cash:
                 return "IconVirtualMoney";
-            case ConfirmPopupIcon.Gold:
+            case PopupIcon.Gold:
                 return "IconRealMoney";
-            case ConfirmPopupIcon.SkillPoints:
+            case PopupIcon.SkillPoints:
                 return "IconStar";
-            case ConfirmPopupIcon.SoldierExperience:
+            case PopupIcon.SoldierExperience:
                 return "IconSoldierExperience";
-            case ConfirmPopupIcon.Alert:
+            case PopupIcon.Alert:
                 return "AlertPopupSign";
             default:
                 // Any icon value not listed here throws.

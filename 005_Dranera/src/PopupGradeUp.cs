@@ -1,6 +1,7 @@
 using System.Globalization;
 using Dranera.PocketTroopers.Common.Utils;
 using UnityEngine;
+using Dranera.PocketTroopers;
 using Dranera.PocketTroopers.Common;
 using Dranera.PocketTroopers.Utils;
 
@@ -143,10 +144,10 @@ public sealed class PopupGradeUp : Popup
     {
         // The effect is shown only when the soldier's slot is in the Training room and holds an
         // animated model.
-        SoldierSlot slot = Singleton<PlayerSoldierSlotsController>.Instance.GetSlotWithSoldier(soldierId);
+        SoldierSlot slot = Singleton<SoldierSlotsController>.Instance.GetSlotWithSoldier(soldierId);
         AnimatedSoldier animatedSoldier = slot.SoldierPivot.GetComponentInChildren<AnimatedSoldier>();
 
-        if (slot.RoomName == RoomName.Training && animatedSoldier != null)
+        if (slot.RoomName == RoomName.Gym && animatedSoldier != null)
         {
             LevelUpEffect levelUpEffect = new LevelUpEffect(animatedSoldier, "RealtimeLight");
             levelUpEffect.Apply();

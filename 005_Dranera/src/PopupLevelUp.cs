@@ -108,10 +108,10 @@ public sealed class PopupLevelUp : Popup
 
     private void PlayLevelUpVfx()
     {
-        SoldierSlot slot = Singleton<PlayerSoldierSlotsController>.Instance.GetSlotWithSoldier(soldierId);
+        SoldierSlot slot = Singleton<SoldierSlotsController>.Instance.GetSlotWithSoldier(soldierId);
         AnimatedSoldier animatedSoldier = slot.SoldierPivot.GetComponentInChildren<AnimatedSoldier>();
 
-        if (slot.RoomName == RoomName.Training && animatedSoldier != null)
+        if (slot.RoomName == RoomName.Gym && animatedSoldier != null)
         {
             LevelUpEffect levelUpEffect = new LevelUpEffect(animatedSoldier, "RealtimeLight");
             levelUpEffect.Apply();

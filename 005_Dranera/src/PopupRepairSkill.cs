@@ -1,5 +1,4 @@
 using System;
-using Dranera.PocketTroopers.ValueObjects;
 using UnityEngine;
 
 public sealed class PopupRepairSkill : Popup

@@ -2,7 +2,7 @@ using System.Globalization;
 
 using UnityEngine;
 
-public sealed class PopupStatInfo : Popup
+public sealed class PopupStatInfo : PopupWindow
 {
     [SerializeField]
     private UISprite icon;

@@ -1,4 +1,6 @@
 using System;
+using System.Linq;
+using Dranera.PocketTroopers;
 using Dranera.PocketTroopers.Common;
 using Dranera.PocketTroopers.Common.Configuration;
 using UnityEngine;
@@ -12,7 +14,7 @@ public sealed class RecruitmentMenuPresenter : MonoBehaviour
     private RecruitmentFieldView recruitmentFieldView;
 
     private Army army;
-    private RecruitmentField recruitmentField;
+    private TrainingField recruitmentField;
     private Type screenToShowAfterNavigation;
     private RecruitingFieldConfig recruitmentFieldConfig;
 
@@ -65,7 +67,7 @@ public sealed class RecruitmentMenuPresenter : MonoBehaviour
 
     public void UpdateView()
     {
-        this.recruitmentFieldView.Setup(this.recruitmentFieldConfig.GenerateRookiesCost);
+        this.recruitmentFieldView.Setup(this.recruitmentFieldConfig.RookiesGenerationCosts.First(c => c.GenerationType == RookiesGenerationType.Paid).Cost);
         this.recruitmentFieldView.SetTimer(this.recruitmentField.TimerInfo);
         // Rerolling rookies is only offered when the army has soldiers.
         this.recruitmentFieldView.SetEnabledRerollRookiesButton(!this.army.IsEmpty);
@@ -90,7 +92,7 @@ public sealed class RecruitmentMenuPresenter : MonoBehaviour
 
     private bool IsEnoughMoney()
     {
-        Money requiredMoney = recruitmentFieldConfig.GenerateRookiesCost;
+        Money requiredMoney = this.recruitmentFieldConfig.RookiesGenerationCosts.First(c => c.GenerationType == RookiesGenerationType.Paid).Cost;
         IHasResources resources = GameContext.Game.Player;
         return resources.Money.IsEnough(requiredMoney);
     }

@@ -7,7 +7,7 @@ using System;
 /// </summary>
 public class RefillResurrectionsOperation : AuthorizedOperation<EventArgs>
 {
-    public RefillResurrectionsOperation(IRestClient webClient, IPocketTroopsOperationsFailureHandler operationsFailureHandler, string url) : base(webClient, operationsFailureHandler, url)
+    public RefillResurrectionsOperation(IRestClient webClient, IPocketTroopsOperationsFailureHandler operationsFailureHandler, IOffersSynchronizationHandler offersSynchronizationHandler, string url) : base(webClient, operationsFailureHandler, offersSynchronizationHandler, url)
     {
         // POST with no typed response type, so success carries only EventArgs.Empty.
         RestRequestType = RequestType.POST;

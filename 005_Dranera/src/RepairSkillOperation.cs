@@ -5,7 +5,7 @@ public sealed class RepairSkillOperation : SkillOperation
 	/// <summary>
 	/// Requests a skill repair with a GET to the given url.
 	/// </summary>
-	public RepairSkillOperation(IRestClient webClient, IPocketTroopsOperationsFailureHandler operationsFailureHandler, string url) : base(webClient, operationsFailureHandler, url)
+	public RepairSkillOperation(IRestClient webClient, IPocketTroopsOperationsFailureHandler operationsFailureHandler, IOffersSynchronizationHandler offersSynchronizationHandler, string url) : base(webClient, operationsFailureHandler, offersSynchronizationHandler, url)
 	{
 		base.RestRequestType = RequestType.GET;
 	}

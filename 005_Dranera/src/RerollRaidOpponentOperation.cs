@@ -29,13 +29,13 @@ public sealed class RerollRaidOpponentOperation : AuthorizedOperation<RaidOppone
     }
 
     /// <summary>
-    /// NoPotentialOpponentsFound is reported only through OpponentNotFoundError and never reaches
+    /// OpponentNotFound is reported only through OpponentNotFoundError and never reaches
     /// base.ProcessApiError, so it skips the default error handling. All other codes go to the
     /// base.
     /// </summary>
     protected override void ProcessApiError(ResponseError responseError) {
         switch (responseError.Code) {
-            case ApiErrorCode.NoPotentialOpponentsFound:
+            case ApiErrorCode.OpponentNotFound:
                 OnOpponentNotFoundError();
                 break;
             default:

@@ -7,7 +7,7 @@ using System;
 /// </summary>
 public sealed class ResetTargetOperation : AuthorizedOperation<EventArgs>
 {
-    public ResetTargetOperation(IRestClient webClient, IPocketTroopsOperationsFailureHandler operationsFailureHandler, string url) : base(webClient, operationsFailureHandler, url)
+    public ResetTargetOperation(IRestClient webClient, IPocketTroopsOperationsFailureHandler operationsFailureHandler, IOffersSynchronizationHandler offersSynchronizationHandler, string url) : base(webClient, operationsFailureHandler, offersSynchronizationHandler, url)
     {
         RestRequestType = RequestType.POST;
     }

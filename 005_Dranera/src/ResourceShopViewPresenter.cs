@@ -119,7 +119,7 @@ public sealed class ResourceShopViewPresenter : ShopViewPresenter
     private void UpdateProductsContents()
     {
         var configProducts = this.configProvider.GetShopProducts();
-        var sortedProductsList = GetSortedListOfConcreteProducts(configProducts, ProductType.Cash);
+        var sortedProductsList = GetSortedListOfConcreteProducts(configProducts, ProductType.Money);
 
         foreach (var product in sortedProductsList)
         {
@@ -306,8 +306,8 @@ public sealed class ResourceShopViewPresenter : ShopViewPresenter
         {
             var purchasesList = this.shop.PurchasesData;
             var productsList = this.configProvider.GetShopProducts();
-            var cashList = GetSortedListOfConcreteProducts(productsList, ProductType.Cash);
-            var resourceList = GetSortedListOfConcreteProducts(productsList, ProductType.Resource);
+            var cashList = GetSortedListOfConcreteProducts(productsList, ProductType.Money);
+            var resourceList = GetSortedListOfConcreteProducts(productsList, ProductType.SkillPoints);
             var sortedList = GetProductsInfoSortedList(purchasesList, cashList, resourceList);
             return sortedList;
         }
@@ -323,7 +323,7 @@ public sealed class ResourceShopViewPresenter : ShopViewPresenter
     }
 
     private List<ShopProductInfo> GetProductsInfoSortedList(List<PurchaseRepresentationData> purchasesData,
-        params IEnumerable<Product>[] products)
+        params IEnumerable<ResourceProduct>[] products)
     {
         var hasPurchases = purchasesData != null && purchasesData.Count > 0;
         var sizeProductList = hasPurchases ? purchasesData.Count : 0;
@@ -386,9 +386,9 @@ public sealed class ResourceShopViewPresenter : ShopViewPresenter
         return isPurchaseHasBeenMade ? sortFromTheSmallestPrice : sortFromTheBiggestPrice;
     }
 
-    private IEnumerable<Product> GetSortedListOfConcreteProducts(ICollection<Product> productsList, ProductType productType)
+    private IEnumerable<ResourceProduct> GetSortedListOfConcreteProducts(ICollection<ResourceProduct> productsList, ProductType productType)
     {
-        var list = new List<Product>(productsList.Count);
+        var list = new List<ResourceProduct>(productsList.Count);
 
         foreach (var product in productsList)
         {
@@ -403,7 +403,7 @@ public sealed class ResourceShopViewPresenter : ShopViewPresenter
         return list;
     }
 
-    private ResourceProductInfo GetProductInfo(Product product)
+    private ResourceProductInfo GetProductInfo(ResourceProduct product)
     {
         var productName = Loc.GetTranslation("ProductInfo", product.Name);
         var productId = product.Id;
@@ -414,7 +414,7 @@ public sealed class ResourceShopViewPresenter : ShopViewPresenter
         var resourceType = PlayerResourceType.Gold;
         switch (product.Type)
         {
-            case ProductType.Cash:
+            case ProductType.Money:
                 resourceType = PlayerResourceType.Cash;
                 // The cash amount depends on the player's daily cash income, rounded to an
                 // integer.
@@ -423,7 +423,7 @@ public sealed class ResourceShopViewPresenter : ShopViewPresenter
                 animatedString = string.Format(Loc.GetTranslation("ProductInfo", "{0} cash"), formattedCash);
                 break;
 
-            case ProductType.Resource:
+            case ProductType.SkillPoints:
                 resourceType = PlayerResourceType.SkillPoints;
                 // For resource products, the star count is taken from the product's Data.
                 var formattedStars = FormatNumberWithDelimiters.GetFormatedLongInteger((long) product.Data, ',', 3);
@@ -438,7 +438,7 @@ public sealed class ResourceShopViewPresenter : ShopViewPresenter
 
     private ResourceProductInfo GetProductInfo(PurchaseRepresentationData purchaseData, InAppPurchase inAppPurchase)
     {
-        var money = inAppPurchase.Money;
+        var money = new Money(inAppPurchase.GoldContent, 0);
         var productName = purchaseData.Title;
         var productId = purchaseData.Id;
         var formattedCoins = FormatNumberWithDelimiters.GetFormatedLongInteger(money.Real, ',', 3);

@@ -8,7 +8,7 @@ using System;
 /// </summary>
 public sealed class ResurrectBattleSoldierOperation : AuthorizedOperation<EventArgs>
 {
-    public ResurrectBattleSoldierOperation(IRestClient webClient, IPocketTroopsOperationsFailureHandler operationsFailureHandler, string url) : base(webClient, operationsFailureHandler, url)
+    public ResurrectBattleSoldierOperation(IRestClient webClient, IPocketTroopsOperationsFailureHandler operationsFailureHandler, IOffersSynchronizationHandler offersSynchronizationHandler, string url) : base(webClient, operationsFailureHandler, offersSynchronizationHandler, url)
     {
         RestRequestType = RequestType.POST;
     }

@@ -140,9 +140,9 @@ public sealed class RoomImprovementShopProduct : ShopProduct
             --parameterValue;
         }
 
-        // The hangar value includes arsenal extra slots once they are unlocked, matching what the
+        // The arsenal value includes arsenal extra slots once they are unlocked, matching what the
         // player actually has.
-        if (improvement.Name == Dranera.PocketTroopers.Common.RoomImprovementName.Hangar
+        if (improvement.Name == Dranera.PocketTroopers.Common.RoomImprovementName.Arsenal
             && player.Army.IsArsenalExtraSlotsUnlocked)
         {
             var extraSlots = new GameConfigProvider();

@@ -104,6 +104,6 @@ public class RoomItemView : MonoBehaviour
             this.upgradeAnimation.Play();
         }
 
-        PersistentGenericSingleton<AudioController>.Instance.PlayUISfx(AudioKeys.UISfxKey.Upgrade);
+        PersistentGenericSingleton<AudioController>.Instance.PlayUISfx(AudioKeys.UISfx.Upgrade);
     }
 }

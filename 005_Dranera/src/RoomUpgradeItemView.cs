@@ -176,7 +176,7 @@ public class RoomUpgradeItemView : ShopItemView
             case RoomName.Gym:
                 SetWidgetsColor(productBackground, gymColor);
                 break;
-            case RoomName.Hq:
+            case RoomName.Headquarters:
                 SetWidgetsColor(productBackground, hqColor);
                 break;
             case RoomName.Hospital:

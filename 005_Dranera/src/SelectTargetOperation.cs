@@ -8,7 +8,7 @@ using System;
 /// </summary>
 public sealed class SelectTargetOperation : AuthorizedOperation<EventArgs>
 {
-    public SelectTargetOperation(IRestClient webClient, IPocketTroopsOperationsFailureHandler operationsFailureHandler, string url) : base(webClient, operationsFailureHandler, url)
+    public SelectTargetOperation(IRestClient webClient, IPocketTroopsOperationsFailureHandler operationsFailureHandler, IOffersSynchronizationHandler offersSynchronizationHandler, string url) : base(webClient, operationsFailureHandler, offersSynchronizationHandler, url)
     {
         RestRequestType = RequestType.POST;
     }

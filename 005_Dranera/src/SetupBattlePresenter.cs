@@ -316,7 +316,7 @@ public sealed class SetupBattlePresenter : MonoBehaviour
             }
             else
             {
-                PopupManager.ShowCannotCoverPriceDialog(consumable.RefillPrice, e => this.ResourceBuyAcceptedHandler(e, mode));
+                PopupManager.ShowCannotCoverPriceDialog(Price.FromMoney(consumable.RefillPrice), e => this.ResourceBuyAcceptedHandler(e, mode));
             }
         }
     }
@@ -339,8 +339,8 @@ public sealed class SetupBattlePresenter : MonoBehaviour
     private void RefillConsumableForMode(BattlePreparationMode mode)
     {
         var consumable = this.GetConsumable(mode);
-        // The amount is truncated to int for analytics only.
-        var price = (int)consumable.RefillPrice.Amount;
+        // The coins of the refill price, for analytics only.
+        var price = consumable.RefillPrice.Real;
         switch (mode)
         {
             case BattlePreparationMode.Healing:
@@ -373,10 +373,10 @@ public sealed class SetupBattlePresenter : MonoBehaviour
 
         string consumablename = this.GetConsumableTranslation(mode);
         // Message placeholders: {0} is the consumable name and {1} is the refill price amount.
-        string fullmessage = string.Format(message, consumablename, consumable.RefillPrice.Amount);
+        string fullmessage = string.Format(message, consumablename, consumable.RefillPrice.Real);
 
         Action<DialogResult> dialogCloseHandler = result => this.OnRefillConsumablePopupClose(result, mode, consumable);
-        PopupManager.ShowPriceConfirmationDialog(title, fullmessage, consumable.RefillPrice, dialogCloseHandler);
+        PopupManager.ShowPriceConfirmationDialog(title, fullmessage, Price.FromMoney(consumable.RefillPrice), dialogCloseHandler);
     }
 
     private void ShowLeaveConfirmationPopup()

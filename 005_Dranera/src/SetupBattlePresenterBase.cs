@@ -1,14 +1,6 @@
 using System;
 
 using Dranera.PocketTroopers;
-using Dranera.PocketTroopers.Models;
-using Dranera.PocketTroopers.Models.Grids;
-using Dranera.PocketTroopers.Models.LocationObjects;
-using Dranera.PocketTroopers.Models.Battles;
-using Dranera.PocketTroopers.Models.Players;
-using Dranera.PocketTroopers.Shops.UIObjects;
-using Dranera.PocketTroopers.Tutorials;
-using Dranera.PocketTroopers.Tweens;
 
 using UnityEngine;
 
@@ -160,7 +152,7 @@ public abstract class SetupBattlePresenterBase : MonoBehaviour
         ModesManager.SwitchToMode(defaultMode);
     }
 
-    private void AuthorizationController_LoginSucceeded(Dranera.PocketTroopers.Models.Events.LoginSucceededEventArgs e)
+    private void AuthorizationController_LoginSucceeded(LoginSucceededEventArgs e)
     {
         // Login without current mission data means the battle is over, so the end screen is shown.
         // Otherwise the preparation UI is rebuilt, but only if the setup screen is current.

@@ -37,7 +37,7 @@ public sealed class SetupBattleWithFriendsView : SetupBattleView
     /// <summary>
     /// Friend help has its own consumable here; every other mode falls back to the base lookup.
     /// </summary>
-    protected override ConsumableActionFacade GetConsumable(BattlePreparationMode buttonType)
+    protected override BattlePreparationConsumableAction GetConsumable(BattlePreparationMode buttonType)
     {
         return (buttonType == BattlePreparationMode.FriendHelp) ? consumables.FriendHelpConsumableAction
                     : base.GetConsumable(buttonType);

@@ -1,6 +1,3 @@
-using Dranera.PocketTroopers.Models;
-using Dranera.PocketTroopers.Persistence.Collections;
-using Dranera.Unity.JsonDotNet.Serialization;
 
 // ReSharper disable once CheckNamespace
 public class SkillPurchasedArgs

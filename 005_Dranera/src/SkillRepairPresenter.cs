@@ -1,9 +1,6 @@
 using System.Collections.Generic;
 using Dranera.PocketTroopers;
-using Dranera.PocketTroopers.Analytics;
 using Dranera.PocketTroopers.Communication;
-using Dranera.PocketTroopers.Tutorial;
-using Dranera.PocketTroopers.ValueObjects;
 using UnityEngine;
 
 /// <summary>

@@ -1,6 +1,5 @@
 using System;
 using Dranera.PocketTroopers;
-using Dranera.PocketTroopers.ValueObjects;
 using UnityEngine;
 
 public sealed class SkillRepairView : MonoBehaviour

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using Dranera.PocketTroopers.Common;
-using Dranera.PocketTroopers.Economics;
 using Dranera.PocketTroopers.Logics;
 using UnityEngine;
 
@@ -350,7 +349,7 @@ public sealed class SkillsGridsManager
 		string title = Loc.GetTranslation("PopupConfirm", "SellStatTitle");
 		string buttonTitle = Loc.GetTranslation("PopupConfirm", "DefaultSellButton");
 
-		PopupManager.ShowActionConfirmationDialog(title, description, buttonTitle, responseAction, ConfirmPopupIcon.Alert, true);
+		PopupManager.ShowActionConfirmationDialog(title, description, buttonTitle, responseAction, PopupIcon.Alert, true);
 	}
 
 	private void ShowSkillsHighlight(Skill skill, IEnumerable<SkillView> collectionSkillViews)

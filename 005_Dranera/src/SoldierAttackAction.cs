@@ -48,22 +48,22 @@ public abstract class SoldierAttackAction : BattleAction
         Effect effect = null;
         switch (effectType)
         {
-            case DamageItemEffect.Fire:
+            case DamageItemEffect.Burning:
                 effect = new BurningEffect(targetSoldier);
                 break;
-            case DamageItemEffect.Blinding:
+            case DamageItemEffect.Blindness:
                 effect = new BlindnessEffect(targetSoldier);
                 break;
-            case DamageItemEffect.Deafened:
+            case DamageItemEffect.Deafen:
                 effect = new DeafenEffect(targetSoldier);
                 break;
             case DamageItemEffect.Weakness:
                 effect = new WeaknessEffect(targetSoldier);
                 break;
-            case DamageItemEffect.Defenceless:
+            case DamageItemEffect.Defenseless:
                 effect = new DefenselessEffect(targetSoldier);
                 break;
-            case DamageItemEffect.Truce:
+            case DamageItemEffect.Slowdown:
                 return;
             case DamageItemEffect.Resistance:
                 effect = new ResistanceEffect(targetSoldier);

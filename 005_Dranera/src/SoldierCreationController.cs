@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using Dranera.PocketTroopers;
 using UnityEngine;
 
 public sealed class SoldierCreationController : MonoBehaviour
@@ -17,7 +18,7 @@ public sealed class SoldierCreationController : MonoBehaviour
     [SerializeField] private float screenDelay = 1f;
 
     private Army army;
-    private RecruitmentField recruitmentField;
+    private TrainingField recruitmentField;
     private bool isCameraControllerEnabled = true;
 
     private MenuScreensController ScreensController

@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using Dranera.PocketTroopers;
 using Dranera.PocketTroopers.Common;
 using UnityEngine;
 
@@ -16,7 +17,7 @@ public sealed class SoldierCreationPresenter : MonoBehaviour
 
     private IHasResources resources;
     private SoldierCreationData selectedSoldierData;
-    private RecruitmentField recruitmentField;
+    private TrainingField recruitmentField;
     private Army army;
     private Room warehouse;
     private Type screenToShowAfterNavigation;

@@ -164,7 +164,7 @@ public sealed class SoldierSlotsController : Singleton<SoldierSlotsController>
         {
             // The fighting squad is laid out by its own index order and centring rule instead of
             // random free slots.
-            if (roomName == RoomName.FightingSquad)
+            if (roomName == RoomName.Headquarters)
             {
                 SetupSlotsForFightingSquad();
                 continue;
@@ -264,8 +264,8 @@ public sealed class SoldierSlotsController : Singleton<SoldierSlotsController>
 
     private void SetupSlotsForFightingSquad()
     {
-        var slots = GetSlotsInRoom(RoomName.FightingSquad);
-        var squad = GetSoldiersForRoom(RoomName.FightingSquad);
+        var slots = GetSlotsInRoom(RoomName.Headquarters);
+        var squad = GetSoldiersForRoom(RoomName.Headquarters);
         var soldiersCount = squad.Count;
 
         if (soldiersCount == 0)
@@ -311,7 +311,7 @@ public sealed class SoldierSlotsController : Singleton<SoldierSlotsController>
 
             // Fighting-squad slots are always emptied, because that room is rebuilt from scratch
             // on every setup.
-            if (!notFromFightingSquad || soldierInAnotherRoom || currentRoom == RoomName.FightingSquad)
+            if (!notFromFightingSquad || soldierInAnotherRoom || currentRoom == RoomName.Headquarters)
             {
                 soldierSlot.RemoveSoldier();
                 soldierSlot.IsInteractive = currentRoom == RoomName.Mainscreen;
@@ -391,8 +391,8 @@ public sealed class SoldierSlotsController : Singleton<SoldierSlotsController>
 
         // Only these two transitions to Rest, from an expedition or from production, show the
         // hint. Every status change is still forwarded to listeners.
-        var lumberjackProgramInoperative = e.PreviousStatus == SoldierStatus.OnExpedition && soldier.Status == SoldierStatus.Rest;
-        var mechanicBrokeDown = e.PreviousStatus == SoldierStatus.Production && soldier.Status == SoldierStatus.Rest;
+        var lumberjackProgramInoperative = e.PreviousStatus == SoldierStatus.OnExpedition && soldier.Status == SoldierStatus.Ready;
+        var mechanicBrokeDown = e.PreviousStatus == SoldierStatus.Production && soldier.Status == SoldierStatus.Ready;
 
         if (lumberjackProgramInoperative || mechanicBrokeDown)
         {

@@ -1,5 +1,4 @@
 using System;
-using Dranera.PocketTroopers.Analytics;
 using Dranera.PocketTroopers.Common;
 using Dranera.PocketTroopers.Logic;
 using UnityEngine;
@@ -34,7 +33,7 @@ public sealed class SpringPackProductView : InAppPurchaseProductView, IChestFXCo
 	{
 		base.Initialize(product);
 		SpringPackProduct springPackProduct = (SpringPackProduct)(object)product;
-		descriptionLabel.text = product.Description;
+		descriptionLabel.text = product.ProductDescription;
 		ShopProductView.SetPictureForSprite(productPicture, springPackProduct.PictureName, true);
 	}
 
@@ -89,7 +88,7 @@ public sealed class SpringPackProductView : InAppPurchaseProductView, IChestFXCo
 
 	protected override void OnAcquiringAvailable()
 	{
-		((IProductAcquiring)Product).AcquireSucceeded += StarterPackView_AcquireSucceeded;
+		((IShopProductAcquiring)Product).AcquireSucceeded += StarterPackView_AcquireSucceeded;
 		Acquire();
 	}
 
@@ -102,9 +101,9 @@ public sealed class SpringPackProductView : InAppPurchaseProductView, IChestFXCo
 	/// The handler unsubscribes first, so each Acquire plays the effect only once. The remove
 	/// before the add keeps a single Completed subscription.
 	/// </summary>
-	private void StarterPackView_AcquireSucceeded(IProductAcquiring obj)
+	private void StarterPackView_AcquireSucceeded(IShopProductAcquiring obj)
 	{
-		((IProductAcquiring)(object)Product).AcquireSucceeded -= StarterPackView_AcquireSucceeded;
+		((IShopProductAcquiring)(object)Product).AcquireSucceeded -= StarterPackView_AcquireSucceeded;
 		PopupManager.ShopBlockUI(blocked: true);
 		collectFXSystem.Completed -= CollectFXSystem_Completed;
 		collectFXSystem.Completed += CollectFXSystem_Completed;

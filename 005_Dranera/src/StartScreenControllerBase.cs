@@ -1,4 +1,5 @@
 using System;
+using Dranera.PocketTroopers.Common;
 using UnityEngine;
 
 /// <summary>
@@ -69,25 +70,25 @@ public abstract class StartScreenControllerBase : MonoBehaviour
     {
         switch (battlePreparationState.BattleType)
         {
-            case BattleType.Arena:
+            case BattleType.Simple:
                 Game.Arena.ContinueBattle();
                 break;
-            case BattleType.BattleHistory:
+            case BattleType.Revenge:
                 Game.BattleHistory.ContinueBattle();
                 break;
             case BattleType.CampaignMission:
                 player.Campaign.GoToBattleLocation(battlePreparationState);
                 break;
-            case BattleType.LootMission:
+            case BattleType.FarmMission:
                 player.Farm.GoToBattleLocation(battlePreparationState);
                 break;
             case BattleType.BossMission:
                 player.Bosses.GoToBattleLocation(battlePreparationState);
                 break;
-            case BattleType.Ladder:
+            case BattleType.LadderMission:
                 player.Ladders.GoToBattleLocation(battlePreparationState);
                 break;
-            case BattleType.VipMission:
+            case BattleType.VipCampaignMission:
                 player.VipMissions.GoToBattleLocation(battlePreparationState);
                 break;
             default:

@@ -46,7 +46,7 @@ public sealed class StartScreenControllerVK : StartScreenControllerBase
     protected override void StartAuthorization()
     {
         // With an existing VK session the view is skipped and the loading screen stays up.
-        if (AuthorizationController.VKAuthorizationController.IsLoggedInSocialNetwork)
+        if (AuthorizationController.VKAuthorizationController.IsLoggedIn)
         {
             AuthorizationController.VKAuthorizationController.Login();
         }
@@ -96,12 +96,12 @@ public sealed class StartScreenControllerVK : StartScreenControllerBase
         ShowLoginVKView();
     }
 
-    private void AuthorizationController_VkErrorOccurred(SocialNetworkErrorEventArgs e)
+    private void AuthorizationController_VkErrorOccurred(VKErrorEventArgs e)
     {
         ShowLoginVKView();
 
         // A failed access-token fetch only returns to the login view, with no error popup.
-        if (e.ErrorType != SocialNetworkErrorType.AccessTokenReceiveFailed)
+        if (e.ErrorType != VKErrorType.AccessTokenReceiveFailed)
         {
             ShowVkErrorPopup();
         }

@@ -1,6 +1,5 @@
 using System;
 using Dranera.PocketTroopers;
-using Dranera.PocketTroopers.Analytics;
 using Dranera.PocketTroopers.Common;
 using Dranera.PocketTroopers.Logic;
 using UnityEngine;
@@ -35,7 +34,7 @@ public sealed class StarterPackProductView : InAppPurchaseProductView, IChestFXC
 	{
 		base.Initialize(product);
 		StarterPackProduct starterPackProduct = (StarterPackProduct)(object)product;
-		descriptionLabel.text = product.Description;
+		descriptionLabel.text = product.ProductDescription;
 		ShopProductView.SetPictureForSprite(productPicture, starterPackProduct.PictureName, true);
 	}
 
@@ -90,7 +89,7 @@ public sealed class StarterPackProductView : InAppPurchaseProductView, IChestFXC
 
 	protected override void OnAcquiringAvailable()
 	{
-		((IProductAcquiring)Product).AcquireSucceeded += StarterPackView_AcquireSucceeded;
+		((IShopProductAcquiring)Product).AcquireSucceeded += StarterPackView_AcquireSucceeded;
 		Acquire();
 	}
 
@@ -103,9 +102,9 @@ public sealed class StarterPackProductView : InAppPurchaseProductView, IChestFXC
 	/// The handler removes itself, so one purchase gives one effect. Completed is removed and then
 	/// added, so it stays single.
 	/// </summary>
-	private void StarterPackView_AcquireSucceeded(IProductAcquiring obj)
+	private void StarterPackView_AcquireSucceeded(IShopProductAcquiring obj)
 	{
-		((IProductAcquiring)(object)Product).AcquireSucceeded -= StarterPackView_AcquireSucceeded;
+		((IShopProductAcquiring)(object)Product).AcquireSucceeded -= StarterPackView_AcquireSucceeded;
 		PopupManager.ShopBlockUI(blocked: true);
 		collectFXSystem.Completed -= CollectFXSystem_Completed;
 		collectFXSystem.Completed += CollectFXSystem_Completed;

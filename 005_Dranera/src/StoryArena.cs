@@ -43,7 +43,7 @@ public sealed class StoryArena : IBattleInitiator, IBattleLauncher
     /// </summary>
     public event Action<BattleLogReceivedEventArgs> BattleLogReceived;
 
-    public event Action InitiateBattleError;
+    public event Action<BattleInitiateFailedReason> BattleInitiateFailed;
 
     private BattleInformation CurrentBattleInfo
     {
@@ -83,7 +83,7 @@ public sealed class StoryArena : IBattleInitiator, IBattleLauncher
     /// <summary>
     /// Continues battle locally.
     /// </summary>
-    public void ContinueBattle()
+    public void ContinueBattle(System.Collections.Generic.IEnumerable<System.Collections.Generic.KeyValuePair<SoldierIdentity, SoldierIdentity>> defaultTargets)
     {
         var deserialization = GetSimulationInfoDeserialization(CurrentBattleInfo.ResourcePath);
         deserialization.Finished += ContinueBattleDeserialization_Finished;
@@ -288,7 +288,7 @@ public sealed class StoryArena : IBattleInitiator, IBattleLauncher
         {
             // Every player soldier is reported without a wound, even when IsDead comes from the
             // simulation.
-            var iterateWound = new Wound(WoundName.NoWound, new QuickTimer());
+            var iterateWound = new Wound(WoundName.None, new QuickTimer());
             var iterateData = CreateSoldierBattleResultData(iterateSoldier, iterateWound);
             playerArmyResult.Add(iterateData);
         }
@@ -321,9 +321,9 @@ public sealed class StoryArena : IBattleInitiator, IBattleLauncher
 
     private void OnInitiateBattleError()
     {
-        if (InitiateBattleError != null)
+        if (BattleInitiateFailed != null)
         {
-            InitiateBattleError();
+            BattleInitiateFailed(BattleInitiateFailedReason.Other);
         }
     }
 

@@ -28,7 +28,8 @@ public sealed class VIPBattleRewardChecker : MonoBehaviour
 
         var popupJoinVip = PopupManager.GetPopup<PopupJoinVip>();
         popupJoinVip.Closed += Popup_Closed;
-        popupJoinVip.ShowVipCongratulation();
+        popupJoinVip.Setup(false);
+        popupJoinVip.Show();
     }
 
     private void Popup_Closed(Popup popup)

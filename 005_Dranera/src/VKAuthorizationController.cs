@@ -185,11 +185,13 @@ public class VKAuthorizationController
     private void ShowSwitchUsersPopup(string armyName)
     {
         PersistentGenericSingleton<LoadingScreen>.Instance.Hide();
-        var popup = PopupManager.GetInstance<PopupOption>();
+        var popup = PopupManager.GetInstance<PopupConfirm>();
         var title = Loc.GetTranslation("Social", "AuthTitle");
         var message = string.Format(Loc.GetTranslation("Social", "SwitchAccountsPopup"), armyName);
 
-        popup.Setup(title, message, SwitchAccountResult);
+        popup.Setup(title, message,
+            new PopupOption(Loc.GetTranslation("PopupConfirm", "YesButton"), () => SwitchAccountResult(DialogResult.Yes)),
+            new PopupOption(Loc.GetTranslation("PopupConfirm", "NoButton"), () => SwitchAccountResult(DialogResult.No)));
         popup.Show();
     }
 

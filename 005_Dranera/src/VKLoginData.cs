@@ -1,4 +1,4 @@
-using Dranera.Unity.Common.Authentication;
+using Dranera.Unity.Common.Core;
 
 using System.Collections.Generic;
 

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Dranera.PocketTroopers;
 using Dranera.PocketTroopers.Common;
 using Dranera.PocketTroopers.Networking.Data;
 using Dranera.Unity.Common.Networking;
@@ -13,7 +14,7 @@ public class VKPlayersStatsStorage
 
     private Player player;
 
-    private IPlayerComponent playerComponent;
+    private ISocialConnectionComponent playerComponent;
 
     private DateTime lastUpdateTime = DateTime.MinValue;
 
@@ -23,7 +24,7 @@ public class VKPlayersStatsStorage
 
     private long loadindFriendVKId;
 
-    public VKPlayersStatsStorage(Player player, IPlayerComponent playerComponent, AuthorizationController authorizationController)
+    public VKPlayersStatsStorage(Player player, ISocialConnectionComponent playerComponent, AuthorizationController authorizationController)
     {
         this.player = player;
         this.playerComponent = playerComponent;
@@ -62,7 +63,7 @@ public class VKPlayersStatsStorage
         return playersStatsData;
     }
 
-    public bool TryGetFriendArmy(long friendVKId, out ArmyData armyData)
+    public bool TryGetFriendArmy(long friendVKId, out FriendSoldiersData armyData)
     {
         armyData = null;
 
@@ -83,7 +84,7 @@ public class VKPlayersStatsStorage
         // use the latest id.
         loadindFriendVKId = friendVKId;
 
-        var request = playerComponent.GetVKFriendArmy(friendVKId);
+        var request = playerComponent.GetFriendArmy(friendVKId.ToString());
         request.Succeeded += PlayerComponent_GetVKFriendArmySucceeded;
         request.Failed += PlayerComponent_GetVKFriendArmyFailed;
         request.Send();
@@ -102,7 +103,7 @@ public class VKPlayersStatsStorage
     {
         Logger.Log("VKFriendsStorage: Loading vk friends.", "VK", 2);
 
-        var request = playerComponent.GetVkFriendsStats();
+        var request = playerComponent.GetFriendsStats();
         request.Succeeded += PlayerComponent_GetVkFriendsStatsSucceeded;
         request.Failed += PlayerComponent_GetVkFriendsStatsFailed;
         request.Send();
@@ -210,7 +211,7 @@ public class VKPlayersStatsStorage
         OnPlayersStatsRefreshed();
     }
 
-    private void PlayerComponent_GetVkFriendsStatsSucceeded(VkFriendsReceivedEventArgs args)
+    private void PlayerComponent_GetVkFriendsStatsSucceeded(FriendsStatsReceivedEventArgs args)
     {
         Logger.Log(string.Format("VK friends loaded successfully. Loaded {0} friends.", args.PlayersStats.Length), "NETWORKING", 2);
 
@@ -230,7 +231,7 @@ public class VKPlayersStatsStorage
         OnFriendArmyLoadedFailed(loadindFriendVKId);
     }
 
-    private void PlayerComponent_GetVKFriendArmySucceeded(ArmyData armyData)
+    private void PlayerComponent_GetVKFriendArmySucceeded(FriendSoldiersData armyData)
     {
         FriendArmy friendArmy = new FriendArmy()
         {
@@ -253,7 +254,7 @@ public class VKPlayersStatsStorage
 
     private class FriendArmy
     {
-        public ArmyData ArmyData { get; set; }
+        public FriendSoldiersData ArmyData { get; set; }
 
         public DateTime TimeStamp { get; set; }
     }

@@ -29,7 +29,7 @@ public sealed class VipMissions : BattleLauncher, IBattleInitiator
     this.vipMissionsSummaryStorage = vipMissionsSummaryStorage;
   }
 
-  public event Action InitiateBattleError;
+  public event Action<BattleInitiateFailedReason> BattleInitiateFailed;
 
   public string SelectedMissionId { get; set; }
 
@@ -84,12 +84,12 @@ public sealed class VipMissions : BattleLauncher, IBattleInitiator
 
   protected override void LogContinueBattleSucceeded(BattleResult result)
   {
-    AnalyticLogger.LogBattle(BattleType.VipBattle, result);
+    AnalyticLogger.LogBattle(BattleType.VipCampaignMission, result);
   }
 
   protected override void LogLeaveBattle()
   {
-    AnalyticLogger.LogBattle(BattleType.VipBattle, BattleResult.Defeat);
+    AnalyticLogger.LogBattle(BattleType.VipCampaignMission, BattleResult.Lost);
   }
 
   private void VipMissionsComponent_Succeeded(BattlePreparingStateEventArgs e)
@@ -104,10 +104,10 @@ public sealed class VipMissions : BattleLauncher, IBattleInitiator
 
   private void OnInitiateBattleError()
   {
-    Action handler = InitiateBattleError;
+    Action<BattleInitiateFailedReason> handler = BattleInitiateFailed;
     if (handler != null)
     {
-      handler();
+      handler(BattleInitiateFailedReason.Other);
     }
   }
 }

@@ -8,18 +8,18 @@ using Dranera.Unity.Common.Networking.Rest;
 /// </summary>
 public sealed class VipMissionsComponent : MissionComponent, IMissionComponent, IVipMissionsComponent
 {
-  public VipMissionsComponent(IRestClient webClient, IPocketTroopsOperationsFailureHandler operationsFailureHandler)
-    : base(webClient, operationsFailureHandler)
+  public VipMissionsComponent(IRestClient webClient, IPocketTroopsOperationsFailureHandler operationsFailureHandler, IOffersSynchronizationHandler offersSynchronizationHandler)
+    : base(webClient, operationsFailureHandler, offersSynchronizationHandler)
   {
   }
 
-  public override IAsyncOperation<BattleLogReceivedEventArgs> ContinueMission(IEnumerable<KeyValuePair<SoldierIdentity, SoldierIdentity>> defaultTargets)
+  public override ContinueBattleOperation ContinueMission(IEnumerable<KeyValuePair<SoldierIdentity, SoldierIdentity>> defaultTargets)
   {
     Logger.Log(string.Format("Create continue VIP daily mission."), LogTag.NETWORKING);
 
     // Continues the premium mission in progress on the server, with default targets per soldier.
     string url = Game.ServerUrl + "/api/battles/vip/continue";
-    var operation = new ContinueBattleOperation(WebClient, PocketTroopsOperationsFailureHandler, url, defaultTargets);
+    var operation = new ContinueBattleOperation(WebClient, PocketTroopsOperationsFailureHandler, OffersSynchronizationHandler, url, defaultTargets);
     return operation;
   }
 
@@ -32,7 +32,7 @@ public sealed class VipMissionsComponent : MissionComponent, IMissionComponent, 
 
     string url = Game.ServerUrl + "/api/battles/vip/initiate/{0}";
     string parametrizedUrl = string.Format(url, missionId);
-    var operation = new InitiateVipMissionOperation(WebClient, PocketTroopsOperationsFailureHandler, parametrizedUrl);
+    var operation = new InitiateVipMissionOperation(WebClient, PocketTroopsOperationsFailureHandler, OffersSynchronizationHandler, parametrizedUrl);
     return operation;
   }
 }

@@ -95,6 +95,6 @@ public sealed class VipSubscriptionOfferManager
   private void PvPBattleLauncher_BattleLogReceived(BattleLogReceivedEventArgs e)
   {
     BattleData battleData = e.BattleData;
-    isJustBattleWon = battleData.BattleResult == BattleResult.Victory; // Consider the battle was won if our team won.
+    isJustBattleWon = battleData.BattleResult == BattleResult.Win; // Consider the battle was won if our team won.
   }
 }

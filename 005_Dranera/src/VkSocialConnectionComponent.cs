@@ -6,8 +6,8 @@ using Dranera.Unity.Common.Networking.Rest;
 /// </summary>
 public class VkSocialConnectionComponent : SocialConnectionComponent
 {
-  public VkSocialConnectionComponent(IRestClient webClient, IPocketTroopsOperationsFailureHandler operationsFailureHandler)
-    : base(webClient, operationsFailureHandler)
+  public VkSocialConnectionComponent(IRestClient webClient, IPocketTroopsOperationsFailureHandler operationsFailureHandler, IOffersSynchronizationHandler offersSynchronizationHandler)
+    : base(webClient, operationsFailureHandler, offersSynchronizationHandler)
   {
   }
 
@@ -18,7 +18,7 @@ public class VkSocialConnectionComponent : SocialConnectionComponent
     // The group id is inserted into the path unescaped by string.Format.
     string url = Game.ServerUrl + "/api/social/joinVkGroup/{0}";
     string parametrizedUrl = string.Format(url, groupId);
-    var operation = new JoinGroupOperation(WebClient, PocketTroopsOperationsFailureHandler, groupId, parametrizedUrl);
+    var operation = new JoinGroupOperation(WebClient, PocketTroopsOperationsFailureHandler, OffersSynchronizationHandler, groupId, parametrizedUrl);
     return operation;
   }
 }

@@ -1,6 +1,5 @@
 using System;
 using Dranera.PocketTroopers;
-using Dranera.PocketTroopers.Analytics;
 using Dranera.PocketTroopers.Common;
 using Dranera.PocketTroopers.Logic;
 using UnityEngine;
@@ -35,7 +34,7 @@ public sealed class XmasPackProductView : InAppPurchaseProductView, IChestFXColl
 	{
 		base.Initialize(product);
 		XmasPackProduct xmasPackProduct = (XmasPackProduct)(object)product;
-		descriptionLabel.text = product.Description;
+		descriptionLabel.text = product.ProductDescription;
 		ShopProductView.SetPictureForSprite(productPicture, xmasPackProduct.PictureName, true);
 	}
 
@@ -89,7 +88,7 @@ public sealed class XmasPackProductView : InAppPurchaseProductView, IChestFXColl
 
 	protected override void OnAcquiringAvailable()
 	{
-		((IProductAcquiring)Product).AcquireSucceeded += StarterPackView_AcquireSucceeded;
+		((IShopProductAcquiring)Product).AcquireSucceeded += StarterPackView_AcquireSucceeded;
 		Acquire();
 	}
 
@@ -102,9 +101,9 @@ public sealed class XmasPackProductView : InAppPurchaseProductView, IChestFXColl
 	/// The handler unsubscribes itself, so the effect plays once per Acquire. The remove before the
 	/// add prevents a double Completed subscription.
 	/// </summary>
-	private void StarterPackView_AcquireSucceeded(IProductAcquiring obj)
+	private void StarterPackView_AcquireSucceeded(IShopProductAcquiring obj)
 	{
-		((IProductAcquiring)(object)Product).AcquireSucceeded -= StarterPackView_AcquireSucceeded;
+		((IShopProductAcquiring)(object)Product).AcquireSucceeded -= StarterPackView_AcquireSucceeded;
 		PopupManager.ShopBlockUI(blocked: true);
 		collectFXSystem.Completed -= CollectFXSystem_Completed;
 		collectFXSystem.Completed += CollectFXSystem_Completed;

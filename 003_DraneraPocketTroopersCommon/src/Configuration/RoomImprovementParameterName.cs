@@ -13,6 +13,8 @@ namespace Dranera.PocketTroopers.Common.Configuration
         Count,
         Damage,
         Area,
-        Duration
+        Duration,
+        Value1,
+        SimultaneousProduction
     }
 }

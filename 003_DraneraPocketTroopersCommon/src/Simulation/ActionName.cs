@@ -100,6 +100,7 @@ namespace Dranera.PocketTroopers.Common.Simulation
         SecondaryAttack = 74,
         Sprint = 75,
         Stiffness = 76,
+        FatalAttack = 77,
         /// <summary>
         /// The server produces these two actions, which sit at 100 and above, apart from soldier
         /// actions.

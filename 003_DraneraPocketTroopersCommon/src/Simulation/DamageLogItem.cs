@@ -50,6 +50,11 @@ namespace Dranera.PocketTroopers.Common.Simulation
 
         public DamageItemEffect Effect { get; set; }
 
+        /// <summary>
+        /// The health the attacker gains from this hit.
+        /// </summary>
+        public int AttackerAddHealthAmount { get; set; }
+
         public bool IsDisarm { get; set; }
 
         public Position ThrowToPosition { get; set; }

@@ -20,10 +20,12 @@ namespace Dranera.PocketTroopers.Common.Simulation
             this.MoneyBonus = Money.Zero;
             this.SkillRewards = new List<SkillData>();
             this.Skills = new List<SkillInfo>();
+            this.BrokenSkills = new List<SkillData>();
         }
 
         private SoldierInfo()
         {
+            this.BrokenSkills = new List<SkillData>();
         }
 
         public SoldierIdentity Identity { get; private set; }
@@ -77,6 +79,11 @@ namespace Dranera.PocketTroopers.Common.Simulation
         public int SoldierXPBonus { get; set; }
 
         public IEnumerable<SkillData> SkillRewards { get; private set; }
+
+        /// <summary>
+        /// The skills the soldier broke in the battle.
+        /// </summary>
+        public IEnumerable<SkillData> BrokenSkills { get; set; }
         
         public int KillsCount { get; set; }
 

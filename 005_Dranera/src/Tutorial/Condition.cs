@@ -16,31 +16,31 @@ namespace Tutorial
 			Condition condition;
 			switch (name)
 			{
-			case TutorialConditionName.AND:
+			case TutorialConditionName.AndCondition:
 				condition = new AndCondition();
 				break;
-			case TutorialConditionName.OR:
+			case TutorialConditionName.OrCondition:
 				condition = new OrCondition();
 				break;
-			case TutorialConditionName.PlayerLocationTransition:
+			case TutorialConditionName.LocationCondition:
 				condition = new LocationCondition();
 				break;
-			case TutorialConditionName.ArmyState:
+			case TutorialConditionName.ArmyStateCondition:
 				condition = new ArmyStateCondition();
 				break;
-			case TutorialConditionName.PlayerState:
+			case TutorialConditionName.PlayerStateCondition:
 				condition = new PlayerStateCondition();
 				break;
-			case TutorialConditionName.InBattle:
+			case TutorialConditionName.BattleStateCondition:
 				condition = new BattleStateCondition();
 				break;
-			case TutorialConditionName.PrepareToMultiwaveBattle:
+			case TutorialConditionName.PrepareToMultiwaveBattleCondition:
 				condition = new PrepareToMultiwaveBattleCondition();
 				break;
-			case TutorialConditionName.AlwaysFalse:
+			case TutorialConditionName.AlwaysFalseCondition:
 				condition = new AlwaysFalseCondition();
 				break;
-			case TutorialConditionName.IsTutorial:
+			case TutorialConditionName.TutorialCondition:
 				condition = new TutorialCondition();
 				break;
 			default:

@@ -58,7 +58,7 @@ namespace Tutorial
             // Reused as the first condition of most composite locations below, so a scene check
             // fails first and the screen or popup checks behind it are skipped.
             var militaryBaseLocation = new SceneLocation(Scene.MilitaryBase);
-            var commandCenter = new RoomLocation(RoomName.CommandCenter);
+            var commandCenter = new RoomLocation(RoomName.Headquarters);
             var commandCenterCamera = new MilitaryBaseCameraAnchorLocation(MilitaryBaseCameraAnchorId.CommandCenter);
             var hospital = new RoomLocation(RoomName.Hospital);
             var gym = new RoomLocation(RoomName.Gym);

@@ -1,4 +1,5 @@
 using UnityEngine;
+using Dranera.PocketTroopers;
 using Dranera.PocketTroopers.Common.Utils;
 
 namespace Tutorial
@@ -16,7 +17,7 @@ namespace Tutorial
             : base(contextBehaviour)
         {
             AssertUtils.NotNull(hand, "Tutorial hand");
-            tag = GameObjectTagName.ResurrectionModeButton;
+            tag = GameObjectTagName.ReanimationMode;
             this.hand = hand;
         }
 
@@ -38,7 +39,7 @@ namespace Tutorial
             var highlights = controller.Highlights;
             // The hand points at one highlight chosen at random.
             var randomHighlight = ArraysCombinatorics.Random(highlights);
-            hand.Show(randomHighlight);
+            hand.ShowFlashing(randomHighlight.gameObject);
             // Subscribed last, so an interrupted wait never leaves a handler attached.
             controller.Completed += Controller_Completed;
         }

@@ -55,6 +55,11 @@ namespace UnityEngine
             return go.GetComponent(type);
         }
 
+        public T GetComponentInChildren<T>()
+        {
+            return go.GetComponentInChildren<T>();
+        }
+
         public T[] GetComponentsInChildren<T>()
         {
             return go.GetComponentsInChildren<T>(false);
@@ -116,6 +121,31 @@ namespace UnityEngine
                     if (IsSerialized(field))
                     {
                         field.SetValue(this, CopyValue(field.GetValue(original), map));
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// As the engine's serializer does for a new component, serialized arrays and lists start
+        /// empty instead of null.
+        /// </summary>
+        internal void InitializeSerializedFields()
+        {
+            for (Type type = GetType(); !IsEngineType(type); type = type.BaseType)
+            {
+                foreach (FieldInfo field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                {
+                    if (IsSerialized(field) && field.GetValue(this) == null)
+                    {
+                        if (field.FieldType.IsArray)
+                        {
+                            field.SetValue(this, Array.CreateInstance(field.FieldType.GetElementType(), 0));
+                        }
+                        else if (field.FieldType.IsGenericType && field.FieldType.GetGenericTypeDefinition() == typeof(List<>))
+                        {
+                            field.SetValue(this, Activator.CreateInstance(field.FieldType));
+                        }
                     }
                 }
             }

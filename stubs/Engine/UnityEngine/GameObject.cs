@@ -48,6 +48,8 @@ namespace UnityEngine
 
         public int layer { get; set; }
 
+        public string tag { get; set; } = "Untagged";
+
         public bool activeSelf
         {
             get { return active; }
@@ -76,6 +78,14 @@ namespace UnityEngine
             }
         }
 
+        /// <summary>
+        /// The first active GameObject of the scene with the tag, or null.
+        /// </summary>
+        public static GameObject FindWithTag(string tag)
+        {
+            return EngineLoop.Objects.Find(go => go.tag == tag && go.activeInHierarchy);
+        }
+
         public T AddComponent<T>() where T : Component
         {
             return (T)AddComponent(typeof(T));
@@ -91,6 +101,7 @@ namespace UnityEngine
                 }
             }
             var component = (Component)Activator.CreateInstance(type, true);
+            component.InitializeSerializedFields();
             Attach(component);
             EngineLoop.Added(component);
             return component;
@@ -214,6 +225,7 @@ namespace UnityEngine
             var copy = new GameObject(name);
             copy.active = active;
             copy.layer = layer;
+            copy.tag = tag;
             map[this] = copy;
             map[ownTransform] = copy.ownTransform;
             copy.ownTransform.CopyLocalFrom(ownTransform, parent);

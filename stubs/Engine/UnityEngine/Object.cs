@@ -123,18 +123,33 @@ namespace UnityEngine
 
         public static Object FindObjectOfType(Type type)
         {
+            return FindObjectOfType(type, false);
+        }
+
+        /// <summary>
+        /// With includeInactive, objects of inactive GameObjects of the scene are found too.
+        /// </summary>
+        public static Object FindObjectOfType(Type type, bool includeInactive)
+        {
+            Object[] found = FindObjectsOfType(type, includeInactive);
+            return found.Length > 0 ? found[0] : null;
+        }
+
+        public static Object[] FindObjectsOfType(Type type, bool includeInactive)
+        {
+            var found = new System.Collections.Generic.List<Object>();
             foreach (GameObject go in EngineLoop.Objects.ToArray())
             {
-                if (go.activeInHierarchy)
+                if (includeInactive || go.activeInHierarchy)
                 {
-                    Component found = go.GetComponent(type);
-                    if (found != null)
+                    Component component = go.GetComponent(type);
+                    if (component != null)
                     {
-                        return found;
+                        found.Add(component);
                     }
                 }
             }
-            return null;
+            return found.ToArray();
         }
     }
 }

@@ -61,6 +61,14 @@ namespace UnityEngine
         }
 
         /// <summary>
+        /// The downloaded image as a texture (textures hold no pixels here); null until done.
+        /// </summary>
+        public Texture texture
+        {
+            get { return done ? new Texture() : null; }
+        }
+
+        /// <summary>
         /// Nothing to release: the request ends on its own.
         /// </summary>
         public void Dispose()

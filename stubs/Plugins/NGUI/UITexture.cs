@@ -1,4 +1,5 @@
 // Stand-in for the NGUI plugin: a texture widget.
 public class UITexture : UIWidget
 {
+    public UnityEngine.Texture mainTexture;
 }

@@ -66,6 +66,17 @@ public class VKManager : MonoBehaviour
     }
 
     /// <summary>
+    /// Sends the user an invitation to the game; the stand-in records it in VKSignIn.SentInvitations.
+    /// </summary>
+    public void SendInvitation(long userId, string message)
+    {
+        if (CheckLoggedIn())
+        {
+            VKSignIn.SentInvitations.Add(new KeyValuePair<long, string>(userId, message));
+        }
+    }
+
+    /// <summary>
     /// The SDK's callback when a token arrives; also reached by SendMessage("HandleVkAccessTokenReceived", token).
     /// </summary>
     private void HandleVkAccessTokenReceived(VKAccessToken accessToken)

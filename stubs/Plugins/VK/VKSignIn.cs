@@ -22,4 +22,9 @@ public static class VKSignIn
     /// The user's friends who do not play the game.
     /// </summary>
     public static List<VKUser> NotAppFriends = new List<VKUser>();
+
+    /// <summary>
+    /// The invitations sent through VKManager.SendInvitation: the user's VK id and the message.
+    /// </summary>
+    public static List<KeyValuePair<long, string>> SentInvitations = new List<KeyValuePair<long, string>>();
 }

@@ -13,6 +13,6 @@ namespace Dranera.PocketTroopers
 
         Training Training { get; }
 
-        SoldierState State { get; }
+        SoldierStatus State { get; }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using Dranera.PocketTroopers.Common;
 
 namespace Dranera.PocketTroopers
 {
@@ -11,12 +12,12 @@ namespace Dranera.PocketTroopers
         int GetAdPrice();
 
         /// <summary>
-        /// Both the interval and the reduction vary by SoldierState. The recruit variants take no
+        /// Both the interval and the reduction vary by SoldierStatus. The recruit variants take no
         /// state.
         /// </summary>
-        float GetVideoAdDontShowIntervalByState(SoldierState soldierState);
+        float GetVideoAdDontShowIntervalByState(SoldierStatus soldierState);
 
-        float GetStateReductionForVideoAdWatching(SoldierState soldierState);
+        float GetStateReductionForVideoAdWatching(SoldierStatus soldierState);
 
         float GetRecruitDontShowInterval();
 

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 
 using Dranera.PocketTroopers.Common.Configuration;
 using Dranera.Unity.Common.Core;
+using Dranera.Unity.Common.Networking;
 
 namespace Dranera.PocketTroopers
 {
@@ -53,7 +54,7 @@ namespace Dranera.PocketTroopers
 
         public event Action<RegistrationSucceededEventArgs> Successful;
 
-        public event Action<AuthorizationResponseErrorEventArgs> Failed;
+        public event Action<ResponseErrorEventArgs> Failed;
 
         public event Action<SocialNetworkErrorEventArgs> ErrorOccurred;
 
@@ -174,7 +175,7 @@ namespace Dranera.PocketTroopers
         /// A server rejection ends the flow as Finished, not FinishedWithError, and raises Failed
         /// rather than ErrorOccurred.
         /// </summary>
-        private void Authorization_RegistrationFailed(AuthorizationResponseErrorEventArgs e)
+        private void Authorization_RegistrationFailed(ResponseErrorEventArgs e)
         {
             if (this.currentState != FlowState.AccessReceived)
             {
@@ -213,7 +214,7 @@ namespace Dranera.PocketTroopers
             }
         }
 
-        private void OnFailed(AuthorizationResponseErrorEventArgs args)
+        private void OnFailed(ResponseErrorEventArgs args)
         {
             var handler = this.Failed;
             if (handler != null)

@@ -4,7 +4,6 @@ using System.Linq;
 
 using Dranera.PocketTroopers.Common;
 using Dranera.PocketTroopers.Common.Configuration;
-using Dranera.PocketTroopers.Communication.Protocol;
 using Dranera.PocketTroopers.Unity.Scheduler;
 
 using Dranera.Unity.Common.Core;
@@ -108,8 +107,8 @@ namespace Dranera.PocketTroopers
         }
 
         /// <summary>
-        /// Builds one template per rookie in list order. The current army size is passed to the
-        /// configuration, so templates can differ as the army grows.
+        /// Builds one template per rookie in list order. The army's free training resets and the
+        /// day's cash income are passed to the configuration, which prices each rookie from them.
         /// </summary>
         public List<SoldierCreationData> GetSoldierTemplates()
         {
@@ -117,7 +116,7 @@ namespace Dranera.PocketTroopers
 
             foreach (var item in this.rookies)
             {
-                var template = this.soldierConfiguration.GetSoldierTemplate(item, this.army.Soldiers.Length);
+                var template = this.soldierConfiguration.GetSoldierCreationData(item, this.army.FreeTrainingResetsCount, (int)Math.Round(GameContext.Game.Player.StrongBox.DayIncomeCash));
                 template.Genome = item.InitialProfile.Genome;
                 template.Id = item.Index;
                 template.FullName = item.InitialProfile.FullName;
@@ -156,7 +155,7 @@ namespace Dranera.PocketTroopers
 
             this.LogRookiesRefresh(cost);
 
-            var request = this.recruitmentComponent.GenerateRookies();
+            var request = this.recruitmentComponent.GenerateRookies(RookiesGenerationType.Paid);
             request.Succeeded += this.RefreshRookies_Succeeded;
             request.Send();
         }
@@ -172,7 +171,7 @@ namespace Dranera.PocketTroopers
         {
             var provider = new GameConfigProvider();
             var field = provider.RecruitingFieldConfig;
-            return field.GenerateRookiesCost;
+            return field.RookiesGenerationCosts.First(c => c.GenerationType == RookiesGenerationType.Paid).Cost;
         }
 
         private void LogRookiesRefresh(Money cost)

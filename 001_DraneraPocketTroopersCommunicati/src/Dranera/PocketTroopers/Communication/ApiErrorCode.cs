@@ -61,6 +61,7 @@ namespace Dranera.PocketTroopers.Communication
 		OnlyCombatantCanReplay					= 147,
 		FarmNotFound							= 148,
 		BossNotFound							= 149,
+		VipMissionNotFound						= 146,
 		CannotInitiateBattle					= 150,
 		CannotContinueBattle					= 151,
 		CannotLeaveBattle						= 152,

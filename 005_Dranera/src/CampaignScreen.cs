@@ -1,0 +1,6 @@
+/// <summary>
+/// The campaign missions screen.
+/// </summary>
+public class CampaignScreen : MenuScreen
+{
+}

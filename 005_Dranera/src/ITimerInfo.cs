@@ -1,0 +1,9 @@
+using System;
+
+/// <summary>
+/// A countdown a view can show.
+/// </summary>
+public interface ITimerInfo
+{
+    TimeSpan TimeRemaining { get; }
+}

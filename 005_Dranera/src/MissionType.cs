@@ -1,0 +1,8 @@
+/// <summary>
+/// The kind of mission an opponent preview belongs to.
+/// </summary>
+public enum MissionType
+{
+    Pvp,
+    VipDaily
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Names a place holder on the opponent selection map; the values are set on the scene objects.
+/// </summary>
+public enum OpponentSelectionLocation
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// The game settings window, opened from the top panel.
+/// </summary>
+public class PopupSettings : Popup
+{
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// What a price is paid in, besides money.
+/// </summary>
+public enum PriceType
+{
+    Money,
+    Stars,
+    SoldierExperience
+}

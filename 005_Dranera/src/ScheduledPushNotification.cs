@@ -1,0 +1,6 @@
+/// <summary>
+/// A local notification to show later.
+/// </summary>
+public class ScheduledPushNotification
+{
+}

@@ -1,0 +1,22 @@
+using System;
+using Dranera.PocketTroopers.Common;
+
+/// <summary>
+/// Reply to a soldier operation: the soldier as the server now has it and the player's new money
+/// and skill points.
+/// </summary>
+public class SoldierOperationEventArgs : EventArgs
+{
+    public SoldierOperationEventArgs(SoldierData soldierData, Money money, int skillPoints)
+    {
+        this.SoldierData = soldierData;
+        this.Money = money;
+        this.SkillPoints = skillPoints;
+    }
+
+    public SoldierData SoldierData { get; private set; }
+
+    public Money Money { get; private set; }
+
+    public int SkillPoints { get; private set; }
+}
