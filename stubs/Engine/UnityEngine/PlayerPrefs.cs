@@ -44,7 +44,7 @@ namespace UnityEngine
         {
         }
 
-        internal static void Clear()
+        public static void DeleteAll()
         {
             values.Clear();
         }

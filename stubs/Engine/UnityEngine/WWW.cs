@@ -1,24 +1,12 @@
-// Stand-in for the Unity engine: WWW, a real HTTP request (System.Net.Http) that a coroutine can wait for.
+// Stand-in for the Unity engine: WWW, a real HTTP GET or POST that a coroutine can wait for.
 using System;
 using System.Collections.Generic;
-using System.Net.Http;
-using System.Net.Http.Headers;
-using System.Threading;
-using System.Threading.Tasks;
 
 namespace UnityEngine
 {
     public class WWW : IDisposable
     {
-        private static readonly HttpClient Client = new HttpClient();
-
-        internal static int pending;
-
-        private volatile bool done;
-
-        private string responseText = string.Empty;
-
-        private string responseError;
+        private readonly HttpExchange exchange;
 
         public WWW(string url) : this(url, null, null)
         {
@@ -34,13 +22,12 @@ namespace UnityEngine
         /// </summary>
         public WWW(string url, byte[] postData, Dictionary<string, string> headers)
         {
-            Interlocked.Increment(ref pending);
-            _ = Send(url, postData, headers);
+            exchange = new HttpExchange(postData == null ? "GET" : "POST", url, postData, "application/x-www-form-urlencoded", headers);
         }
 
         public bool isDone
         {
-            get { return done; }
+            get { return exchange.IsDone; }
         }
 
         /// <summary>
@@ -48,7 +35,7 @@ namespace UnityEngine
         /// </summary>
         public string text
         {
-            get { return done ? responseText : string.Empty; }
+            get { return isDone ? exchange.Text : string.Empty; }
         }
 
         /// <summary>
@@ -57,7 +44,7 @@ namespace UnityEngine
         /// </summary>
         public string error
         {
-            get { return done ? responseError : null; }
+            get { return isDone ? exchange.Error : null; }
         }
 
         /// <summary>
@@ -65,7 +52,7 @@ namespace UnityEngine
         /// </summary>
         public Texture texture
         {
-            get { return done ? new Texture() : null; }
+            get { return isDone ? new Texture() : null; }
         }
 
         /// <summary>
@@ -73,51 +60,6 @@ namespace UnityEngine
         /// </summary>
         public void Dispose()
         {
-        }
-
-        private async Task Send(string url, byte[] postData, Dictionary<string, string> headers)
-        {
-            try
-            {
-                var request = new HttpRequestMessage(postData == null ? HttpMethod.Get : HttpMethod.Post, url);
-                if (postData != null)
-                {
-                    request.Content = new ByteArrayContent(postData);
-                    request.Content.Headers.ContentType = new MediaTypeHeaderValue("application/x-www-form-urlencoded");
-                }
-                if (headers != null)
-                {
-                    foreach (KeyValuePair<string, string> header in headers)
-                    {
-                        if (request.Content != null && header.Key.StartsWith("Content-", StringComparison.OrdinalIgnoreCase))
-                        {
-                            request.Content.Headers.Remove(header.Key);
-                            request.Content.Headers.TryAddWithoutValidation(header.Key, header.Value);
-                        }
-                        else
-                        {
-                            request.Headers.TryAddWithoutValidation(header.Key, header.Value);
-                        }
-                    }
-                }
-                using (HttpResponseMessage response = await Client.SendAsync(request).ConfigureAwait(false))
-                {
-                    responseText = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
-                    if (!response.IsSuccessStatusCode)
-                    {
-                        responseError = (int)response.StatusCode + " " + (response.ReasonPhrase ?? response.StatusCode.ToString());
-                    }
-                }
-            }
-            catch (Exception e)
-            {
-                responseError = e.Message;
-            }
-            finally
-            {
-                done = true;
-                Interlocked.Decrement(ref pending);
-            }
         }
     }
 }
