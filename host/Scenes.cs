@@ -27,6 +27,9 @@ namespace Host
             EngineLoop.RegisterScene(Scene.Start.ToString(), BuildStart);
             EngineLoop.RegisterScene(Scene.Registration.ToString(), BuildRegistration);
             EngineLoop.RegisterScene(Scene.MilitaryBase.ToString(), BuildMilitaryBase);
+            EngineLoop.RegisterScene(Scene.Multiwave.ToString(), BuildBattle);
+            EngineLoop.RegisterScene(Scene.MultiwaveDesert.ToString(), BuildBattle);
+            EngineLoop.RegisterScene(Scene.Ladder.ToString(), BuildBattle);
             EngineLoop.LoadScene(Boot);
         }
 
@@ -70,6 +73,147 @@ namespace Host
 
         private static void BuildMilitaryBase()
         {
+        }
+
+
+        /// <summary>
+        /// A battle scene: the grid and the visualizer, the camera, and the three menu screens of a
+        /// battle (preparation, playback, end) with their presenters, which live on objects of their
+        /// own so they wake with the scene while the screens are hidden.
+        /// </summary>
+        private static void BuildBattle()
+        {
+            SceneBuilder.Add<Grid>("Grid");
+            SceneBuilder.Add<BattleVisualizer>("BattleVisualizer");
+            SceneBuilder.Add<MenuScreensController>("MenuScreens");
+            SceneBuilder.Add<PopupManager>("Popups");
+            var hints = SceneBuilder.Add<UIHintController>("Hints");
+            hints.Set("hintLabel", SceneBuilder.Add<UILabel>("HintLabel", hints.transform));
+
+            var camera = SceneBuilder.Add<Camera>("BattleCamera");
+            var pivot = Node("BattleInitialState", null);
+            SceneBuilder.Add<BattleCameraManager>("BattleCameraManager")
+                .Set("manualController", SceneBuilder.Add<CameraRotationController>("ManualController", camera.transform).Set("cameraTransform", camera.transform).Set("rotationPivot", pivot))
+                .Set("cameraShaker", camera.gameObject.AddComponent<Shaker>());
+            SceneBuilder.Add<BattleCameraTweenTransform>("BattleCameraTween").Set("cameraTransform", camera.transform).Set("battleInitialStatePivot", pivot);
+
+            BuildSetupBattleScreen();
+            BuildMainBattleScreen();
+            BuildEndBattleScreen();
+            Hide(SceneBuilder.Add<TauntScreen>("TauntScreen"));
+        }
+
+        private static void BuildSetupBattleScreen()
+        {
+            SceneBuilder.Add<BattlePreparationModesManager>("BattlePreparationModes");
+            SceneBuilder.Add<SoldierSelector>("SoldierSelector");
+            var screen = SceneBuilder.Add<SetupBattleMenuScreen>("SetupBattleMenuScreen");
+            var view = SceneBuilder.Add<SetupBattleView>("SetupBattleView", screen.transform);
+            var progress = SceneBuilder.Add<ProgressMultiwaveView>("Progress", view.transform);
+            progress.Set("waveMarks", new UISprite[0]).Set("waveLabel", Label("Wave", progress));
+            var friendsHelp = Node("FriendsHelp", view);
+            view.Set("backButton", Button("BackButton", view))
+                .Set("buttonsTable", SceneBuilder.Add<UITable>("Modes", view.transform))
+                .Set("fightButton", Button("FightButton", view))
+                .Set("hudShifter", SceneBuilder.Add<SlidingObject>("Hud", view.transform))
+                .Set("inputBlockCollider", SceneBuilder.Add<BoxCollider>("InputBlock", view.transform))
+                .Set("preparationModeTitle", Label("ModeTitle", view))
+                .Set("progressMultiwaveView", progress)
+                .Set("timerLabel", Label("Timer", view))
+                .Set("friendsHelpButton", Button("FriendsHelpButton", friendsHelp));
+            var presenter = SceneBuilder.Add<SetupBattlePresenter>("SetupBattlePresenter").Set("view", view);
+            Hide(screen.Set("setupBattlePresenter", presenter));
+        }
+
+        private static void BuildMainBattleScreen()
+        {
+            var screen = SceneBuilder.Add<MainBattleMenuScreen>("MainBattleMenuScreen");
+            var view = SceneBuilder.Add<BattleView>("BattleView", screen.transform);
+            view.Set("speedUpButton", SceneBuilder.Add<UITransparentEventButton>("SpeedUpButton", view.transform))
+                .Set("speedUpValueLabel", Label("SpeedUp", view))
+                .Set("attackerHealthBar", HealthBar("AttackerHealthBar", view))
+                .Set("defenderHealthBar", HealthBar("DefenderHealthBar", view));
+            var presenter = SceneBuilder.Add<BattlePresenter>("BattlePresenter").Set("view", view);
+            Hide(screen.Set("battlePresenter", presenter));
+        }
+
+        private static void BuildEndBattleScreen()
+        {
+            var screen = SceneBuilder.Add<EndBattleMenuScreen>("EndBattleMenuScreen");
+            screen.gameObject.AddComponent<VIPBattleRewardChecker>();
+
+            var result = SceneBuilder.Add<BattleResultView>("BattleResult", screen.transform);
+            result.Set("resultLabel", Label("Result", result));
+
+            var rewardView = SceneBuilder.Add<EndBattleRewardView>("Reward", screen.transform);
+            var reward = SceneBuilder.Add<RewardView>("RewardFigures", rewardView.transform);
+            reward.Set("goldLabel", Label("Gold", reward)).Set("cashLabel", Label("Cash", reward)).Set("skillPointsLabel", Label("SkillPoints", reward))
+                .Set("soldierExperienceLabel", Label("SoldierExperience", reward)).Set("ratingLabel", Label("Rating", reward));
+            rewardView.Set("rewardView", reward)
+                .Set("skipViewButton", SceneBuilder.Add<UITransparentEventButton>("SkipButton", rewardView.transform))
+                .Set("staticParts", Node("StaticParts", rewardView).gameObject)
+                .Set("statsRewardPivot", Node("StatsRewardPivot", rewardView).gameObject);
+
+            var stats = SceneBuilder.Add<BattleSoldiersStatsView>("SoldiersStats", screen.transform);
+            var soldierButtons = new UIEventButton[Dranera.PocketTroopers.Common.Constants.DefaultArenaDepth];
+            var soldierLabels = new UILabel[soldierButtons.Length];
+            for (int i = 0; i < soldierButtons.Length; i++)
+            {
+                soldierButtons[i] = Button("Soldier" + i, stats);
+                soldierLabels[i] = Label("Label", soldierButtons[i]);
+            }
+
+            var replayButton = Button("ReplayButton", stats);
+            stats.Set("homeButton", Button("HomeButton", stats)).Set("replayButton", replayButton).Set("replayButtonLabel", Label("Label", replayButton))
+                .Set("soldierButtons", soldierButtons).Set("soldierLabels", soldierLabels);
+            stats.gameObject.SetActive(false);
+
+            var details = SceneBuilder.Add<BattleSoldierDetailsView>("SoldierDetails", screen.transform);
+            details.Set("backButton", Button("BackButton", details)).Set("healButton", Button("HealButton", details))
+                .Set("nameLabel", Label("Name", details)).Set("rewardLabel", Label("Reward", details)).Set("woundLabel", Label("Wound", details));
+
+            var shifter = SceneBuilder.Add<EndBattleDynamicViewShifter>("ViewShifter", screen.transform);
+            shifter.Set("view", stats.transform).Set("upPivot", Node("Up", shifter)).Set("downPivot", Node("Down", shifter));
+            var switcher = SceneBuilder.Add<ResultBattleSoldierSwitcher>("SoldierSwitcher", screen.transform);
+            switcher.Set("forwardButton", Button("Forward", switcher)).Set("backwardButton", Button("Backward", switcher));
+            var dimming = SceneBuilder.Add<UISprite>("Dimming", screen.transform);
+            dimming.gameObject.SetActive(false);
+
+            var presenter = SceneBuilder.Add<EndBattlePresenter>("EndBattlePresenter");
+            presenter.Set("battleResultView", result).Set("rewardView", rewardView).Set("battleSoldierStatsView", stats).Set("battleSoldierDetailsView", details)
+                .Set("viewShifter", shifter).Set("soldiersSwitcher", switcher).Set("dimmingSprite", dimming);
+            Hide(screen.Set("endBattlePresenter", presenter));
+        }
+
+        private static BattleHealthBarView HealthBar(string name, Component parent)
+        {
+            var bar = SceneBuilder.Add<BattleHealthBarView>(name, parent.transform);
+            return bar.Set("healthBar", SceneBuilder.Add<UISlider>("Bar", bar.transform)).Set("armyNameLabel", Label("ArmyName", bar));
+        }
+
+        private static Transform Node(string name, Component parent)
+        {
+            var node = new GameObject(name).transform;
+            node.parent = parent != null ? parent.transform : null;
+            return node;
+        }
+
+        private static UILabel Label(string name, Component parent)
+        {
+            return SceneBuilder.Add<UILabel>(name, parent.transform);
+        }
+
+        private static UIEventButton Button(string name, Component parent)
+        {
+            return SceneBuilder.Add<UIEventButton>(name, parent.transform);
+        }
+
+        /// <summary>
+        /// A menu screen starts hidden; the screens controller shows it.
+        /// </summary>
+        private static void Hide(Component screen)
+        {
+            screen.gameObject.SetActive(false);
         }
     }
 }

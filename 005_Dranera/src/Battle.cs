@@ -166,8 +166,9 @@ public class Battle
     }
 
     /// <summary>
-    /// The squads take the state the wave was fought from, so the playback starts from it. When
-    /// another wave follows, they take its state once the playback has finished.
+    /// The log's battle info holds the state the wave ended in; the squads keep the state the wave
+    /// was fought from, and the playback brings them to its end. When another wave follows, they
+    /// take its state once the playback has finished.
     /// </summary>
     private void BattleLauncher_BattleLogReceived(BattleLogReceivedEventArgs e)
     {
@@ -180,9 +181,6 @@ public class Battle
         isWaitingForLog = false;
         BattleData = e.BattleData;
         CurrentSimulationInfo = BattleData.SimulationInfo;
-        BattleInfo battleInfo = CurrentSimulationInfo.BattleInfo;
-        PlayerSquad.Update(battleInfo.GetSquad(PlayerSquad.Camp));
-        OpponentSquad.Update(battleInfo.GetSquad(OpponentSquad.Camp));
 
         GameContext.Game.Player.Update(e.ProfileData);
         preparingState = e.ProfileData.CurrentMissionData;

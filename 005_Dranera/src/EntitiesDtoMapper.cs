@@ -41,7 +41,8 @@ public static class EntitiesDtoMapper
             CurrentMissionData = dto.BattlePreparingState.ToEntity(),
             VipSubscription = dto.VipSubscription.ToEntity(),
             SocialConnections = dto.SocialConnections,
-            Inventory = dto.Inventory.ToEntity()
+            Inventory = dto.Inventory.ToEntity(),
+            TutorialProgress = dto.TutorialProgress
         };
     }
 

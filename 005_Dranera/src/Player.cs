@@ -49,6 +49,9 @@ public class Player : IHasResources, IHasMoney
             components.GetComponent<VkSocialConnectionComponent>(),
             this,
             null);
+
+        // Before the first profile arrives (the story battle) the army is there and empty.
+        UpdateArmy(new ArmyData(), new List<SkillSlot>());
     }
 
     public event Action Updated;

@@ -65,4 +65,9 @@ public class PlayerProfileData
     public SocialConnectionsDTO SocialConnections { get; set; }
 
     public InventoryData Inventory { get; set; }
+
+    /// <summary>
+    /// The names of the tutorial parts the player has completed.
+    /// </summary>
+    public IEnumerable<string> TutorialProgress { get; set; }
 }

@@ -147,6 +147,7 @@ public abstract class StartScreenControllerBase : MonoBehaviour
 
     private void AuthorizationController_LoginSucceeded(LoginSucceededEventArgs e)
     {
+        PersistentGenericSingleton<Tutorial.TutorialManager>.Instance.Initialize(Game.GameConfigurationStorage.Entity.TutorialConfig, e.ProfileData.TutorialProgress);
         StartGame(true);
     }
 

@@ -10,8 +10,8 @@ namespace Server
     /// Builds a configuration that the 003 readers (SoldierConfigurationBase, SkillConfigurationBase,
     /// ArmyConfigurationBase, ChestConfigurationBase, AdConfigurationBase, RecruitingFieldConfigurationBase) can
     /// answer from for everything a player of this server has: soldier levels 1-10 of three classes, skill levels
-    /// 1-15 (three per grade), the four rooms, ranks, prices, chests, ads and social rewards. Campaigns, tutorials,
-    /// offers and legendary soldiers are left empty.
+    /// 1-15 (three per grade), the four rooms, ranks, prices, chests, ads, social rewards and three tutorial parts.
+    /// Campaigns, offers and legendary soldiers are left empty.
     /// </summary>
     public static class ConfigBuilder
     {
@@ -89,6 +89,7 @@ namespace Server
             AddRanks(config);
             AddShop(config);
             AddChests(config);
+            AddTutorial(config);
 
             foreach (var wound in new[] { WoundName.Scratch, WoundName.Light, WoundName.Medium, WoundName.Serious, WoundName.Critical })
             {
@@ -297,6 +298,40 @@ namespace Server
             advancedQuality.ChestsConfig.Add("advanced");
             config.ChestsQualityConfig.Add(basicQuality);
             config.ChestsQualityConfig.Add(advancedQuality);
+        }
+
+        /// <summary>
+        /// Three parts, each a message: one at the military base, then one at the preparation of a battle wave once the
+        /// first is done, then one at the end of a battle once the second is done.
+        /// </summary>
+        private static void AddTutorial(ClientConfig config)
+        {
+            string[] parts = { "MilitaryBase", "BattlePreparation", "EndBattle" };
+            for (int i = 0; i < parts.Length; i++)
+            {
+                var part = new TutorialPartConfig { Name = parts[i], Priority = parts.Length - i };
+                var location = Condition(TutorialConditionName.LocationCondition, new TutorialParameter { Name = TutorialParameterName.LocationName, ValueString = parts[i] });
+                if (i == 0)
+                {
+                    part.StartCondition = location;
+                }
+                else
+                {
+                    part.StartCondition = new TutorialActionCondition { Name = TutorialConditionName.AndCondition };
+                    part.StartCondition.InnerConditions.Add(Condition(TutorialConditionName.TutorialCondition, new TutorialParameter { Name = TutorialParameterName.TutorialPartName, ValueString = parts[i - 1] }));
+                    part.StartCondition.InnerConditions.Add(location);
+                }
+
+                part.Steps.Add(new TutorialStepConfig { Message = new TutorialTextMessage { MessageKey = parts[i] } });
+                config.TutorialConfig.Add(part);
+            }
+        }
+
+        private static TutorialActionCondition Condition(TutorialConditionName name, TutorialParameter parameter)
+        {
+            var condition = new TutorialActionCondition { Name = name };
+            condition.Parameters.Add(parameter);
+            return condition;
         }
 
         private static ChestProvidersConfig BuildChestProviders()

@@ -1,0 +1,78 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using Dranera.PocketTroopers.Common.Simulation;
+using Host;
+using Newtonsoft.Json.Linq;
+using UnityEngine;
+using Xunit;
+
+public class PlaybackTests
+{
+    [Fact]
+    public void ANewPlayerWithTheTutorialOnPlaysTheStoryBattleFromTheShippedWaves()
+    {
+        using (var session = new GameSession())
+        {
+            DebugConfiguration.Instance.IsTutorialEnabled = true;
+            try
+            {
+                session.Boot();
+                var player = new HostPlayer("unused");
+                Wait(session, () => { player.Step(); return CurrentScreen is SetupBattleMenuScreen; }, "the story battle's preparation");
+                Battle battle = ((BattleLocation)session.Game.CurrentLocation).Battle;
+                var waveEnds = new List<string>();
+                BattleVisualizer.Instance.BattleFinished += () => waveEnds.Add(Healths(battle.PlayerSquad.Soldiers.Concat(battle.OpponentSquad.Soldiers).Select(s => Tuple.Create(s.Identity, s.Health))));
+
+                Tap("FightButton");
+                Wait(session, () => waveEnds.Count == 1 && CurrentScreen is SetupBattleMenuScreen, "the second wave's preparation");
+                Tap("FightButton");
+                Wait(session, () => CurrentScreen is EndBattleMenuScreen, "the end of the story battle");
+
+                Assert.Equal(new[] { EndState("TutorWave1"), EndState("TutorWave2") }, waveEnds);
+                Assert.Empty(session.Server.Players);
+            }
+            finally
+            {
+                DebugConfiguration.Instance.IsTutorialEnabled = false;
+            }
+        }
+    }
+
+    private static MenuScreen CurrentScreen
+    {
+        get { return MenuScreensController.Instance != null ? MenuScreensController.Instance.CurrentScreen : null; }
+    }
+
+    /// <summary>
+    /// The story's waves are read on a worker thread; the engine's frames take no time, so each
+    /// frame gives that thread a moment.
+    /// </summary>
+    private static void Wait(GameSession session, Func<bool> condition, string what)
+    {
+        session.RunUntil(() => { Thread.Sleep(1); return condition(); }, what, 5000);
+    }
+
+    private static void Tap(string buttonName)
+    {
+        var button = UnityEngine.Object.FindObjectsOfType(typeof(UIEventButton), false).Cast<UIEventButton>().Single(b => b.name == buttonName);
+        UICamera.Notify(button.gameObject, "OnClick", null);
+    }
+
+    private static string Healths(IEnumerable<Tuple<SoldierIdentity, int>> soldiers)
+    {
+        return string.Join(" ", soldiers.OrderBy(s => s.Item1.Camp).ThenBy(s => s.Item1.Id).Select(s => s.Item1 + "=" + s.Item2));
+    }
+
+    /// <summary>
+    /// The soldiers' health at the end of a shipped wave, as its battle log says.
+    /// </summary>
+    private static string EndState(string wave)
+    {
+        var log = JObject.Parse(File.ReadAllText(Path.Combine(EngineLoop.ResourcesPath, "StoryBattleWaves", wave + ".json")));
+        var soldiers = log["BattleInfo"]["Squads"].SelectMany(squad => squad["AllSoldiers"]);
+        return Healths(soldiers.Select(s => Tuple.Create(new SoldierIdentity((int)s["Identity"]["Id"], (Camp)(int)s["Identity"]["Camp"]), (bool)s["IsDead"] ? 0 : (int)s["Health"])));
+    }
+}
