@@ -47,7 +47,9 @@ public class Battle
     }
 
     /// <summary>
-    /// A battle that was already fought, to be played back.
+    /// A battle that was already fought, to be played back. Its squads hold the state the battle
+    /// ended in; it is played from its start: every soldier alive, unhurt and without the health
+    /// bonuses the log gives.
     /// </summary>
     public Battle(BattleData battleData, BattlePlaybackType battlePlaybackType)
     {
@@ -58,6 +60,17 @@ public class Battle
         CurrentWave = 1;
         PlayerSquad = CreateSquad(battleData.PlayerSquadInfo);
         OpponentSquad = CreateSquad(battleData.OpponentSquadInfo);
+        foreach (BattleSoldier soldier in PlayerSquad.Soldiers.Concat(OpponentSquad.Soldiers))
+        {
+            soldier.ChangeHealth(soldier.MaxHealth);
+        }
+
+        foreach (ActionLog log in CurrentSimulationInfo.ActionLogs.Where(IsHealthBonus))
+        {
+            BattleSoldier soldier = GetSquad(log.SoldierId.Camp).Soldiers.First(item => item.Identity.Equals(log.SoldierId));
+            soldier.AddMaxHealth(-(int)log.Parameters.GetParameter(LogKey.Amount));
+        }
+
         Result = new BattleResultData(battleData.BattleResult, battleData.Reward, battleData.PlayerArmyResult);
     }
 
@@ -152,6 +165,11 @@ public class Battle
     {
         ClientConfig config = GameContext.Game.GameConfigurationStorage.Entity;
         return config != null ? config.BasicPricesConfig : new BasicPricesConfig();
+    }
+
+    private static bool IsHealthBonus(ActionLog log)
+    {
+        return log.ActionName == ActionName.ParameterBonus && (int)log.Parameters.GetParameter(LogKey.Parameter) == (int)BaseParameter.HealthPoints;
     }
 
     private BattleSquad CreateSquad(SquadInfo squadInfo)

@@ -278,7 +278,11 @@ public class BattleVisualizer : Singleton<BattleVisualizer>
                     healItems.Add(GetParameter<HealLogItem>(parameters, LogKey.HealItem));
                 }
 
-                if (parameters.Parameters.ContainsKey(LogKey.Heal))
+                if (parameters.Parameters.ContainsKey(LogKey.Heal) && log.ActionName == ActionName.Heal)
+                {
+                    healItems.Add(GetParameter<HealLogItem>(parameters, LogKey.Heal));
+                }
+                else if (parameters.Parameters.ContainsKey(LogKey.Heal))
                 {
                     healItems.AddRange(GetParameter<HealLog>(parameters, LogKey.Heal).Items);
                 }
