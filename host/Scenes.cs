@@ -27,6 +27,9 @@ namespace Host
             EngineLoop.RegisterScene(Scene.Start.ToString(), BuildStart);
             EngineLoop.RegisterScene(Scene.Registration.ToString(), BuildRegistration);
             EngineLoop.RegisterScene(Scene.MilitaryBase.ToString(), BuildMilitaryBase);
+            EngineLoop.RegisterScene(Scene.Multiwave.ToString(), BuildBattle);
+            EngineLoop.RegisterScene(Scene.MultiwaveDesert.ToString(), BuildBattle);
+            EngineLoop.RegisterScene(Scene.Ladder.ToString(), BuildBattle);
             EngineLoop.LoadScene(Boot);
         }
 
@@ -70,6 +73,14 @@ namespace Host
 
         private static void BuildMilitaryBase()
         {
+        }
+
+        /// <summary>
+        /// The battle scenes: the grid the soldiers stand on and the visualizer that plays the battle.
+        /// </summary>
+        private static void BuildBattle()
+        {
+            SceneBuilder.Add<BattleVisualizer>("BattleVisualizer", SceneBuilder.Add<Grid>("Grid").transform);
         }
     }
 }

@@ -71,12 +71,17 @@ public class BattleHistory : BattleLauncher, IBattleHistory
     }
 
     /// <summary>
-    /// The report of the battle is marked collected once the reward arrived.
+    /// Once the reward arrived the player takes the resources the answer carries and the report of
+    /// the battle is marked collected.
     /// </summary>
     public void CollectDefenseReward(string battleId)
     {
         IAsyncOperation<PlayerResourcesEventArgs> operation = battlesHistoryComponent.CollectDefenseReward(battleId);
-        operation.Succeeded += e => battleReports.First(report => report.BattleId == battleId).IsDefenseRewardCollected = true;
+        operation.Succeeded += e =>
+        {
+            Player.SetResources(e.Money, e.SkillPoints);
+            battleReports.First(report => report.BattleId == battleId).IsDefenseRewardCollected = true;
+        };
         operation.Send();
     }
 

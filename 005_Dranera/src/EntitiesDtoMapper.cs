@@ -37,6 +37,7 @@ public static class EntitiesDtoMapper
             StrongBoxLastCollect = dto.StrongBox != null ? dto.StrongBox.LastCollect : default(System.DateTime),
             CampaignProgressData = dto.CampaignProgress.ToEntity(),
             FarmProgress = dto.FarmProgress,
+            BossProgress = dto.BossProgress,
             LadderProgress = dto.LadderProgress,
             CurrentMissionData = dto.BattlePreparingState.ToEntity(),
             VipSubscription = dto.VipSubscription.ToEntity(),

@@ -140,6 +140,8 @@ public class Game
         components.AddComponent(new BattlePreparationComponent(restClient, failureHandler, offersHandler));
         components.AddComponent(new BattlesHistoryComponent(restClient, failureHandler, offersHandler));
         components.AddComponent(new CampaignComponent(restClient, failureHandler, offersHandler));
+        components.AddComponent(new FarmComponent(restClient, failureHandler, offersHandler));
+        components.AddComponent(new DailyBossComponent(restClient, failureHandler, offersHandler));
         components.AddComponent(new BossComponent(restClient, failureHandler, offersHandler));
         components.AddComponent(new LadderComponent(restClient, failureHandler, offersHandler));
         components.AddComponent(new VipCampaignComponent(restClient, failureHandler, offersHandler));

@@ -221,6 +221,11 @@ public class Player : IHasResources, IHasMoney
             game.MissionStorageContainer.FarmSummaryStorage.StoreConfiguration(profile.FarmProgress);
         }
 
+        if (profile.BossProgress != null)
+        {
+            Bosses.SetBosses(profile.BossProgress.Missions.Select(boss => boss != null ? new BossOpponent(boss.Mission.ToEntity(), boss.Timer) : null).ToList());
+        }
+
         if (profile.LadderProgress != null)
         {
             game.MissionStorageContainer.LadderSummaryStorage.StoreConfiguration(profile.LadderProgress);

@@ -48,6 +48,8 @@ public class PlayerProfileData
 
     public FarmProgressDTO FarmProgress { get; set; }
 
+    public BossProgressDTO BossProgress { get; set; }
+
     public LadderProgressDTO LadderProgress { get; set; }
 
     /// <summary>

@@ -1,8 +1,10 @@
 // Stand-in for the game's server: the ClientConfig it sends, built in code in its plainest working form.
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using Dranera.PocketTroopers.Common;
 using Dranera.PocketTroopers.Common.Configuration;
+using Dranera.PocketTroopers.Communication.DataTransferObjects;
 
 namespace Server
 {
@@ -10,8 +12,9 @@ namespace Server
     /// Builds a configuration that the 003 readers (SoldierConfigurationBase, SkillConfigurationBase,
     /// ArmyConfigurationBase, ChestConfigurationBase, AdConfigurationBase, RecruitingFieldConfigurationBase) can
     /// answer from for everything a player of this server has: soldier levels 1-10 of three classes, skill levels
-    /// 1-15 (three per grade), the four rooms, ranks, prices, chests, ads and social rewards. Campaigns, tutorials,
-    /// offers and legendary soldiers are left empty.
+    /// 1-15 (three per grade), the four rooms, ranks, prices, chests, ads and social rewards, one campaign and one
+    /// daily boss (their missions are <see cref="BuildMissions"/>). Tutorials, offers and legendary soldiers are left
+    /// empty.
     /// </summary>
     public static class ConfigBuilder
     {
@@ -89,6 +92,7 @@ namespace Server
             AddRanks(config);
             AddShop(config);
             AddChests(config);
+            AddMissions(config);
 
             foreach (var wound in new[] { WoundName.Scratch, WoundName.Light, WoundName.Medium, WoundName.Serious, WoundName.Critical })
             {
@@ -96,6 +100,62 @@ namespace Server
             }
 
             return config;
+        }
+
+        /// <summary>
+        /// The missions of each kind, by the kind's name in the battle URLs ("campaign", "farm", "boss", "dailyboss",
+        /// "ladder", "vipcampaign", "vip"). A level n mission rewards 100n cash and 10n skill points; each entry of its
+        /// Enemies is one wave of two level n Common soldiers of a class.
+        /// </summary>
+        public static IDictionary<string, MissionSummaryDTO[]> BuildMissions(ClientConfig config)
+        {
+            return new Dictionary<string, MissionSummaryDTO[]>
+            {
+                { "campaign", new[] { Mission(config, "campaign-1", 1, SoldierClass.Machinegunner, SoldierClass.Rocketeer), Mission(config, "campaign-2", 2, SoldierClass.Doctor) } },
+                { "farm", new[] { Mission(config, "farm-1", 1, SoldierClass.Doctor) } },
+                { "boss", new[] { Mission(config, "boss-1", 3, SoldierClass.Rocketeer) } },
+                { "dailyboss", new[] { Mission(config, "dailyboss-0", 2, SoldierClass.Machinegunner), Mission(config, "dailyboss-1", 3, SoldierClass.Machinegunner) } },
+                { "ladder", new[] { Mission(config, "ladder-1", 2, SoldierClass.Doctor) } },
+                { "vipcampaign", new[] { Mission(config, "vipcampaign-1", 2, SoldierClass.Rocketeer) } },
+                { "vip", new[] { Mission(config, "vip-1", 2, SoldierClass.Machinegunner) } }
+            };
+        }
+
+        /// <summary>
+        /// One campaign of one stage with the "campaign" missions, and one daily boss whose stages are the
+        /// "dailyboss" missions.
+        /// </summary>
+        private static void AddMissions(ClientConfig config)
+        {
+            var stage = new CampaignStageConfig { StageIndex = 0 };
+            stage.Missions.Add("campaign-1");
+            stage.Missions.Add("campaign-2");
+            stage.Reward.Add(ChestQuality.Basic);
+            var campaign = new CampaignConfig { Version = 1, CampaignId = "campaign", Name = "Campaign" };
+            campaign.StagesConfig.Add(stage);
+            config.CampaignsConfig.Add(campaign);
+
+            var dailyBoss = new DailyBossOpponentConfig { BossId = "dailyboss", Duration = TimeSpan.FromDays(1) };
+            dailyBoss.StagesConfig.Add(new DailyBossStageConfig { StageIndex = 0, MissionId = "dailyboss-0" });
+            dailyBoss.StagesConfig.Add(new DailyBossStageConfig { StageIndex = 1, MissionId = "dailyboss-1" });
+            config.DailyBossMissionsConfig.OpponentsConfig.Add(dailyBoss);
+        }
+
+        private static MissionSummaryDTO Mission(ClientConfig config, string id, int level, params SoldierClass[] waves)
+        {
+            var soldiers = new SoldierConfigurationBase(config);
+            return new MissionSummaryDTO
+            {
+                Id = id,
+                Name = id,
+                Level = level,
+                Reward = new PlayerReward { Money = new Money(0, 100 * level), SkillPoints = 10 * level },
+                Enemies = waves.Select(soldierClass => new MissionEnemySummaryDTO
+                {
+                    Count = 2,
+                    Enemy = PlayerFactory.CreateSoldier(0, soldiers.CreateSoldierProfile(soldierClass, SoldierGrade.Common, Genome.CreateDefault(), new FullName(soldierClass.ToString()), level, 0), config)
+                }).ToArray()
+            };
         }
 
         private static void AddSoldiers(ClientConfig config)

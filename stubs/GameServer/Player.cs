@@ -46,6 +46,8 @@ namespace Server
             ChestProgress = new ChestProgressDTO { ChestProviders = new List<ChestProviderDTO>() };
             OfferProgress = new OfferProgressDTO { Offers = new List<OfferDTO>() };
             PromotedPacks = new PromotedPacksStateDTO();
+            BattleReports = new List<BattleReport>();
+            Battles = new Dictionary<string, PlayerBattleDTO>();
         }
 
         public string Id { get; set; }
@@ -161,6 +163,21 @@ namespace Server
         public OfferProgressDTO OfferProgress { get; set; }
 
         public PromotedPacksStateDTO PromotedPacks { get; set; }
+
+        /// <summary>
+        /// The reports of the raids and revenges the player fought, attacks and defences, oldest first.
+        /// </summary>
+        public List<BattleReport> BattleReports { get; private set; }
+
+        /// <summary>
+        /// The raids and revenges the player fought, as the player's side saw them, by battle id.
+        /// </summary>
+        public Dictionary<string, PlayerBattleDTO> Battles { get; private set; }
+
+        /// <summary>
+        /// Until then no raid or revenge may be started against the player.
+        /// </summary>
+        public DateTime ShieldEnd { get; set; }
 
         /// <summary>
         /// Arsenal slots: the Capacity of the Arsenal improvement at its level, plus the extra slots once bought.

@@ -62,6 +62,8 @@ namespace Server
                 player.AdRewards.Add(new AdRewardDTO { Name = reward.Name, Advance = reward.InitAdvance });
             }
 
+            BattleRoutes.OfferMissions(player, config);
+
             return player;
         }
 
