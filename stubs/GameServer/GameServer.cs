@@ -53,6 +53,7 @@ namespace Server
             AccountRoutes.Map(this);
             SocialAccountRoutes.Map(this);
             TutorialRoutes.Map(this);
+            BattleRoutes.Map(this);
         }
 
         /// <summary>
