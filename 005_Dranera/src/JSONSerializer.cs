@@ -8,7 +8,9 @@ using Newtonsoft.Json.Serialization;
 /// Json.NET serializer. Settings belongs to this instance, so converters added to it apply only
 /// to what this instance reads and writes. By default it reads the server's objects as their
 /// classes are written: it sets properties with private setters, uses non-public default
-/// constructors, and takes the "$type" the server writes on items of a base class.
+/// constructors, and takes the "$type" the server writes on items of a base class. A property
+/// is set to what the server sent; one that cannot be set (a figure computed from others, such
+/// as a squad's soldiers seen through the battle's attacker squad) is not read into.
 /// </summary>
 public class JSONSerializer : IDataSerializer
 {
@@ -18,6 +20,7 @@ public class JSONSerializer : IDataSerializer
         {
             ContractResolver = new PrivateSetterContractResolver(),
             ConstructorHandling = ConstructorHandling.AllowNonPublicDefaultConstructor,
+            ObjectCreationHandling = ObjectCreationHandling.Replace,
             TypeNameHandling = TypeNameHandling.Auto
         };
     }

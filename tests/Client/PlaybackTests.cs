@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading;
+using Dranera.PocketTroopers.Common;
 using Dranera.PocketTroopers.Common.Simulation;
 using Host;
 using Newtonsoft.Json.Linq;
@@ -11,6 +12,39 @@ using Xunit;
 
 public class PlaybackTests
 {
+    [Fact]
+    public void ABattleFromTheServerPlaysToItsEndAndTheEndScreenShowsTheResultAndReward()
+    {
+        using (var session = new GameSession())
+        {
+            session.EnterMilitaryBase();
+            Arena arena = session.Game.Arena;
+            bool listed = false;
+            arena.OpponentsReceivedSuccessfully += () => listed = true;
+            arena.GetBattleOpponents();
+            session.RunUntil(() => listed, "the raid opponents");
+            arena.SelectOpponent(arena.ActiveOpponents[0].RaidOpponentData.Id);
+            arena.InitiateBattle();
+            Wait(session, () => CurrentScreen is SetupBattleMenuScreen, "the battle's preparation");
+            Battle battle = ((BattleLocation)session.Game.CurrentLocation).Battle;
+
+            Tap("FightButton");
+            Wait(session, () => CurrentScreen is EndBattleMenuScreen, "the end of the battle");
+            Tap("SkipButton");
+
+            BattleInfo end = battle.CurrentSimulationInfo.BattleInfo;
+            var soldiers = battle.PlayerSquad.Soldiers.Concat(battle.OpponentSquad.Soldiers);
+            Assert.Equal(Healths(end.Squads.SelectMany(squad => squad.Soldiers).Select(s => Tuple.Create(s.Identity, s.IsDead ? 0 : s.Health))), Healths(soldiers.Select(s => Tuple.Create(s.Identity, s.Health))));
+            Assert.Equal(Share(end.AttackerSquad), Bar("AttackerHealthBar"), 3);
+            Assert.Equal(Share(end.DefenderSquad), Bar("DefenderHealthBar"), 3);
+            PlayerReward reward = battle.BattleData.Reward;
+            Assert.Equal(end.AttackerSquad.BattleResult.ToString(), Text("Result"));
+            Assert.Equal((reward.Money ?? Money.Zero).Virtual.ToString(), Text("Cash"));
+            Assert.Equal(reward.GameRating.ToString(), Text("Rating"));
+            Assert.Equal(reward.GameRating, session.Server.Players.Single().GameRating);
+        }
+    }
+
     [Fact]
     public void ANewPlayerWithTheTutorialOnPlaysTheStoryBattleFromTheShippedWaves()
     {
@@ -59,6 +93,26 @@ public class PlaybackTests
     {
         var button = UnityEngine.Object.FindObjectsOfType(typeof(UIEventButton), false).Cast<UIEventButton>().Single(b => b.name == buttonName);
         UICamera.Notify(button.gameObject, "OnClick", null);
+    }
+
+    private static float Share(SquadInfo squad)
+    {
+        return (float)squad.Soldiers.Sum(s => s.IsDead ? 0 : s.Health) / squad.Soldiers.Sum(s => s.MaxHealth);
+    }
+
+    private static float Bar(string name)
+    {
+        return Find<BattleHealthBarView>(name).GetComponentsInChildren<UISlider>(true).Single().value;
+    }
+
+    private static string Text(string labelName)
+    {
+        return Find<UILabel>(labelName).text;
+    }
+
+    private static T Find<T>(string name) where T : Component
+    {
+        return UnityEngine.Object.FindObjectsOfType(typeof(T), true).Cast<T>().Single(item => item.name == name);
     }
 
     private static string Healths(IEnumerable<Tuple<SoldierIdentity, int>> soldiers)
