@@ -75,6 +75,44 @@ public class PlaybackTests
         }
     }
 
+    [Fact]
+    public void TheTutorialsPartsAdvanceAsTheirConditionsAreMetAndTheProgressReachesTheServer()
+    {
+        using (var session = new GameSession())
+        {
+            session.EnterMilitaryBase();
+            DebugConfiguration.Instance.IsTutorialEnabled = true;
+            try
+            {
+                session.Restart();
+                session.RunUntil(new HostPlayer("unused").Step, "the military base");
+                var progress = session.Server.Players.Single().TutorialProgress;
+                session.RunUntil(() => progress.Count == 1, "the first part's progress");
+                EngineLoop.RunFrames(30);
+                Assert.Equal(new[] { "MilitaryBase" }, progress);
+
+                Arena arena = session.Game.Arena;
+                bool listed = false;
+                arena.OpponentsReceivedSuccessfully += () => listed = true;
+                arena.GetBattleOpponents();
+                session.RunUntil(() => listed, "the raid opponents");
+                arena.SelectOpponent(arena.ActiveOpponents[0].RaidOpponentData.Id);
+                arena.InitiateBattle();
+                session.RunUntil(() => progress.Count == 2, "the preparation part's progress");
+                Assert.IsType<SetupBattleMenuScreen>(CurrentScreen);
+                Tap("FightButton");
+                session.RunUntil(() => progress.Count == 3, "the end of battle part's progress");
+
+                Assert.IsType<EndBattleMenuScreen>(CurrentScreen);
+                Assert.Equal(new[] { "MilitaryBase", "BattlePreparation", "EndBattle" }, progress);
+            }
+            finally
+            {
+                DebugConfiguration.Instance.IsTutorialEnabled = false;
+            }
+        }
+    }
+
     private static MenuScreen CurrentScreen
     {
         get { return MenuScreensController.Instance != null ? MenuScreensController.Instance.CurrentScreen : null; }
