@@ -78,14 +78,15 @@ namespace Host
 
         /// <summary>
         /// A battle scene: the grid and the visualizer, the camera, and the three menu screens of a
-        /// battle (preparation, playback, end) with their presenters, which live on objects of their
-        /// own so they wake with the scene while the screens are hidden.
+        /// battle (preparation, playback, end) with their presenters. The playback and end presenters
+        /// live on objects of their own, so they wake with the scene while their screens are hidden;
+        /// the preparation presenter wakes with its screen, as a battle played back has none.
         /// </summary>
         private static void BuildBattle()
         {
             SceneBuilder.Add<Grid>("Grid");
             SceneBuilder.Add<BattleVisualizer>("BattleVisualizer");
-            SceneBuilder.Add<MenuScreensController>("MenuScreens");
+            var screens = SceneBuilder.Add<MenuScreensController>("MenuScreens");
             SceneBuilder.Add<PopupManager>("Popups");
             var hints = SceneBuilder.Add<UIHintController>("Hints");
             hints.Set("hintLabel", SceneBuilder.Add<UILabel>("HintLabel", hints.transform));
@@ -98,7 +99,7 @@ namespace Host
             SceneBuilder.Add<BattleCameraTweenTransform>("BattleCameraTween").Set("cameraTransform", camera.transform).Set("battleInitialStatePivot", pivot);
 
             BuildSetupBattleScreen();
-            BuildMainBattleScreen();
+            screens.Set("startScreen", BuildMainBattleScreen());
             BuildEndBattleScreen();
             Hide(SceneBuilder.Add<TauntScreen>("TauntScreen"));
         }
@@ -121,11 +122,11 @@ namespace Host
                 .Set("progressMultiwaveView", progress)
                 .Set("timerLabel", Label("Timer", view))
                 .Set("friendsHelpButton", Button("FriendsHelpButton", friendsHelp));
-            var presenter = SceneBuilder.Add<SetupBattlePresenter>("SetupBattlePresenter").Set("view", view);
+            var presenter = SceneBuilder.Add<SetupBattlePresenter>("SetupBattlePresenter", screen.transform).Set("view", view);
             Hide(screen.Set("setupBattlePresenter", presenter));
         }
 
-        private static void BuildMainBattleScreen()
+        private static MainBattleMenuScreen BuildMainBattleScreen()
         {
             var screen = SceneBuilder.Add<MainBattleMenuScreen>("MainBattleMenuScreen");
             var view = SceneBuilder.Add<BattleView>("BattleView", screen.transform);
@@ -135,6 +136,7 @@ namespace Host
                 .Set("defenderHealthBar", HealthBar("DefenderHealthBar", view));
             var presenter = SceneBuilder.Add<BattlePresenter>("BattlePresenter").Set("view", view);
             Hide(screen.Set("battlePresenter", presenter));
+            return screen;
         }
 
         private static void BuildEndBattleScreen()

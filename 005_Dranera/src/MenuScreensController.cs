@@ -1,13 +1,18 @@
 using System;
 using System.Collections.Generic;
+using UnityEngine;
 
 /// <summary>
 /// Shows one menu screen at a time and remembers the screens shown before, so Back returns to
-/// them. The screens are found in the scene, shown or not.
+/// them. The screens are found in the scene, shown or not; the scene's start screen, when it has
+/// one, is shown at start.
 /// </summary>
 public class MenuScreensController : Singleton<MenuScreensController>
 {
     private readonly Stack<MenuScreen> history = new Stack<MenuScreen>();
+
+    [SerializeField]
+    private MenuScreen startScreen;
 
     public MenuScreen CurrentScreen { get; private set; }
 
@@ -19,6 +24,14 @@ public class MenuScreensController : Singleton<MenuScreensController>
         OpponentSelectionScreen map = Instance.GetScreen<OpponentSelectionScreen>();
         map.IsRescanNecessary = isRescanNecessary;
         Instance.ShowScreen<OpponentSelectionScreen>();
+    }
+
+    private void Start()
+    {
+        if (startScreen != null)
+        {
+            ShowScreen(startScreen.GetType());
+        }
     }
 
     public T GetScreen<T>() where T : MenuScreen

@@ -5,6 +5,9 @@ using System.Linq;
 using System.Threading;
 using Dranera.PocketTroopers.Common;
 using Dranera.PocketTroopers.Common.Simulation;
+using Dranera.PocketTroopers.Communication.DataTransferObjects;
+using Dranera.PocketTroopers.GameMechanics;
+using Dranera.PocketTroopers.GameMechanics.Configuration;
 using Host;
 using Newtonsoft.Json.Linq;
 using UnityEngine;
@@ -113,6 +116,63 @@ public class PlaybackTests
         }
     }
 
+    /// <summary>
+    /// A battle played back from its data starts where it started, though the data holds its end:
+    /// its heals (one soldier's and a group's) and health bonuses bring it to that end again, also
+    /// when it is replayed from the end screen.
+    /// </summary>
+    [Fact]
+    public void AReplayedBattleWithHealsAndHealthBonusesEndsAsTheSimulationEnded()
+    {
+        using (var session = new GameSession())
+        {
+            session.EnterMilitaryBase();
+            SimulationInfo simulation = SimulateHealingSquad();
+            Assert.True(new[] { ActionName.Heal, ActionName.MassHeal, ActionName.ParameterBonus }.All(name => simulation.ActionLogs.Any(log => log.ActionName == name)));
+            string end = Healths(simulation.BattleInfo.Squads.SelectMany(squad => squad.Soldiers).Select(s => Tuple.Create(s.Identity, s.IsDead ? 0 : s.Health)));
+            session.Server.Players.Single().Battles["healing"] = new PlayerBattleDTO { Id = "healing", SimulationInfo = simulation, Camp = Camp.Attacker, Reward = new PlayerReward() };
+
+            var playedTo = new List<string>();
+            session.Game.BattleHistory.ReplayBattle("healing");
+            for (int playback = 1; playback <= 2; playback++)
+            {
+                session.RunUntil(() => CurrentScreen is MainBattleMenuScreen, "the replay");
+                Battle battle = ((BattleLocation)session.Game.CurrentLocation).Battle;
+                BattleVisualizer.Instance.BattleFinished += () => playedTo.Add(Healths(battle.PlayerSquad.Soldiers.Concat(battle.OpponentSquad.Soldiers).Select(s => Tuple.Create(s.Identity, s.Health))));
+                session.RunUntil(() => CurrentScreen is EndBattleMenuScreen, "the end of the replay", 20000);
+                Tap("SkipButton");
+                Tap("SkipButton");
+                Tap("ReplayButton");
+            }
+
+            Assert.Equal(new[] { end, end }, playedTo);
+        }
+    }
+
+    /// <summary>
+    /// A doctor who heals one soldier and the group, all attackers with a health bonus.
+    /// </summary>
+    private static SimulationInfo SimulateHealingSquad()
+    {
+        var battle = new BattleInfo();
+        var doctor = new SkillInfo[] { new SkillInfo { Name = SkillName.Heal, Level = 3 }, new SkillInfo { Name = SkillName.MassHeal, Level = 3 } };
+        battle.PlaceSquad(new SquadInfo("Medics", Camp.Attacker, 0, 1), Enumerable.Range(0, 3).Select(i => Soldier(new SoldierIdentity(i, Camp.Attacker), i == 0 ? doctor : new SkillInfo[0])).ToList());
+        battle.PlaceSquad(new SquadInfo("Raiders", Camp.Defender, 0, 1), Enumerable.Range(0, 3).Select(i => Soldier(new SoldierIdentity(i, Camp.Defender), new SkillInfo[0])).ToList());
+        foreach (var soldier in battle.AttackerSquad.Soldiers)
+        {
+            soldier.AddSkill(new SkillInfo { Name = SkillName.UpgradeHealth, Level = 3 });
+        }
+
+        return new Simulation(battle, new SimulationConfigProvider(SampleSimulationConfig.Config)).Simulate(new DefaultRandomService(1));
+    }
+
+    private static SoldierInfo Soldier(SoldierIdentity identity, IEnumerable<SkillInfo> skills)
+    {
+        var soldier = new SoldierInfo(identity) { Accuracy = 10, Attack = 10, Defense = 10, Health = 200, MaxHealth = 200, StartLevel = 1, Speed = 10, Class = SoldierClass.Doctor, FullName = new FullName(identity.ToString()), Genome = new Genome() };
+        soldier.AddSkills(skills);
+        return soldier;
+    }
+
     private static MenuScreen CurrentScreen
     {
         get { return MenuScreensController.Instance != null ? MenuScreensController.Instance.CurrentScreen : null; }
@@ -127,8 +187,12 @@ public class PlaybackTests
         session.RunUntil(() => { Thread.Sleep(1); return condition(); }, what, 5000);
     }
 
+    /// <summary>
+    /// A player taps a frame after the button appeared, when the scripts behind it have started.
+    /// </summary>
     private static void Tap(string buttonName)
     {
+        EngineLoop.Frame();
         var button = UnityEngine.Object.FindObjectsOfType(typeof(UIEventButton), false).Cast<UIEventButton>().Single(b => b.name == buttonName);
         UICamera.Notify(button.gameObject, "OnClick", null);
     }
