@@ -77,8 +77,8 @@ namespace Host
 
 
         /// <summary>
-        /// A battle scene: the grid and the visualizer, the camera, and the three menu screens of a
-        /// battle (preparation, playback, end) with their presenters. The playback and end presenters
+        /// A battle scene: the grid and the visualizer, the camera, the confirmation popup, and the
+        /// three menu screens of a battle (preparation, playback, end) with their presenters. The playback and end presenters
         /// live on objects of their own, so they wake with the scene while their screens are hidden;
         /// the preparation presenter wakes with its screen, as a battle played back has none.
         /// </summary>
@@ -102,6 +102,14 @@ namespace Host
             screens.Set("startScreen", BuildMainBattleScreen());
             BuildEndBattleScreen();
             Hide(SceneBuilder.Add<TauntScreen>("TauntScreen"));
+
+            var confirm = SceneBuilder.Add<PopupConfirm>("PopupConfirm");
+            confirm.gameObject.AddComponent<UIPanel>();
+            var yesButton = Button("YesButton", confirm);
+            var noButton = Button("NoButton", confirm);
+            confirm.Set("captionLabel", Label("Caption", confirm)).Set("textLabel", Label("Text", confirm)).Set("icon", SceneBuilder.Add<UISprite>("Icon", confirm.transform))
+                .Set("yesButton", yesButton).Set("yesButtonLabel", Label("Label", yesButton)).Set("noButton", noButton).Set("noButtonLabel", Label("Label", noButton));
+            confirm.gameObject.SetActive(false);
         }
 
         private static void BuildSetupBattleScreen()
@@ -168,7 +176,7 @@ namespace Host
             var replayButton = Button("ReplayButton", stats);
             stats.Set("homeButton", Button("HomeButton", stats)).Set("replayButton", replayButton).Set("replayButtonLabel", Label("Label", replayButton))
                 .Set("soldierButtons", soldierButtons).Set("soldierLabels", soldierLabels);
-            stats.gameObject.SetActive(false);
+            replayButton.gameObject.SetActive(false);
 
             var details = SceneBuilder.Add<BattleSoldierDetailsView>("SoldierDetails", screen.transform);
             details.Set("backButton", Button("BackButton", details)).Set("healButton", Button("HealButton", details))

@@ -116,6 +116,33 @@ public class PlaybackTests
         }
     }
 
+    [Fact]
+    public void ABattleLeftAtItsPreparationEndsAsLeftAndHomeLeadsToTheMilitaryBase()
+    {
+        using (var session = new GameSession())
+        {
+            session.EnterMilitaryBase();
+            Arena arena = session.Game.Arena;
+            bool listed = false;
+            arena.OpponentsReceivedSuccessfully += () => listed = true;
+            arena.GetBattleOpponents();
+            session.RunUntil(() => listed, "the raid opponents");
+            arena.SelectOpponent(arena.ActiveOpponents[0].RaidOpponentData.Id);
+            arena.InitiateBattle();
+            session.RunUntil(() => CurrentScreen is SetupBattleMenuScreen, "the battle's preparation");
+
+            Tap("BackButton");
+            Tap("YesButton");
+            session.RunUntil(() => CurrentScreen is EndBattleMenuScreen && session.Server.Players.Single().BattlePreparingState == null, "the end of the left battle");
+            Assert.Equal(BattleResult.LeftBattle.ToString(), Text("Result"));
+            Assert.False(Find<UIEventButton>("ReplayButton").gameObject.activeInHierarchy);
+
+            Tap("HomeButton");
+            session.RunUntil(() => SceneLoadingController.Instance.LoadedScene == Scene.MilitaryBase, "the military base");
+            Assert.IsType<MilitaryBaseLocation>(session.Game.CurrentLocation);
+        }
+    }
+
     /// <summary>
     /// A battle played back from its data starts where it started, though the data holds its end:
     /// its heals (one soldier's and a group's) and health bonuses bring it to that end again, also
