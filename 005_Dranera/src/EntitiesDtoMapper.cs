@@ -39,6 +39,7 @@ public static class EntitiesDtoMapper
             FarmProgress = dto.FarmProgress,
             BossProgress = dto.BossProgress,
             LadderProgress = dto.LadderProgress,
+            VipCampaignProgress = dto.VipCampaignProgress,
             CurrentMissionData = dto.BattlePreparingState.ToEntity(),
             VipSubscription = dto.VipSubscription.ToEntity(),
             SocialConnections = dto.SocialConnections,

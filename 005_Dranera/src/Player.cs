@@ -231,6 +231,12 @@ public class Player : IHasResources, IHasMoney
             game.MissionStorageContainer.LadderSummaryStorage.StoreConfiguration(profile.LadderProgress);
         }
 
+        if (profile.VipCampaignProgress != null && profile.VipCampaignProgress.MissionsInfo != null)
+        {
+            var info = profile.VipCampaignProgress.MissionsInfo;
+            game.MissionStorageContainer.VipMissionsSummaryStorage.StoreConfiguration(new VipMissionsProgressDTO { MissionsVersion = info.MissionsVersion, Missions = info.Missions });
+        }
+
         if (profile.VipSubscription != null)
         {
             SetVipSubscription(profile.VipSubscription);

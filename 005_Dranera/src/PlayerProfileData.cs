@@ -52,6 +52,8 @@ public class PlayerProfileData
 
     public LadderProgressDTO LadderProgress { get; set; }
 
+    public VipCampaignProgressDTO VipCampaignProgress { get; set; }
+
     /// <summary>
     /// The mission the player is in the middle of, or null.
     /// </summary>

@@ -57,7 +57,7 @@ namespace Server
             server.Map("POST", "/api/battles/vipcampaign/initiate/{id}", (context, player) =>
                 InitiateMission(config, player, BattleType.VipCampaignMission, Find(player.VipCampaignProgress.MissionsInfo.Missions, context["id"], ApiErrorCode.MissionNotFound)));
             server.Map("POST", "/api/battles/vip/initiate/{id}", (context, player) =>
-                InitiateMission(config, player, BattleType.VipCampaignMission, Find(ConfigBuilder.BuildMissions(config)["vip"], context["id"], ApiErrorCode.VipMissionNotFound)));
+                InitiateMission(config, player, BattleType.VipCampaignMission, Find(player.VipCampaignProgress.MissionsInfo.Missions, context["id"], ApiErrorCode.VipMissionNotFound)));
 
             server.Map("PUT", "/api/battles/{kind}/continue", (context, player) => Continue(server, player, context.ReadBody<ContinueBattleRequestDTO>()));
             server.Map("PUT", "/api/battles/leave", (context, player) => Leave(config, player));
@@ -80,8 +80,8 @@ namespace Server
 
         /// <summary>
         /// Puts the missions of ConfigBuilder.BuildMissions on offer to a new player: the campaign from its first
-        /// mission, the farm, the boss, the daily boss's stages, the ladder and the VIP campaign missions. The VIP
-        /// missions are on offer to every player.
+        /// mission, the farm, the boss, the daily boss's stages, the ladder and the VIP campaign missions (which the
+        /// client's VIP missions are too).
         /// </summary>
         public static void OfferMissions(Player player, ClientConfig config)
         {

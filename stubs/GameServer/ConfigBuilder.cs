@@ -104,7 +104,7 @@ namespace Server
 
         /// <summary>
         /// The missions of each kind, by the kind's name in the battle URLs ("campaign", "farm", "boss", "dailyboss",
-        /// "ladder", "vipcampaign", "vip"). A level n mission rewards 100n cash and 10n skill points; each entry of its
+        /// "ladder", "vipcampaign"; the "vip" URLs fight the VIP campaign's missions too). A level n mission rewards 100n cash and 10n skill points; each entry of its
         /// Enemies is one wave of two level n Common soldiers of a class.
         /// </summary>
         public static IDictionary<string, MissionSummaryDTO[]> BuildMissions(ClientConfig config)
@@ -116,8 +116,7 @@ namespace Server
                 { "boss", new[] { Mission(config, "boss-1", 3, SoldierClass.Rocketeer) } },
                 { "dailyboss", new[] { Mission(config, "dailyboss-0", 2, SoldierClass.Machinegunner), Mission(config, "dailyboss-1", 3, SoldierClass.Machinegunner) } },
                 { "ladder", new[] { Mission(config, "ladder-1", 2, SoldierClass.Doctor) } },
-                { "vipcampaign", new[] { Mission(config, "vipcampaign-1", 2, SoldierClass.Rocketeer) } },
-                { "vip", new[] { Mission(config, "vip-1", 2, SoldierClass.Machinegunner) } }
+                { "vipcampaign", new[] { Mission(config, "vipcampaign-1", 2, SoldierClass.Rocketeer), Mission(config, "vipcampaign-2", 2, SoldierClass.Machinegunner) } }
             };
         }
 
