@@ -8,6 +8,7 @@ using Dranera.PocketTroopers.Common;
 using Dranera.PocketTroopers.Common.Simulation;
 using Dranera.PocketTroopers.Communication.DataTransferObjects;
 using Dranera.Unity.Common.Core;
+using Dranera.Unity.Common.Networking;
 using Server;
 using Xunit;
 
@@ -35,8 +36,7 @@ public class BattleTests
             Assert.Same(newcomer, arena.ActiveOpponents[1]);
             Assert.DoesNotContain(rerolled, arena.ActiveOpponents.Select(opponent => opponent.RaidOpponentData.Id));
 
-            arena.InitiateBattle();
-            var battle = AwaitBattle(session);
+            var battle = Initiate(session, arena.InitiateBattle);
             Assert.Equal(newcomer.RaidOpponentData.Name, battle.OpponentSquad.Name);
             var soldier = game.Player.CurrentMissionData.BattleInfo.AttackerSquad.Soldiers.First();
             var target = battle.OpponentSquad.Soldiers.Last().Identity;
@@ -94,15 +94,170 @@ public class BattleTests
         }
     }
 
+    [Fact]
+    public void TheSquadIsHealedResurrectedAndRefilledBeforeAWaveAndTheRefillIsPaid()
+    {
+        using (var session = new GameSession())
+        {
+            session.EnterMilitaryBase();
+            var game = session.Game;
+            var made = session.Server.Players.Single();
+            made.Improvements[RoomImprovementName.BattleResurrection] = 1;
+            var start = made.Money;
+            var battle = Initiate(session, game.Player.Campaign.InitiateBattle);
+
+            // The state a fought wave leaves: one soldier dead, another hurt.
+            var squad = made.BattlePreparingState.BattleInfo.AttackerSquad;
+            var fallen = squad.Soldiers.First();
+            var hurt = squad.Soldiers.Last();
+            fallen.IsDead = true;
+            hurt.Health = 1;
+            var preparation = game.ComponentContainer.GetComponent<IBattlePreparationComponent>();
+            Send(session, preparation.HealSoldier(hurt.Identity.Id));
+            Send(session, preparation.ReanimateSoldier(fallen.Identity.Id));
+            Send(session, preparation.SetAirStrike(battle.OpponentSquad.Soldiers.First().Identity.Id));
+            Assert.Equal(battle.OpponentSquad.Soldiers.First().Identity, squad.AirStrike.Target);
+            Assert.Equal(0, squad.AirStrikeAction.CurrentCount);
+            Send(session, preparation.ResetAirStrike());
+
+            bool refilled = false;
+            battle.BattleSquadPreparation.ConsumableRefilled += () => refilled = true;
+            battle.BattleSquadPreparation.RefillBattleHealings();
+            session.RunUntil(() => refilled, "the refilled healings");
+
+            Assert.Equal(hurt.MaxHealth, hurt.Health);
+            Assert.False(fallen.IsDead);
+            Assert.Equal(0, squad.ResurrectionAction.CurrentCount);
+            Assert.Null(squad.AirStrike);
+            Assert.Equal(1, squad.AirStrikeAction.CurrentCount);
+            Assert.Equal(1, squad.HealingAction.CurrentCount);
+            Assert.Equal(1, game.Player.CurrentMissionData.BattleInfo.AttackerSquad.HealingAction.CurrentCount);
+            Assert.Equal(start - session.Server.Config.BasicPricesConfig.BattleHealingRefillPrice, made.Money);
+
+            battle.LeaveBattle();
+            session.RunUntil(() => game.Player.Money == made.Money, "the profile after leaving");
+            Assert.Null(made.BattlePreparingState);
+            Assert.Null(game.Player.CurrentMissionData);
+        }
+    }
+
+    [Fact]
+    public void ADefenceIsReportedReplayedRewardedAndRevenged()
+    {
+        using (var session = new GameSession())
+        {
+            session.EnterMilitaryBase();
+            var game = session.Game;
+            var history = game.BattleHistory;
+            var made = session.Server.Players.Single();
+            var raider = Raid(session.Server, made);
+            bool loaded = false;
+            history.BattlesHistoryLoaded += () => loaded = true;
+            history.LoadHistory();
+            session.RunUntil(() => loaded, "the battle reports");
+            var report = history.BattleReports.Single();
+            Assert.False(report.IsAttacker);
+            Assert.Equal(BattleResult.Win, report.Result);
+            Assert.Equal(raider.Id, report.OpponentId);
+
+            history.ReplayBattle(report.BattleId);
+            session.RunUntil(() => game.CurrentLocation is BattleLocation, "the replay");
+            var replay = ((BattleLocation)game.CurrentLocation).Battle.BattleData;
+            Assert.Equal(Camp.Defender, replay.PlayerCamp);
+            Assert.Equal(raider.Name, replay.OpponentArmyName);
+            Assert.Equal(raider.Battles.Single().Value.SimulationInfo.Seed, replay.SimulationInfo.Seed);
+
+            var start = made.Money;
+            history.CollectDefenseReward(report.BattleId);
+            session.RunUntil(() => report.IsDefenseRewardCollected, "the defence reward");
+            Assert.Equal(start + report.DefenseReward, made.Money);
+            Assert.Equal(made.Money, game.Player.Money);
+
+            OpponentData opponent = null;
+            history.OpponentReceivedSuccessfully += data => opponent = data;
+            history.GetOpponent(report.OpponentId, report.BattleId);
+            session.RunUntil(() => opponent != null, "the attacker");
+            var revenge = Initiate(session, history.InitiateBattle);
+            Fight(session, revenge);
+            Assert.Equal(BattleResult.Win, revenge.BattleData.BattleResult);
+            Assert.Equal(RevengeStatus.Success, made.BattleReports.First().RevengeStatus);
+            Assert.Equal(revenge.BattleData.Id, raider.BattleReports.Last().BattleId);
+            Assert.True(raider.ShieldEnd > DateTime.UtcNow);
+        }
+    }
+
+    [Fact]
+    public void AShieldedOpponentAndARefillWithoutMoneyAreRefused()
+    {
+        using (var session = new GameSession())
+        {
+            session.EnterMilitaryBase();
+            var game = session.Game;
+            var arena = game.Arena;
+            var made = session.Server.Players.Single();
+            var shielded = session.Server.Players.Add(PlayerFactory.Create(new RegisterRequestDTO { DeviceId = "shielded", ArmyName = "Shielded" }, session.Server.Config, new DefaultRandomService(2)));
+            shielded.ShieldEnd = DateTime.UtcNow.AddHours(1);
+            bool listed = false;
+            arena.OpponentsReceivedSuccessfully += () => listed = true;
+            arena.GetBattleOpponents();
+            session.RunUntil(() => listed, "the raid opponents");
+            Assert.False(arena.ActiveOpponents.First().RaidOpponentData.IsAvailable);
+
+            BattleInitiateFailedReason? reason = null;
+            arena.BattleInitiateFailed += failure => reason = failure;
+            arena.SelectOpponent(shielded.Id);
+            arena.InitiateBattle();
+            session.RunUntil(() => reason != null, "the refused raid");
+            Assert.Equal(BattleInitiateFailedReason.OpponentHasShield, reason);
+            Assert.Null(made.BattlePreparingState);
+            Assert.IsType<MilitaryBaseLocation>(game.CurrentLocation);
+
+            game.Player.Farm.SelectedMissionId = game.Player.Farm.GetMissions().Single().Id;
+            Initiate(session, game.Player.Farm.InitiateBattle);
+            made.Money = new Money(2, 0);
+            var refill = game.ComponentContainer.GetComponent<IBattlePreparationComponent>().RefillHealings();
+            ResponseErrorEventArgs error = null;
+            refill.Failed += e => error = e;
+            refill.Send();
+            session.RunUntil(() => error != null, "the refused refill");
+            Assert.Equal(ResponseErrorType.ApiError, error.ErrorType);
+            Assert.Equal(new Money(2, 0), made.Money);
+            Assert.Equal(0, made.BattlePreparingState.BattleInfo.AttackerSquad.HealingAction.CurrentRefillsCount);
+        }
+    }
+
+    /// <summary>
+    /// Another army raids the defender through the server's URLs and loses: it sends no fighters.
+    /// </summary>
+    private static Server.Player Raid(GameServer server, Server.Player defender)
+    {
+        var raider = server.Players.Add(PlayerFactory.Create(new RegisterRequestDTO { DeviceId = "raider", ArmyName = "Raiders" }, server.Config, new DefaultRandomService(1)));
+        raider.AuthToken = "raider";
+        raider.Soldiers.ForEach(soldier => soldier.IsFighter = false);
+        using (var client = new HttpClient())
+        {
+            client.DefaultRequestHeaders.Add("Authentication", raider.AuthToken);
+            client.PostAsync(server.Url + "/api/battles/raid/initiate/" + defender.Id + "/Paris", new StringContent(string.Empty)).Result.EnsureSuccessStatusCode();
+            client.PutAsync(server.Url + "/api/battles/raid/continue", new StringContent("{\"DefaultTargets\":[]}", Encoding.UTF8, "application/json")).Result.EnsureSuccessStatusCode();
+        }
+
+        return raider;
+    }
+
+    private static void Send(GameSession session, IAsyncOperation<EventArgs> operation)
+    {
+        bool isDone = false;
+        operation.Succeeded += e => isDone = true;
+        operation.Send();
+        session.RunUntil(() => isDone, "the server's answer");
+    }
+
     /// <summary>
     /// Initiates through a model and fights the battle's waves until it ends.
     /// </summary>
     private static IEnumerable<BattleData> FightAll(GameSession session, Action initiate)
     {
-        var before = session.Game.CurrentLocation;
-        initiate();
-        session.RunUntil(() => session.Game.CurrentLocation != before && session.Game.CurrentLocation is BattleLocation, "the battle's preparation");
-        var battle = ((BattleLocation)session.Game.CurrentLocation).Battle;
+        var battle = Initiate(session, initiate);
         var waves = new List<BattleData>();
         do
         {
@@ -131,9 +286,11 @@ public class BattleTests
         return log.BattleData;
     }
 
-    private static Battle AwaitBattle(GameSession session)
+    private static Battle Initiate(GameSession session, Action initiate)
     {
-        session.RunUntil(() => session.Game.CurrentLocation is BattleLocation, "the battle's preparation");
+        var before = session.Game.CurrentLocation;
+        initiate();
+        session.RunUntil(() => session.Game.CurrentLocation != before && session.Game.CurrentLocation is BattleLocation, "the battle's preparation");
         return ((BattleLocation)session.Game.CurrentLocation).Battle;
     }
 
