@@ -38,6 +38,16 @@ namespace Host
             var loadingScreen = SceneBuilder.Add<LoadingScreen>("LoadingScreen");
             loadingScreen.Set("screen", SceneBuilder.Add<UIWidget>("Screen", loadingScreen.transform).gameObject);
 
+            var notification = SceneBuilder.Add<CustomNotificationWindow>("NotificationWindow");
+            var notificationPanel = SceneBuilder.Add<UIPanel>("Panel", notification.transform);
+            var okButton = SceneBuilder.Add<UIEventButton>("OkButton", notificationPanel.transform);
+            notification.Set("popupPanel", notificationPanel)
+                .Set("captionLabel", SceneBuilder.Add<UILabel>("Caption", notificationPanel.transform))
+                .Set("messageLabel", SceneBuilder.Add<UILabel>("Message", notificationPanel.transform))
+                .Set("okButton", okButton)
+                .Set("buttonLabel", SceneBuilder.Add<UILabel>("ButtonLabel", okButton.transform));
+            notificationPanel.gameObject.SetActive(false);
+
             var initializer = SceneBuilder.Add<GameInitializer>("GameInitializer");
             SceneBuilder.Add<GameContextInitializer>("GameContextInitializer", initializer.transform);
 

@@ -20,7 +20,7 @@ public class AuthorizationController : IAuthorizationListener
         this.deviceAuthorizationComponent = deviceAuthorizationComponent;
 
         VKAuthorizationController = new VKAuthorizationController(game, vkManager);
-        VKAuthorizationController.StartGame += OnStartGame;
+        VKAuthorizationController.StartGame += VKAuthorizationController_StartGame;
         VKAuthorizationController.RegistrationFailed += OnRegistrationFailed;
         VKAuthorizationController.ConnectSuccessful += VKAuthorizationController_ConnectSuccessful;
         VKAuthorizationController.LoggedOut += VKAuthorizationController_LoggedOut;
@@ -191,6 +191,33 @@ public class AuthorizationController : IAuthorizationListener
         {
             handler();
         }
+    }
+
+    /// <summary>
+    /// A VK sign-in ends in StartGame. For a known player it is also a login that succeeded (the VK
+    /// flow has already taken the profile into the player, so none is passed on); for an unknown
+    /// one, a login that failed with PlayerNotFound. The start screen waits for these.
+    /// </summary>
+    private void VKAuthorizationController_StartGame(StartGameEventArgs args)
+    {
+        if (args.IsRegistered)
+        {
+            var handler = LoginSucceeded;
+            if (handler != null)
+            {
+                handler(new LoginSucceededEventArgs(null, false));
+            }
+        }
+        else
+        {
+            var handler = LoginFailed;
+            if (handler != null)
+            {
+                handler(new AuthorizationResponseErrorEventArgs(ResponseErrorType.ApiError, AuthorizationFailureReason.PlayerNotFound, "No player is linked to the VK account."));
+            }
+        }
+
+        OnStartGame(args);
     }
 
     private void VKAuthorizationController_ConnectSuccessful()

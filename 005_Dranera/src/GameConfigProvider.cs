@@ -490,11 +490,12 @@ public class GameConfigProvider : ISoldierConfiguration, ISkillConfiguration, IM
     // Social
 
     /// <summary>
-    /// The VK group ids the player is offered to join, in the configured order.
+    /// The VK group ids the player is offered to join, in the configured order; none before the
+    /// first configuration has arrived (a VK sign-in on a new device comes before it).
     /// </summary>
     public IList<string> GetGroupsToJoin()
     {
-        return Config.SocialConfig.VkGroupsToJoin;
+        return Config != null ? Config.SocialConfig.VkGroupsToJoin : new List<string>();
     }
 
     public string GetVkGamesGroupId()

@@ -35,9 +35,12 @@ public class OperationsFailureHandler : IPocketTroopsOperationsFailureHandler, I
         Raise(InternalServerError);
     }
 
+    /// <summary>
+    /// Nothing waits here to be sent again: a request that got no answer is resent by the rest
+    /// client's own handler, and ConnectionLost, after which this is called, is not raised.
+    /// </summary>
     public void ResendRequest()
     {
-        throw new NotImplementedException("OperationsFailureHandler.ResendRequest");
     }
 
     private static void Raise(Action handler)

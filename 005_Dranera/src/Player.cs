@@ -4,6 +4,7 @@ using System.Linq;
 using Dranera.PocketTroopers;
 using Dranera.PocketTroopers.Common;
 using Dranera.PocketTroopers.Common.Configuration;
+using Dranera.PocketTroopers.Communication;
 using Dranera.PocketTroopers.Communication.DataTransferObjects;
 using Dranera.PocketTroopers.Networking.Rest;
 using Dranera.Unity.Common.Networking;
@@ -349,23 +350,57 @@ public class Player : IHasResources, IHasMoney
     }
 
     /// <summary>
-    /// The server registers armies by device only, so a VK player's army is registered for this
-    /// device.
+    /// The server registers armies by device only (the social components cannot register), so a
+    /// VK player's army is registered for this device and the VK account is then connected to it;
+    /// RegistrationSucceeded is raised once both are done.
     /// </summary>
-    public void Register(string armyName, string pushWooshId, string accessToken, IEnumerable<long> friends)
+    public void Register(string armyName, string pushWooshId, long vkUserId, string accessToken, IEnumerable<long> friends)
     {
         var data = game.AuthorizationController.CreateRegistrationData(armyName);
         data.PushWooshHardwareId = pushWooshId;
 
         var operation = game.ComponentContainer.GetComponent<DeviceAuthorizationComponent>().Registration(data);
-        operation.Succeeded += Registration_Succeeded;
+        operation.Succeeded += e =>
+        {
+            Update(e.ProfileData);
+            var connect = CreateVkConnectOperation(vkUserId, accessToken, friends);
+            connect.Succeeded += connected =>
+            {
+                SetVkConnection(connected);
+                OnRegistrationSucceeded();
+            };
+            connect.Failed += Registration_Failed;
+            connect.Send();
+        };
         operation.Failed += Registration_Failed;
         operation.Send();
     }
 
-    public void ConnectToVK(string accessToken, IEnumerable<long> friends)
+    /// <summary>
+    /// Links the VK account to this player; ConnectSucceeded or ConnectFailed tells the outcome.
+    /// </summary>
+    public void ConnectToVK(long vkUserId, string accessToken, IEnumerable<long> friends)
     {
-        throw new NotImplementedException("Player.ConnectToVK");
+        var operation = CreateVkConnectOperation(vkUserId, accessToken, friends);
+        operation.Succeeded += e =>
+        {
+            SetVkConnection(e);
+            OnConnectSucceeded();
+        };
+        operation.Failed += VkConnect_Failed;
+        operation.Send();
+    }
+
+    private IAsyncOperation<SocialNetworkConnectEventArgs> CreateVkConnectOperation(long vkUserId, string accessToken, IEnumerable<long> friends)
+    {
+        var data = new SocialConnectData
+        {
+            SocialId = vkUserId.ToString(),
+            AccessToken = accessToken,
+            Friends = friends != null ? friends.Select(friend => friend.ToString()).ToList() : null
+        };
+
+        return game.ComponentContainer.GetComponent<VkAuthorizationComponent>().ConnectToSocialNetwork(data);
     }
 
     private void UpdateArmy(ArmyData armyData, IList<SkillSlot> arsenalSlots)
@@ -458,10 +493,44 @@ public class Player : IHasResources, IHasMoney
         }
     }
 
-    private void Registration_Succeeded(RegistrationSucceededEventArgs e)
+    private void SetVkConnection(SocialNetworkConnectEventArgs e)
     {
-        Update(e.ProfileData);
+        resources.SetResources(e.Balance, e.SkillPoints);
+        SocialConnections.SetVkConnection(new VKConnectionData((e.Groups ?? Enumerable.Empty<string>()).ToArray(), long.Parse(e.InternalId)));
+    }
 
+    /// <summary>
+    /// A player already linked to another VK account is the refusal the VK controller handles
+    /// (PlayerConnectedToAnotherVk, naming the army); any other is not specified.
+    /// </summary>
+    private void VkConnect_Failed(ResponseErrorEventArgs e)
+    {
+        var connectError = e as ResponseErrorEventArgs<SocialConnectResponseError>;
+        var data = new LoginResponseErrorData { FailureReason = AuthorizationFailureReason.NotSpecified };
+        if (connectError != null && connectError.ApiFailureReason.Code == ApiErrorCode.SocialAccountAlreadyExist)
+        {
+            data.FailureReason = AuthorizationFailureReason.PlayerConnectedToAnotherVk;
+            data.DeviceArmyName = connectError.ApiFailureReason.DeviceArmyName;
+        }
+
+        var handler = ConnectFailed;
+        if (handler != null)
+        {
+            handler(new ResponseErrorEventArgs<LoginResponseErrorData>(e.ErrorType, data, e.Message));
+        }
+    }
+
+    private void OnConnectSucceeded()
+    {
+        var handler = ConnectSucceeded;
+        if (handler != null)
+        {
+            handler();
+        }
+    }
+
+    private void OnRegistrationSucceeded()
+    {
         var handler = RegistrationSucceeded;
         if (handler != null)
         {

@@ -91,9 +91,9 @@ public class VKConnectFlow
 		}
 
 		currentState = FlowState.VKAccessReceived;
-		// Only the token string and friend ids go to the player. The friends may be null when VK
-		// returned none.
-		player.ConnectToVK(args.AccessToken.AccessToken, args.Friends);
+		// The VK user id, the token string and friend ids go to the player. The friends may be null
+		// when VK returned none.
+		player.ConnectToVK(args.AccessToken.UserId, args.AccessToken.AccessToken, args.Friends);
 	}
 
 	private void VkAccessFlow_Failed(VKErrorEventArgs args)

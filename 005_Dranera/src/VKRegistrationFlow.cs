@@ -130,8 +130,8 @@ public class VKRegistrationFlow
         // The state is set before Register so that a synchronous registration reply matches the
         // expected state.
         this.currentState = FlowState.VKAccessReceived;
-        // Unlike login, no VK user id is sent, only the token and friends.
-        this.player.Register(this.armyName, this.pushWooshId, args.AccessToken.AccessToken, args.Friends);
+        // As with login, the VK user id goes with the token and friends.
+        this.player.Register(this.armyName, this.pushWooshId, args.AccessToken.UserId, args.AccessToken.AccessToken, args.Friends);
     }
 
     private void VkAccessFlow_Failed(VKErrorEventArgs args)

@@ -92,6 +92,14 @@ namespace Server
             new Thread(Listen) { IsBackground = true }.Start();
         }
 
+        /// <summary>
+        /// Stops answering, as a server that is down; <see cref="Start"/> answers again with the same players.
+        /// </summary>
+        public void Stop()
+        {
+            listener.Stop();
+        }
+
         public void Dispose()
         {
             listener.Close();

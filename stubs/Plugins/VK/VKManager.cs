@@ -5,6 +5,9 @@ using UnityEngine;
 
 public class VKManager : MonoBehaviour
 {
+    private const string SessionTokenKey = "VKSession.AccessToken";
+    private const string SessionUserIdKey = "VKSession.UserId";
+
     private VKAccessToken token;
 
     public event Action<VKAccessToken> LoginSucceed;
@@ -20,6 +23,20 @@ public class VKManager : MonoBehaviour
     public bool IsLoggedIn
     {
         get { return token != null; }
+    }
+
+    /// <summary>
+    /// Like the SDK, the manager outlives scene loads and a login's session is kept on the device
+    /// (in PlayerPrefs) until Logout, so a new run of the app starts logged in.
+    /// </summary>
+    private void Awake()
+    {
+        DontDestroyOnLoad(gameObject);
+        var sessionToken = PlayerPrefs.GetString(SessionTokenKey, string.Empty);
+        if (sessionToken.Length > 0)
+        {
+            token = new VKAccessToken { AccessToken = sessionToken, UserId = long.Parse(PlayerPrefs.GetString(SessionUserIdKey)) };
+        }
     }
 
     /// <summary>
@@ -39,6 +56,7 @@ public class VKManager : MonoBehaviour
     public void Logout()
     {
         token = null;
+        PlayerPrefs.SetString(SessionTokenKey, string.Empty);
     }
 
     public void RequestAppFriends()
@@ -82,6 +100,8 @@ public class VKManager : MonoBehaviour
     private void HandleVkAccessTokenReceived(VKAccessToken accessToken)
     {
         token = accessToken;
+        PlayerPrefs.SetString(SessionTokenKey, accessToken.AccessToken);
+        PlayerPrefs.SetString(SessionUserIdKey, accessToken.UserId.ToString());
         if (LoginSucceed != null)
         {
             LoginSucceed(accessToken);

@@ -1,0 +1,184 @@
+using System;
+using System.Linq;
+using Dranera.PocketTroopers.Communication;
+using Dranera.PocketTroopers.Communication.DataTransferObjects;
+using Dranera.PocketTroopers.Networking.Rest;
+using Dranera.Unity.Common.Networking;
+using UnityEngine;
+using Object = UnityEngine.Object;
+using Xunit;
+
+public class SocialSignInTests : IDisposable
+{
+    private const long VkUserId = 7001;
+
+    public SocialSignInTests()
+    {
+        VKSignIn.AccessToken = "vk-token";
+        VKSignIn.UserId = VkUserId;
+    }
+
+    public void Dispose()
+    {
+        VKSignIn.AccessToken = null;
+        VKSignIn.UserId = 0;
+    }
+
+    [Fact]
+    public void ANewVkPlayerIsRegisteredWithTheArmyLinkedToTheVkAccount()
+    {
+        using (var session = new GameSession())
+        {
+            RegisterByVk(session, "Red Hawks");
+
+            var made = session.Server.Players.Single();
+            var player = session.Game.Player;
+            Assert.Equal("Red Hawks", made.Name);
+            Assert.Equal(VkUserId.ToString(), made.SocialIds[SocialConnectionName.Vk]);
+            Assert.Equal(made.Id, player.Id);
+            Assert.Equal(VkUserId, player.SocialConnections.VkPlayerId);
+            Assert.Equal(made.Money, player.Money);
+        }
+    }
+
+    [Fact]
+    public void AVkLinkedPlayerIsSignedInByVkWhenTheAppStartsWithAVkSession()
+    {
+        using (var session = new GameSession())
+        {
+            RegisterByVk(session, "Red Hawks");
+            var linked = session.Server.Players.Single();
+            linked.DeviceId = "another phone";
+
+            session.Restart();
+            session.RunUntil(InMilitaryBase, "the military base without a tap");
+
+            Assert.Single(session.Server.Players);
+            Assert.Equal(linked.Id, session.Game.Player.Id);
+            Assert.Equal(linked.AuthToken, AuthorizationContext.AuthToken);
+            Assert.Equal(VkUserId, session.Game.Player.SocialConnections.VkPlayerId);
+        }
+    }
+
+    [Fact]
+    public void VkIsConnectedToTheSignedInPlayerForTheConnectReward()
+    {
+        using (var session = new GameSession())
+        {
+            session.EnterMilitaryBase();
+            var stored = session.Server.Players.Single();
+            var player = session.Game.Player;
+            var moneyBefore = player.Money;
+            var connected = false;
+            session.Game.AuthorizationController.VkConnectSuccessful += () => connected = true;
+
+            session.Game.AuthorizationController.ConnectToVk();
+            session.RunUntil(() => connected, "the VK connect");
+
+            Assert.Equal(VkUserId.ToString(), stored.SocialIds[SocialConnectionName.Vk]);
+            Assert.Equal(VkUserId, player.SocialConnections.VkPlayerId);
+            Assert.Equal(moneyBefore + session.Server.Config.SocialConfig.ConnectReward, player.Money);
+            Assert.Equal(stored.Money, player.Money);
+        }
+    }
+
+    [Fact]
+    public void FacebookGameCenterAndGooglePlayAccountsAreConnectedAndAnotherPlayersOneIsRelinked()
+    {
+        using (var session = new GameSession())
+        {
+            session.EnterMilitaryBase();
+            var stored = session.Server.Players.Single();
+            var other = session.Server.Players.Add(new Server.Player { Name = "Other Army" });
+            var components = session.Game.ComponentContainer;
+            var networks = new[]
+            {
+                Tuple.Create<IAuthorizationComponent, SocialConnectionName>(components.GetComponent<FacebookAuthorizationComponent>(), SocialConnectionName.Facebook),
+                Tuple.Create<IAuthorizationComponent, SocialConnectionName>(components.GetComponent<GameCenterAuthorizationComponent>(), SocialConnectionName.GameCenter),
+                Tuple.Create<IAuthorizationComponent, SocialConnectionName>(components.GetComponent<GooglePlayAuthorizationComponent>(), SocialConnectionName.Google)
+            };
+
+            foreach (var network in networks)
+            {
+                var component = network.Item1;
+                var name = network.Item2;
+                var moneyBefore = stored.Money;
+                other.SocialIds[name] = name + "-other";
+
+                var connected = (SocialNetworkConnectEventArgs)Send(session, component.ConnectToSocialNetwork(Connection(name + "-own")));
+                Assert.Equal(name + "-own", connected.InternalId);
+                Assert.Equal(moneyBefore + session.Server.Config.SocialConfig.ConnectReward, connected.Balance);
+
+                var refused = (ResponseErrorEventArgs<SocialConnectResponseError>)Send(session, component.ConnectToSocialNetwork(Connection(name + "-other")));
+                Assert.Equal(ApiErrorCode.SocialAccountSwitchOrRelink, refused.ApiFailureReason.Code);
+                Assert.Equal("Other Army", refused.ApiFailureReason.SocialAccountArmyName);
+
+                var relinked = (SocialNetworkConnectEventArgs)Send(session, component.RelinkSocialNetworkAccount(Connection(name + "-other")));
+                Assert.Equal(name + "-other", relinked.InternalId);
+                Assert.Equal(name + "-other", stored.SocialIds[name]);
+                Assert.False(other.SocialIds.ContainsKey(name));
+            }
+
+            Assert.Equal(networks.Length, stored.RelinksCount);
+        }
+    }
+
+    /// <summary>
+    /// The start screen's VK login for a VK account no army is linked to, then the registration
+    /// of the army, until the military base.
+    /// </summary>
+    private static void RegisterByVk(GameSession session, string armyName)
+    {
+        session.Boot();
+        var loginView = WaitForActive<VKLoginView>(session);
+        Tap(loginView, "LoginButton");
+
+        var registration = WaitForActive<AuthorizationView>(session);
+        Child(registration, "ArmyName").GetComponent<UIInput>().value = armyName;
+        Tap(registration, "RegisterButton");
+        session.RunUntil(InMilitaryBase, "the military base");
+    }
+
+    private static bool InMilitaryBase()
+    {
+        return SceneLoadingController.Instance.LoadedScene == Scene.MilitaryBase && GameContext.Game.Player.IsLoggedIn;
+    }
+
+    private static SocialConnectData Connection(string socialId)
+    {
+        return new SocialConnectData { SocialId = socialId, AccessToken = socialId + "-token" };
+    }
+
+    /// <summary>
+    /// Sends the operation and runs frames until it answers: the succeeded args or the failure.
+    /// </summary>
+    private static object Send(GameSession session, IAsyncOperation<SocialNetworkConnectEventArgs> operation)
+    {
+        object answer = null;
+        operation.Succeeded += e => answer = e;
+        operation.Failed += e => answer = e;
+        operation.Send();
+        session.RunUntil(() => answer != null, "the answer");
+        return answer;
+    }
+
+    /// <summary>
+    /// A view's scripts start on the frame after it shows, so it is returned a few frames later.
+    /// </summary>
+    private static T WaitForActive<T>(GameSession session) where T : Component
+    {
+        session.RunUntil(() => Object.FindObjectOfType(typeof(T)) != null && ((T)Object.FindObjectOfType(typeof(T))).gameObject.activeInHierarchy, typeof(T).Name);
+        EngineLoop.RunFrames(2);
+        return (T)Object.FindObjectOfType(typeof(T));
+    }
+
+    private static GameObject Child(Component parent, string name)
+    {
+        return parent.GetComponentsInChildren<Transform>().Single(child => child.gameObject.name == name).gameObject;
+    }
+
+    private static void Tap(Component parent, string buttonName)
+    {
+        UICamera.Notify(Child(parent, buttonName), "OnClick", null);
+    }
+}
