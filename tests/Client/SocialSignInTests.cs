@@ -83,6 +83,27 @@ public class SocialSignInTests : IDisposable
     }
 
     [Fact]
+    public void AVkConnectOfAPlayerLinkedToAnotherVkAccountIsRefusedNamingTheArmy()
+    {
+        using (var session = new GameSession())
+        {
+            session.EnterMilitaryBase("Iron Wolves");
+            var stored = session.Server.Players.Single();
+            stored.SocialIds[SocialConnectionName.Vk] = "7002";
+            ResponseErrorEventArgs<LoginResponseErrorData> refused = null;
+            session.Game.Player.ConnectFailed += e => refused = e;
+
+            session.Game.AuthorizationController.ConnectToVk();
+            session.RunUntil(() => refused != null, "the refused VK connect");
+
+            Assert.Equal(AuthorizationFailureReason.PlayerConnectedToAnotherVk, refused.ApiFailureReason.FailureReason);
+            Assert.Equal("Iron Wolves", refused.ApiFailureReason.DeviceArmyName);
+            Assert.Equal("7002", stored.SocialIds[SocialConnectionName.Vk]);
+            Assert.False(session.Game.Player.SocialConnections.HasVKConnection);
+        }
+    }
+
+    [Fact]
     public void FacebookGameCenterAndGooglePlayAccountsAreConnectedAndAnotherPlayersOneIsRelinked()
     {
         using (var session = new GameSession())
