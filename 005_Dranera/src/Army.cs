@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Dranera.PocketTroopers;
 using Dranera.PocketTroopers.Common;
+using Dranera.PocketTroopers.Networking.Rest;
 
 /// <summary>
 /// The player's army: its soldiers, its arsenal and the evolution in progress. Requests go through
@@ -147,6 +148,8 @@ public class Army : ISkillsSynchronizer
         var operation = this.armyComponent.LevelUpSoldier(id);
         operation.Succeeded += e =>
         {
+            // A level is paid with soldier experience, which the resources holder does not keep.
+            GameContext.Game.Player.Resources.SetSoldierXP(e.SoldierXP);
             var soldier = this.ApplySoldierOperation(e);
             if (this.LevelUpSucceded != null)
             {
@@ -206,6 +209,26 @@ public class Army : ISkillsSynchronizer
         {
             soldier.SkillsCollection.IsStateChanged = false;
             this.Arsenal.SkillsCollection.IsStateChanged = false;
+        };
+        operation.Send();
+    }
+
+    /// <summary>
+    /// Repairs the soldier's broken skill in the slot: for skill points, or for free at the cost
+    /// of one of the skill's levels. Raises SkillsRepaired with the repaired skill.
+    /// </summary>
+    public void RepairSkill(int soldierId, int slotIndex, bool isFree)
+    {
+        var component = GameContext.Game.ComponentContainer.GetComponent<SoldierComponent>();
+        var operation = isFree ? component.FreeRepairSkill(soldierId, slotIndex) : component.RepairSkill(soldierId, slotIndex);
+        operation.Succeeded += e =>
+        {
+            this.resources.SetResources(e.Money, e.SkillPoints);
+            var slot = this.GetSoldier(soldierId).SkillsCollection.UpdateSkill(e.SkillSlot);
+            if (this.SkillsRepaired != null)
+            {
+                this.SkillsRepaired(new[] { new BrokenSkill(soldierId, slot.Skill) });
+            }
         };
         operation.Send();
     }

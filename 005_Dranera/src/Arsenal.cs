@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Dranera.PocketTroopers;
+using Dranera.PocketTroopers.Common;
 using Dranera.PocketTroopers.Communication.DataTransferObjects;
 
 /// <summary>
@@ -44,9 +45,13 @@ public class Arsenal : ISkillsCollectionOwner
         get { return this.skillsCollection; }
     }
 
+    /// <summary>
+    /// The extra slots are for an arsenal that can grow no more: its room improvement is at its
+    /// last level.
+    /// </summary>
     public bool IsUpgradeRequirementSatisfied
     {
-        get { throw new NotImplementedException("Arsenal.IsUpgradeRequirementSatisfied"); }
+        get { return GameContext.Game.Player.MilitaryBase.GetImprovement(RoomImprovementName.Arsenal).FullyUpgraded; }
     }
 
     /// <summary>

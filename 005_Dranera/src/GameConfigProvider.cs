@@ -168,19 +168,61 @@ public class GameConfigProvider : ISoldierConfiguration, ISkillConfiguration, IM
             .Level;
     }
 
+    /// <summary>
+    /// The rookie as the soldier it becomes, priced for recruitment.
+    /// </summary>
     public SoldierRecruitmentData GetSoldierCreationData(Rookie soldierProfile, int freeTrainingResetsCount, int dayIncomeCash)
     {
-        throw new NotImplementedException("GameConfigProvider.GetSoldierCreationData");
+        var data = CreateSoldierData(soldierProfile.InitialProfile, freeTrainingResetsCount);
+        var stats = soldierProfile.InitialProfile.InitialStats;
+        return new SoldierRecruitmentData(data, GetSoldierRecruitPrice(stats.Grade, data.Level, stats.TrainingsCount, dayIncomeCash));
     }
 
+    /// <summary>
+    /// A rookie bought through its in-app product costs no in-game money.
+    /// </summary>
     public InAppPurchaseSoldierRecruitmentData GetInAppPurchaseSoldierRecruitmentData(Rookie rookie, int freeTrainingResetsCount, int dayIncomeCash, LegendaryRookieProduct legendaryRookieProduct)
     {
-        throw new NotImplementedException("GameConfigProvider.GetInAppPurchaseSoldierRecruitmentData");
+        return new InAppPurchaseSoldierRecruitmentData(CreateSoldierData(rookie.InitialProfile, freeTrainingResetsCount), legendaryRookieProduct.Price.InGameCurrency);
     }
 
+    /// <summary>
+    /// A legendary soldier of the class as the configuration generates it for an army whose best
+    /// soldier has the level and trainings given.
+    /// </summary>
     public AbstractSoldierData GetSoldierData(SoldierClass soldierClass, int maxSoldierLevel, int maxSoldierTrainingsCount)
     {
-        throw new NotImplementedException("GameConfigProvider.GetSoldierData");
+        return CreateSoldierData(GenerateLegendarySoldierProfile(soldierClass, maxSoldierLevel, maxSoldierTrainingsCount), 0).ToAbstractSoldier();
+    }
+
+    public int GetTrainingPointAvailable(int trainingNumber)
+    {
+        return Config.TrainingNumbersConfig.First(item => item.Number == trainingNumber).TrainingPoints;
+    }
+
+    /// <summary>
+    /// A soldier made from a profile: its initial skills in its first active slots.
+    /// </summary>
+    private SoldierData CreateSoldierData(SoldierProfile profile, int freeTrainingResetsCount)
+    {
+        var stats = profile.InitialStats;
+        return new SoldierData
+        {
+            FullName = profile.FullName,
+            Class = profile.Class,
+            Genome = profile.Genome,
+            Grade = stats.Grade,
+            Level = GetLevel(stats.Experience),
+            Experience = stats.Experience,
+            Attack = stats.Attack,
+            Defense = stats.Defense,
+            Accuracy = stats.Accuracy,
+            HealthPoints = stats.HealthPoints,
+            FreeTrainingResetsCount = freeTrainingResetsCount,
+            SkillSlots = stats.InitialSkills
+                .Select((item, index) => (SkillSlot)new ActiveSkillSlot(index, new Skill(new SkillData { Name = item.Skill, Grade = GetGrade(item.Level), Value = GetPoints(item.Level) }, this), SlotState.Unlocked))
+                .ToList()
+        };
     }
 
     // Army
@@ -311,9 +353,14 @@ public class GameConfigProvider : ISoldierConfiguration, ISkillConfiguration, IM
         return new Color(((code >> 16) & 0xFF) / 255f, ((code >> 8) & 0xFF) / 255f, (code & 0xFF) / 255f);
     }
 
+    /// <summary>
+    /// The background sprite of the grade the soldier classes' skill lists give the skill; Common
+    /// when no class lists it.
+    /// </summary>
     public string GetSkillBackgroundColor(SkillName skill)
     {
-        throw new NotImplementedException("GameConfigProvider.GetSkillBackgroundColor");
+        var drop = Config.SoldierClassesConfig.SelectMany(item => item.AvailableSkills).FirstOrDefault(item => item.Skill == skill);
+        return GetSkillBackgroundSpriteName(drop != null ? drop.Grade : SkillGrade.Common);
     }
 
     public SkillPresentationConfig GetSkillPresentationConfig(SkillName skillName)
@@ -338,9 +385,12 @@ public class GameConfigProvider : ISoldierConfiguration, ISkillConfiguration, IM
         };
     }
 
+    /// <summary>
+    /// The skill points a paid repair costs: as many as the skill's next level up.
+    /// </summary>
     public int GetMasterRepairCost(Skill skill)
     {
-        throw new NotImplementedException("GameConfigProvider.GetMasterRepairCost");
+        return GetLevelUpPrice(skill.Grade, skill.Weight);
     }
 
     // Military base

@@ -14,6 +14,7 @@ public class SkillsCollectionsFacade
 {
     private readonly Soldier soldier;
     private readonly Arsenal arsenal;
+    private readonly Army army;
     private readonly ISkillsSynchronizer skillsSynchronizer;
     private readonly ISoldierConfigurationBase soldierConfiguration = new GameConfigProvider();
 
@@ -21,7 +22,9 @@ public class SkillsCollectionsFacade
     {
         this.soldier = soldier;
         this.arsenal = arsenal;
+        this.army = army;
         this.skillsSynchronizer = army;
+        this.army.SkillsRepaired += this.Army_SkillsRepaired;
 
         this.AddOwnerEventHandlers(this.arsenal);
         this.arsenal.SkillsCollectionChanged += this.Arsenal_SkillsCollectionChanged;
@@ -66,6 +69,7 @@ public class SkillsCollectionsFacade
 
     public void Dispose()
     {
+        this.army.SkillsRepaired -= this.Army_SkillsRepaired;
         this.RemoveOwnerEventHandlers(this.arsenal);
         this.arsenal.SkillsCollectionChanged -= this.Arsenal_SkillsCollectionChanged;
         if (this.soldier != null)
@@ -172,14 +176,20 @@ public class SkillsCollectionsFacade
         this.GetOwner(slotIndex).StartSkillEvolution(slotIndex);
     }
 
+    /// <summary>
+    /// Repairs the soldier's broken skill in the slot for skill points; SkillRepaired tells when.
+    /// </summary>
     public void MasterRepairRequest(int slotIndex)
     {
-        throw new NotImplementedException("SkillsCollectionsFacade.MasterRepairRequest");
+        this.army.RepairSkill(this.soldier.Id, slotIndex, false);
     }
 
+    /// <summary>
+    /// Repairs the soldier's broken skill in the slot for free, at the cost of one of its levels.
+    /// </summary>
     public void SelfRepairRequest(int slotIndex)
     {
-        throw new NotImplementedException("SkillsCollectionsFacade.SelfRepairRequest");
+        this.army.RepairSkill(this.soldier.Id, slotIndex, true);
     }
 
     /// <summary>
@@ -281,6 +291,17 @@ public class SkillsCollectionsFacade
         if (this.SkillEvolutionSucceded != null)
         {
             this.SkillEvolutionSucceded(e);
+        }
+    }
+
+    private void Army_SkillsRepaired(IEnumerable<BrokenSkill> skills)
+    {
+        foreach (var skill in skills.Where(item => item.SoldierId == this.SoldierId))
+        {
+            if (this.SkillRepaired != null)
+            {
+                this.SkillRepaired(skill.Skill.SkillSlot);
+            }
         }
     }
 

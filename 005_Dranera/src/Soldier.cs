@@ -16,6 +16,7 @@ public class Soldier : ISoldier, IUISoldierData, ISkillsCollectionOwner
     private readonly ISoldierComponent soldierComponent;
     private readonly IHasResources resources;
     private readonly SkillsCollection skillsCollection;
+    private readonly GameConfigProvider configuration;
 
     private SoldierData data;
     private WeaponName preferredWeapon;
@@ -25,6 +26,7 @@ public class Soldier : ISoldier, IUISoldierData, ISkillsCollectionOwner
         this.data = data;
         this.soldierComponent = soldierComponent;
         this.resources = resources;
+        this.configuration = configuration;
         this.skillsCollection = new SkillsCollection(data.SkillSlots);
         this.skillsCollection.Changed += this.SkillsCollection_Changed;
         this.preferredWeapon = this.GetPreferredWeapon();
@@ -130,9 +132,26 @@ public class Soldier : ISoldier, IUISoldierData, ISkillsCollectionOwner
         get { return this.data.Training; }
     }
 
+    /// <summary>
+    /// The number of the soldier's next training, from 1. The trainings done are read from the
+    /// points the soldier's parameters hold above the base values of its class, grade and level,
+    /// each training having given the points the configuration gives its number.
+    /// </summary>
     public int NextTrainingNumber
     {
-        get { throw new NotImplementedException("Soldier.NextTrainingNumber"); }
+        get
+        {
+            int trainedPoints = this.Attack + this.Defense + this.Accuracy + this.HealthPoints
+                - this.configuration.GetBaseParameters(this.Class, this.Grade, this.Level).Values.Sum();
+            int number = 1;
+            while (trainedPoints > 0)
+            {
+                trainedPoints -= this.configuration.GetTrainingPointAvailable(number);
+                number++;
+            }
+
+            return number;
+        }
     }
 
     /// <summary>
@@ -207,6 +226,27 @@ public class Soldier : ISoldier, IUISoldierData, ISkillsCollectionOwner
     public void SendCompleteHealingRequest()
     {
         var operation = this.soldierComponent.CompleteSoldierHealing(this.Id);
+        operation.Succeeded += this.SoldierOperation_Succeeded;
+        operation.Send();
+    }
+
+    /// <summary>
+    /// Starts the soldier's next training, paid in money; the distribution spreads the training's
+    /// points over the base parameters.
+    /// </summary>
+    public void SendTrainingRequest(IDictionary<BaseParameter, int> distribution)
+    {
+        var operation = this.soldierComponent.TrainSoldier(this.Id, distribution);
+        operation.Succeeded += this.SoldierOperation_Succeeded;
+        operation.Send();
+    }
+
+    /// <summary>
+    /// Finishes the running training at once, for money.
+    /// </summary>
+    public void SendCompleteTrainingRequest()
+    {
+        var operation = this.soldierComponent.CompleteSoldierTraining(this.Id);
         operation.Succeeded += this.SoldierOperation_Succeeded;
         operation.Send();
     }

@@ -21,6 +21,6 @@ public class SoldierOperation : AuthorizedOperation<SoldierOperationEventArgs> {
         var response = ((ResponseOk<SoldierOperationDTO>)responseOk).Content;
         Logger.Log($"Process SOLDIER operation response. SoldierId: {response.Soldier.Id}, Url: {Url}", "NETWORKING");
 
-        return new SoldierOperationEventArgs(response.Soldier.ToEntity(), response.Balance, response.SkillPoints);
+        return new SoldierOperationEventArgs(response.Soldier.ToEntity(), response.Balance, response.SkillPoints, response.SoldierXP);
     }
 }

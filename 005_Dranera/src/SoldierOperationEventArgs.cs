@@ -3,7 +3,7 @@ using Dranera.PocketTroopers.Common;
 
 /// <summary>
 /// Reply to a soldier operation: the soldier as the server now has it and the player's new money
-/// and skill points.
+/// and skill points (and soldier experience).
 /// </summary>
 public class SoldierOperationEventArgs : EventArgs
 {
@@ -14,9 +14,20 @@ public class SoldierOperationEventArgs : EventArgs
         this.SkillPoints = skillPoints;
     }
 
+    public SoldierOperationEventArgs(SoldierData soldierData, Money money, int skillPoints, int soldierXP)
+        : this(soldierData, money, skillPoints)
+    {
+        this.SoldierXP = soldierXP;
+    }
+
     public SoldierData SoldierData { get; private set; }
 
     public Money Money { get; private set; }
 
     public int SkillPoints { get; private set; }
+
+    /// <summary>
+    /// The player's soldier experience, from the replies that carry it (SoldierOperation's).
+    /// </summary>
+    public int SoldierXP { get; private set; }
 }

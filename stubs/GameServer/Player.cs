@@ -22,6 +22,7 @@ namespace Server
             ArsenalSlots = new List<SkillSlotDTO>();
             ArsenalTemporarySkills = new List<TemporaryItemDTO<SkillData>>();
             Rookies = new List<Rookie>();
+            BrokenSkills = new HashSet<(int SoldierId, int SlotIndex)>();
             Improvements = new Dictionary<RoomImprovementName, int>();
             SocialIds = new Dictionary<SocialConnectionName, string>();
             TutorialProgress = new List<string>();
@@ -91,6 +92,17 @@ namespace Server
         /// The running soldier or skill evolution, or null.
         /// </summary>
         public QuickTimer EvolutionTimer { get; set; }
+
+        /// <summary>
+        /// The soldier whose grade the running evolution raises; null when it is a skill's (the skill marked
+        /// IsInEvolution).
+        /// </summary>
+        public int? EvolvingSoldierId { get; set; }
+
+        /// <summary>
+        /// The soldiers' skills broken in battle, by soldier id and slot index, until repaired.
+        /// </summary>
+        public HashSet<(int SoldierId, int SlotIndex)> BrokenSkills { get; private set; }
 
         public List<SkillSlotDTO> ArsenalSlots { get; private set; }
 
@@ -187,7 +199,9 @@ namespace Server
                 {
                     IsArsenalExtraSlotsUnlocked = IsArsenalExtraSlotsUnlocked,
                     FreeTrainingResetsCount = FreeTrainingResetsCount,
-                    Evolution = EvolutionTimer == null ? null : new EvolutionDTO { Timer = EvolutionTimer },
+                    Evolution = EvolutionTimer == null ? null
+                        : EvolvingSoldierId.HasValue ? new SoldierEvolutionDTO { Timer = EvolutionTimer, SoldierId = EvolvingSoldierId.Value }
+                        : new EvolutionDTO { Timer = EvolutionTimer },
                     Soldiers = Soldiers
                 },
                 Arsenal = new ArsenalDTO

@@ -1,6 +1,7 @@
-// Stand-in for the game's server: Newtonsoft's default contract, plus type names on the ad reward configs.
+// Stand-in for the game's server: Newtonsoft's default contract, plus type names on the ad reward configs and the army's evolution.
 using System.Reflection;
 using Dranera.PocketTroopers.Common.Configuration;
+using Dranera.PocketTroopers.Communication.DataTransferObjects;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Serialization;
 
@@ -9,6 +10,7 @@ namespace Server
     /// <summary>
     /// AdConfig.AdRewardsConfig holds subclasses of AdRewardConfig that AdConfigurationBase casts to, so its items
     /// carry a "$type". A reader with default settings skips it; a reader with TypeNameHandling.Auto gets the subclass.
+    /// ArmyDTO.Evolution carries one when it is a soldier's (SoldierEvolutionDTO, with the soldier's id).
     /// </summary>
     internal sealed class ResponseContractResolver : DefaultContractResolver
     {
@@ -18,6 +20,11 @@ namespace Server
             if (property.DeclaringType == typeof(AdConfig) && property.PropertyName == "AdRewardsConfig")
             {
                 property.ItemTypeNameHandling = TypeNameHandling.Auto;
+            }
+
+            if (property.DeclaringType == typeof(ArmyDTO) && property.PropertyName == "Evolution")
+            {
+                property.TypeNameHandling = TypeNameHandling.Auto;
             }
 
             return property;
