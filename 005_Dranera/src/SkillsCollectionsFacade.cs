@@ -15,7 +15,6 @@ public class SkillsCollectionsFacade
     private readonly Soldier soldier;
     private readonly Arsenal arsenal;
     private readonly Army army;
-    private readonly ISkillsSynchronizer skillsSynchronizer;
     private readonly ISoldierConfigurationBase soldierConfiguration = new GameConfigProvider();
 
     public SkillsCollectionsFacade(Soldier soldier, Arsenal arsenal, Army army)
@@ -23,7 +22,6 @@ public class SkillsCollectionsFacade
         this.soldier = soldier;
         this.arsenal = arsenal;
         this.army = army;
-        this.skillsSynchronizer = army;
         this.army.SkillsRepaired += this.Army_SkillsRepaired;
 
         this.AddOwnerEventHandlers(this.arsenal);
@@ -200,7 +198,7 @@ public class SkillsCollectionsFacade
     {
         if (this.soldier != null)
         {
-            this.skillsSynchronizer.SynchronizeSkills(this.soldier.Id);
+            this.army.SynchronizeSkills(this.soldier.Id);
         }
     }
 
