@@ -14,7 +14,8 @@ namespace Host
 
         /// <summary>
         /// Registers every scene and loads the boot scene. A server URL, when given, replaces the
-        /// one in the client's app configuration.
+        /// one in the client's app configuration. The Parse and Logmatic stand-ins send to the URLs
+        /// of the app configuration.
         /// </summary>
         public static void Start(string serverUrl)
         {
@@ -22,6 +23,9 @@ namespace Host
             {
                 ConfigurationManager<AppConfiguration>.Configuration.ServerUrl = serverUrl;
             }
+
+            ParseClient.ServerUrl = ConfigurationManager<AppConfiguration>.Configuration.ParseServerUrl;
+            LogmaticClient.Url = ConfigurationManager<AppConfiguration>.Configuration.LogmaticUrl;
 
             EngineLoop.RegisterScene(Boot, BuildBoot);
             EngineLoop.RegisterScene(Scene.Start.ToString(), BuildStart);
@@ -32,6 +36,8 @@ namespace Host
 
         private static void BuildBoot()
         {
+            SceneBuilder.Add<LogCollector>("LogCollector");
+
             var restClient = SceneBuilder.Add<RestClient>("RestClient");
             restClient.gameObject.AddComponent<RestClinetFailureHandler>();
 
@@ -50,6 +56,8 @@ namespace Host
 
         private static void BuildStart()
         {
+            SceneBuilder.Add<LaunchReasonTracker>("LaunchReasonTracker");
+
             var controller = SceneBuilder.Add<StartScreenControllerVK>("StartScreen");
             var view = SceneBuilder.Add<VKLoginView>("VKLoginView", controller.transform);
             view.Set("vkLoginButton", SceneBuilder.Add<UITransparentEventButton>("LoginButton", view.transform))

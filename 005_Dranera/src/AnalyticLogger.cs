@@ -1,14 +1,19 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using Dranera.PocketTroopers.Common;
 
 /// <summary>
-/// Records the game's analytics events: each is written to the log as its name and parameters.
+/// Records the game's analytics events: coins spent and received go to the currency sink and source
+/// system, every other event to the analytic system; both are the LogAnalyticSystem, which writes
+/// them to the log.
 /// </summary>
 public static class AnalyticLogger
 {
-    private const string ANALYTICS_TAG = "ANALYTICS";
+    private static readonly LogAnalyticSystem LogSystem = new LogAnalyticSystem();
+
+    private static readonly IAnalyticSystem AnalyticSystem = LogSystem;
+
+    private static readonly ICurrencySourceAndSinkSystem CurrencySystem = LogSystem;
 
     public enum CoinsIncomeType
     {
@@ -66,12 +71,12 @@ public static class AnalyticLogger
 
     public static void LogCoinsSpent(CoinsSpentReason reason, int amount)
     {
-        LogEvent("CoinsSpent", "Reason", reason, "Amount", amount);
+        CurrencySystem.LogCoinsSink(reason, amount);
     }
 
     public static void LogCoinsIncome(CoinsIncomeType incomeType, int amount)
     {
-        LogEvent("CoinsIncome", "Type", incomeType, "Amount", amount);
+        CurrencySystem.LogCoinsSource(incomeType, amount);
     }
 
     public static void LogCashSpent(CashSpentReason reason, int amount, int gold)
@@ -154,12 +159,12 @@ public static class AnalyticLogger
     /// </summary>
     private static void LogEvent(string eventName, params object[] parameters)
     {
-        var pairs = new List<string>();
+        var namedParameters = new Dictionary<string, object>();
         for (int i = 0; i + 1 < parameters.Length; i += 2)
         {
-            pairs.Add(string.Format("{0}={1}", parameters[i], parameters[i + 1]));
+            namedParameters.Add((string)parameters[i], parameters[i + 1]);
         }
 
-        Logger.Log(pairs.Any() ? string.Format("{0}: {1}", eventName, string.Join(", ", pairs.ToArray())) : eventName, ANALYTICS_TAG);
+        AnalyticSystem.LogEventWithParameters(eventName, namedParameters);
     }
 }

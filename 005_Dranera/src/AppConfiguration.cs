@@ -10,6 +10,16 @@ public class AppConfiguration
     /// </summary>
     public string ServerUrl { get; set; }
 
+    /// <summary>
+    /// The Parse server that takes the bug reports.
+    /// </summary>
+    public string ParseServerUrl { get; set; }
+
+    /// <summary>
+    /// The Logmatic input that takes the remote log.
+    /// </summary>
+    public string LogmaticUrl { get; set; }
+
     public AppCredentials Credentials { get; set; }
 
     /// <summary>

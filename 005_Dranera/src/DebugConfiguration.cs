@@ -18,4 +18,9 @@ public class DebugConfiguration
     public string VKAccessToken { get; set; }
 
     public long VKInternalId { get; set; }
+
+    /// <summary>
+    /// How much of the log goes to the log file.
+    /// </summary>
+    public DebugLevel LogFileLevel { get; set; }
 }

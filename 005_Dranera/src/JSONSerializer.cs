@@ -12,11 +12,16 @@ using Newtonsoft.Json.Serialization;
 /// </summary>
 public class JSONSerializer : IDataSerializer
 {
+    /// <summary>
+    /// One resolver for every instance, so the contracts it builds for a type are reused.
+    /// </summary>
+    private static readonly PrivateSetterContractResolver ContractResolver = new PrivateSetterContractResolver();
+
     public JSONSerializer()
     {
         this.Settings = new JsonSerializerSettings
         {
-            ContractResolver = new PrivateSetterContractResolver(),
+            ContractResolver = ContractResolver,
             ConstructorHandling = ConstructorHandling.AllowNonPublicDefaultConstructor,
             TypeNameHandling = TypeNameHandling.Auto
         };

@@ -1,11 +1,11 @@
 /// <summary>
-/// Why the application was launched: "LocalNotification", "RemoteNotification", or "Normal" when
+/// Why the application was launched: "LocalNotification", "RemoteNotification", or "Direct" when
 /// the player started it.
 /// </summary>
 public static class LaunchReasonWrapper
 {
     public static string GetLaunchReason()
     {
-        return "Normal";
+        return "Direct";
     }
 }

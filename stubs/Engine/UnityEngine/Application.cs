@@ -1,10 +1,21 @@
-// Stand-in for the Unity engine: Application, the running program (scene loading, paths, URLs).
+// Stand-in for the Unity engine: Application, the running program (scene loading, paths, URLs, log messages).
+using System;
 using System.IO;
 
 namespace UnityEngine
 {
     public static class Application
     {
+        /// <summary>
+        /// A log message: its text, where it was written and its kind.
+        /// </summary>
+        public delegate void LogCallback(string condition, string stackTrace, LogType type);
+
+        /// <summary>
+        /// Raised for every message written with Debug.
+        /// </summary>
+        public static event LogCallback logMessageReceived;
+
         public static bool isEditor
         {
             get { return false; }
@@ -51,6 +62,30 @@ namespace UnityEngine
         public static void Quit()
         {
             EngineLoop.Quit();
+        }
+
+        /// <summary>
+        /// Hands the message to each handler; an exception a handler throws is written to the console and goes
+        /// no further, so writing a log never fails.
+        /// </summary>
+        internal static void ReportLogMessage(string condition, string stackTrace, LogType type)
+        {
+            LogCallback handlers = logMessageReceived;
+            if (handlers == null)
+            {
+                return;
+            }
+            foreach (LogCallback handler in handlers.GetInvocationList())
+            {
+                try
+                {
+                    handler(condition, stackTrace, type);
+                }
+                catch (Exception e)
+                {
+                    Console.WriteLine("Exception in a log handler: " + e.GetType().FullName + ": " + e.Message);
+                }
+            }
         }
     }
 }

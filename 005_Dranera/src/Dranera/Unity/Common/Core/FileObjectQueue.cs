@@ -67,8 +67,12 @@ namespace Dranera.Unity.Common.Core
             return item;
         }
 
+        /// <summary>
+        /// Writes the queue to its file, making the file's folder first when it is gone.
+        /// </summary>
         public void Save()
         {
+            Directory.CreateDirectory(Path.GetDirectoryName(this.path));
             File.WriteAllText(this.path, this.serializer.Serialize(this.items));
         }
 
