@@ -48,6 +48,14 @@ public sealed class InAppPurchaseShopProduct : ShopProduct
         name = Loc.GetTranslation("ProductInfo", purchaseData.Title);
     }
 
+    /// <summary>
+    /// The store's product id.
+    /// </summary>
+    public string Id
+    {
+        get { return id; }
+    }
+
     public override Price Price
     {
         get { return price; }

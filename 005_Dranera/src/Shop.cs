@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Dranera.PocketTroopers.Common;
 
 /// <summary>
@@ -52,9 +53,13 @@ public sealed class Shop
         inAppPurchasesManager.Update();
     }
 
+    /// <summary>
+    /// Buys the store's product through its in-app purchase product; InAppPurchaseSucceded tells
+    /// when the server has credited it.
+    /// </summary>
     public void MakePurchase(string purchaseId)
     {
-        throw new NotImplementedException("Shop.MakePurchase");
+        inAppPurchaseProducts.Cast<InAppPurchaseShopProduct>().First(product => product.Id == purchaseId).Acquire();
     }
 
     /// <summary>

@@ -46,6 +46,7 @@ namespace Server
             ChestProgress = new ChestProgressDTO { ChestProviders = new List<ChestProviderDTO>() };
             OfferProgress = new OfferProgressDTO { Offers = new List<OfferDTO>() };
             PromotedPacks = new PromotedPacksStateDTO();
+            ChestSupplies = new Dictionary<string, List<DateTime>>();
         }
 
         public string Id { get; set; }
@@ -163,6 +164,18 @@ namespace Server
         public PromotedPacksStateDTO PromotedPacks { get; set; }
 
         /// <summary>
+        /// How many store purchases were credited, and what they cost in U.S. dollars.
+        /// </summary>
+        public int IAPCount { get; set; }
+
+        public decimal IAPTotalUSD { get; set; }
+
+        /// <summary>
+        /// When each chest provider supplied or sold chests to the player, by provider id.
+        /// </summary>
+        public Dictionary<string, List<DateTime>> ChestSupplies { get; private set; }
+
+        /// <summary>
         /// Arsenal slots: the Capacity of the Arsenal improvement at its level, plus the extra slots once bought.
         /// </summary>
         public int GetArsenalCapacity(ClientConfig config)
@@ -221,6 +234,8 @@ namespace Server
                 BattlesStats = BattlesStats,
                 RenamesCount = RenamesCount,
                 RegistrationDate = RegistrationDate,
+                IAPCount = IAPCount,
+                IAPTotalUSD = IAPTotalUSD,
                 GoldMultiplier = GoldMultiplier,
                 TutorialProgress = TutorialProgress,
                 ContextTutorialProgress = ContextTutorialProgress,

@@ -1,21 +1,24 @@
-// Stand-in for the game's server: Newtonsoft's default contract, plus type names on the ad reward configs.
+// Stand-in for the game's server: Newtonsoft's default contract, plus type names on the ad reward configs and inventory items.
 using System.Reflection;
 using Dranera.PocketTroopers.Common.Configuration;
+using Dranera.PocketTroopers.Communication.DataTransferObjects;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Serialization;
 
 namespace Server
 {
     /// <summary>
-    /// AdConfig.AdRewardsConfig holds subclasses of AdRewardConfig that AdConfigurationBase casts to, so its items
-    /// carry a "$type". A reader with default settings skips it; a reader with TypeNameHandling.Auto gets the subclass.
+    /// AdConfig.AdRewardsConfig holds subclasses of AdRewardConfig that AdConfigurationBase casts to, and
+    /// InventoryDTO.SlotItems subclasses of the abstract InventorySlotItemDTO, so their items carry a "$type". A
+    /// reader with default settings skips it; a reader with TypeNameHandling.Auto gets the subclass.
     /// </summary>
     internal sealed class ResponseContractResolver : DefaultContractResolver
     {
         protected override JsonProperty CreateProperty(MemberInfo member, MemberSerialization memberSerialization)
         {
             var property = base.CreateProperty(member, memberSerialization);
-            if (property.DeclaringType == typeof(AdConfig) && property.PropertyName == "AdRewardsConfig")
+            if ((property.DeclaringType == typeof(AdConfig) && property.PropertyName == "AdRewardsConfig")
+                || (property.DeclaringType == typeof(InventoryDTO) && property.PropertyName == "SlotItems"))
             {
                 property.ItemTypeNameHandling = TypeNameHandling.Auto;
             }

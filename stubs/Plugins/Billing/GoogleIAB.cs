@@ -1,5 +1,8 @@
 // Stand-in for the Prime31 Google IAB plugin: billing calls, answered at once through GoogleIABManager; a purchase is cancelled unless GoogleIABStandIn marked it paid.
+using System;
 using System.Collections.Generic;
+using System.Security.Cryptography;
+using System.Text;
 using Newtonsoft.Json;
 
 public static class GoogleIAB
@@ -11,10 +14,14 @@ public static class GoogleIAB
     /// </summary>
     private static readonly List<GooglePurchase> owned = new List<GooglePurchase>();
 
-    private static int orderCount;
+    private static string storeKey = string.Empty;
 
+    /// <summary>
+    /// The app's key for the store; the store signs each paid purchase's JSON with it.
+    /// </summary>
     public static void init(string publicKey)
     {
+        storeKey = publicKey ?? string.Empty;
         GoogleIABManager.RaiseBillingSupported();
     }
 
@@ -40,6 +47,10 @@ public static class GoogleIAB
         GoogleIABManager.RaiseQueryInventorySucceeded(new List<GooglePurchase>(owned), listings);
     }
 
+    /// <summary>
+    /// A paid purchase's receipt is its JSON (order id, product id, token) and its signature: the
+    /// base64 HMAC-SHA256 of the JSON under the key given to init.
+    /// </summary>
     public static void purchaseProduct(string sku)
     {
         if (!GoogleIABStandIn.TakePaid(sku))
@@ -48,16 +59,16 @@ public static class GoogleIAB
             return;
         }
 
-        orderCount++;
-        string orderId = "order-" + orderCount;
-        string token = "token-" + orderCount;
+        string orderId = Guid.NewGuid().ToString("N");
+        string token = Guid.NewGuid().ToString("N");
+        string json = JsonConvert.SerializeObject(new { orderId, productId = sku, purchaseToken = token });
         var purchase = new GooglePurchase
         {
             productId = sku,
             orderId = orderId,
             purchaseToken = token,
-            originalJson = JsonConvert.SerializeObject(new { orderId, productId = sku, purchaseToken = token }),
-            signature = string.Empty
+            originalJson = json,
+            signature = Sign(json)
         };
         owned.Add(purchase);
         GoogleIABManager.RaisePurchaseSucceeded(purchase);
@@ -74,5 +85,13 @@ public static class GoogleIAB
 
         owned.Remove(purchase);
         GoogleIABManager.RaiseConsumePurchaseSucceeded(purchase);
+    }
+
+    private static string Sign(string json)
+    {
+        using (var hmac = new HMACSHA256(Encoding.UTF8.GetBytes(storeKey)))
+        {
+            return Convert.ToBase64String(hmac.ComputeHash(Encoding.UTF8.GetBytes(json)));
+        }
     }
 }
