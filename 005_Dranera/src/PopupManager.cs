@@ -133,22 +133,24 @@ public class PopupManager : Singleton<PopupManager>
 
     public static void ShowShop(ShopProductType productType)
     {
-        throw new NotImplementedException("PopupManager.ShowShop");
+        GetInstance<PopupShop>().Show(productType);
     }
 
     public static void RefreshShop(ShopProductType productType)
     {
-        throw new NotImplementedException("PopupManager.RefreshShop");
+        GetInstance<PopupShop>().Refresh(productType);
     }
 
     public static void ShopBlockUI(bool blocked)
     {
-        throw new NotImplementedException("PopupManager.ShopBlockUI");
+        GetInstance<PopupShop>().BlockInput(blocked);
     }
 
     public static void ShowProductInfo(ShopProductInfo productInfo)
     {
-        throw new NotImplementedException("PopupManager.ShowProductInfo");
+        PopupProductInfo popup = GetInstance<PopupProductInfo>();
+        popup.Setup(productInfo);
+        popup.Show();
     }
 
     public static void ShowArsenal()

@@ -3,11 +3,16 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// One section of the shop: the product views placed under it and the scroll bar that moves them.
-/// Showing and hiding the section, and updating its views, are reported to the kind of section.
+/// One section of the shop: the product views of one kind of product placed under it and the scroll
+/// bar that moves them. Showing and hiding the section, and updating its views, are reported to the
+/// kind of section.
 /// </summary>
 public abstract class ShopView : MonoBehaviour
 {
+    [SerializeField]
+    [Tooltip("The kind of product the section shows.")]
+    private ShopProductType productType;
+
     [SerializeField]
     [Tooltip("Scroll bar, giving the position of the products list from 0 (start) to 1 (end).")]
     private UIScrollBar scrollBar;
@@ -15,6 +20,11 @@ public abstract class ShopView : MonoBehaviour
     [SerializeField]
     [Tooltip("Seconds to scroll across the whole list.")]
     private float timeToScrollThroughWholeList = 1f;
+
+    public ShopProductType ProductType
+    {
+        get { return productType; }
+    }
 
     public IList<ShopProductView> ShopProductViews
     {
