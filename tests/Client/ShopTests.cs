@@ -24,17 +24,19 @@ public class ShopTests
             var before = player.Money;
             Acquire(session, cash);
 
-            int cashContent = config.BasicPricesConfig.GetGoldPriceInCash(config.ResourceProducts.Single(item => item.Id == "cash").Price.Real, (int)Math.Round(player.StrongBox.DayIncomeCash));
-            Assert.Equal(before - new Money(5, 0) + new Money(0, cashContent), player.Money);
+            var price = config.ResourceProducts.Single(item => item.Id == "cash").Price;
+            int cashContent = config.BasicPricesConfig.GetGoldPriceInCash(price.Real, (int)Math.Round(player.StrongBox.DayIncomeCash));
+            Assert.Equal(before - price + new Money(0, cashContent), player.Money);
             Assert.Equal(player.Money, stored.Money);
 
             before = player.Money;
             int skillPoints = player.SkillPoints;
             var rewards = BuyChest(session, "basic_paid").RewardsSummary;
+            price = config.ChestProvidersConfig.UnlimitedPaidChestProviders.Single(item => item.Id == "basic_paid").ChestPrice.Money;
 
             Assert.Equal(50, rewards.SkillPoints);
             Assert.True(rewards.Money.Virtual > 0);
-            Assert.Equal(before - new Money(5, 0) + rewards.Money, player.Money);
+            Assert.Equal(before - price + rewards.Money, player.Money);
             Assert.Equal(skillPoints + 50, player.SkillPoints);
             Assert.Equal(player.Money, stored.Money);
             Assert.Equal(player.SkillPoints, stored.SkillPoints);

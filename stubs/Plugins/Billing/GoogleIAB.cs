@@ -1,4 +1,4 @@
-// Stand-in for the Prime31 Google IAB plugin: billing calls, answered at once through GoogleIABManager; a purchase is cancelled unless GoogleIABStandIn marked it paid.
+// Stand-in for the Prime31 Google IAB plugin: billing calls, answered at once through GoogleIABManager; a purchase is cancelled unless GoogleIABStandIn marked it paid, and a paid one is signed with the key given to init.
 using System;
 using System.Collections.Generic;
 using System.Security.Cryptography;
