@@ -53,6 +53,7 @@ namespace Server
             AccountRoutes.Map(this);
             SocialAccountRoutes.Map(this);
             ArmyRoutes.Map(this);
+            ShopRoutes.Map(this);
         }
 
         /// <summary>

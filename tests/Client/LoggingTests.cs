@@ -85,12 +85,6 @@ public class LoggingTests
         using (var session = new GameSession())
         {
             session.EnterMilitaryBase();
-            session.Server.Map("PUT", "/api/shop/resources/{type}/buy/{amount}", (context, player) =>
-            {
-                player.Money -= new Dranera.PocketTroopers.Common.Money(session.Server.Config.BasicPricesConfig.GetSkillPointsPriceInGold(context.GetInt("amount")), 0);
-                player.SkillPoints += context.GetInt("amount");
-                return new PlayerResourcesDTO { Balance = player.Money, SkillPoints = player.SkillPoints, SoldierXP = player.SoldierXP };
-            });
             var gold = session.Game.Player.Money.Real;
             var skillPoints = session.Game.Player.SkillPoints;
 
