@@ -1,8 +1,9 @@
 using UnityEngine;
 
 /// <summary>
-/// The screen that covers the game while a scene or a battle is loading. It outlives scene loads;
-/// Show and Hide switch its screen object and write the change to the log.
+/// The screen that covers the game while a scene or a battle is loading. It outlives scene loads
+/// and hides when a scene has loaded; Show and Hide switch its screen object and write the change
+/// to the log.
 /// </summary>
 public class LoadingScreen : PersistentGenericSingleton<LoadingScreen>
 {
@@ -17,6 +18,11 @@ public class LoadingScreen : PersistentGenericSingleton<LoadingScreen>
     public void Hide()
     {
         SetVisible(false);
+    }
+
+    private void OnLevelWasLoaded(int level)
+    {
+        Hide();
     }
 
     /// <summary>

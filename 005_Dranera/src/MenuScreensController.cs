@@ -1,13 +1,18 @@
 using System;
 using System.Collections.Generic;
+using UnityEngine;
 
 /// <summary>
 /// Shows one menu screen at a time and remembers the screens shown before, so Back returns to
-/// them. The screens are found in the scene, shown or not.
+/// them. The screens are found in the scene, shown or not; the start screen set in the scene is
+/// shown first.
 /// </summary>
 public class MenuScreensController : Singleton<MenuScreensController>
 {
     private readonly Stack<MenuScreen> history = new Stack<MenuScreen>();
+
+    [SerializeField]
+    private MenuScreen startScreen;
 
     public MenuScreen CurrentScreen { get; private set; }
 
@@ -51,6 +56,14 @@ public class MenuScreensController : Singleton<MenuScreensController>
         }
 
         SwitchTo(screen);
+    }
+
+    protected void Start()
+    {
+        if (startScreen != null)
+        {
+            SwitchTo(startScreen);
+        }
     }
 
     public void HideCurrentScreen()

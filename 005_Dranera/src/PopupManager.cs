@@ -119,9 +119,41 @@ public class PopupManager : Singleton<PopupManager>
         popup.Show();
     }
 
+    /// <summary>
+    /// Offers to buy what the player lacks of the price: the missing stars, or the missing cash;
+    /// when only gold is missing, the shop is offered at gold. Soldier experience is not sold, so
+    /// its lack is only told. onBuyAccepted gets the accepted purchase.
+    /// </summary>
     public static void ShowCannotCoverPriceDialog(Price price, Action<BuyResourceAcceptedEventArgs> onBuyAccepted, Action onVideoAdWatchingAccepted = null)
     {
-        throw new NotImplementedException("PopupManager.ShowCannotCoverPriceDialog");
+        IHasResources resources = GameContext.Game.Player;
+        switch (price.Type)
+        {
+            case PriceType.Stars:
+                ShowBuyResourceOffer(PlayerResourceType.SkillPoints, price.ResourceAmount - resources.SkillPoints, onBuyAccepted);
+                break;
+            case PriceType.SoldierExperience:
+                ShowActionConfirmationDialog(
+                    Loc.GetTranslation("PopupConfirm", "NoSoldierExperienceTitle"),
+                    Loc.GetTranslation("PopupConfirm", "NoSoldierExperienceMessage"),
+                    Loc.GetTranslation("PopupConfirm", "DefaultConfirmButton"),
+                    null,
+                    PopupIcon.SoldierExperience,
+                    false);
+                break;
+            default:
+                int cashLack = price.InGameCurrency.Virtual - resources.Money.Virtual;
+                if (cashLack > 0)
+                {
+                    ShowBuyResourceOffer(PlayerResourceType.Cash, cashLack, onBuyAccepted);
+                }
+                else
+                {
+                    ShowEnterShopOffer(PlayerResourceType.Gold);
+                }
+
+                break;
+        }
     }
 
     public static void ShowEnterShopOffer(PlayerResourceType resource)
@@ -222,8 +254,14 @@ public class PopupManager : Singleton<PopupManager>
         GetInstance<InviteFriendsPopup>().Show();
     }
 
+    /// <summary>
+    /// Lets the player pick one of the social networks not connected yet; onConnectionFinished,
+    /// when given, tells whether the chosen one connected.
+    /// </summary>
     public static void ShowNotConnectedSocialNetworksSelection(Action<bool> onConnectionFinished)
     {
-        throw new NotImplementedException("PopupManager.ShowNotConnectedSocialNetworksSelection");
+        PopupSocialNetworksSelection popup = GetInstance<PopupSocialNetworksSelection>();
+        popup.Setup(GameContext.Game.Player.SocialConnections.Where(connection => !connection.IsExists), onConnectionFinished);
+        popup.Show();
     }
 }
