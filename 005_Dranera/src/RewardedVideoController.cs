@@ -35,9 +35,18 @@ public sealed class RewardedVideoController : LazyPersistentSingleton<RewardedVi
         ShowVideo(ClaimShopReward);
     }
 
+    /// <summary>
+    /// Shows a rewarded video; once it is watched, the broken skills get the free repair.
+    /// </summary>
     public void ShowRepairVideo(BrokenSkill[] brokenSkills)
     {
-        throw new NotImplementedException("RewardedVideoController.ShowRepairVideo");
+        ShowVideo(provider =>
+        {
+            foreach (var brokenSkill in brokenSkills)
+            {
+                GameContext.Game.Player.Army.RepairSkill(brokenSkill.SoldierId, brokenSkill.Skill.SlotIndex, true);
+            }
+        });
     }
 
     private void ShowVideo(Action<IRewardedVideo> onVideoWatched)
