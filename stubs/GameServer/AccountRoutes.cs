@@ -57,6 +57,12 @@ namespace Server
                 throw new ApiException(ApiErrorCode.InvalidLoginRequestDTO, "A device id is required.");
             }
 
+            Version version;
+            if (server.MinClientVersion != null && (!Version.TryParse(request.ClientVersion, out version) || version < server.MinClientVersion))
+            {
+                throw new ApiException(ApiErrorCode.InvalidClientVersion, "This client version is no longer supported.");
+            }
+
             var player = server.Players.FindByDevice(request.DeviceId);
             if (player == null)
             {

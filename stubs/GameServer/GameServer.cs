@@ -68,6 +68,11 @@ namespace Server
 
         public PlayerStore Players { get; private set; }
 
+        /// <summary>
+        /// The oldest client version the server signs in; null signs in every version.
+        /// </summary>
+        public Version MinClientVersion { get; set; }
+
         public IRandomService Random { get; private set; }
 
         /// <summary>

@@ -55,6 +55,25 @@ public class ConnectionFailureTests
         }
     }
 
+    [Fact]
+    public void AClientOlderThanTheServerTakesShowsTheUpdateNoticeInsteadOfSigningIn()
+    {
+        using (var session = new GameSession())
+        {
+            session.EnterMilitaryBase();
+            var stored = session.Server.Players.Single();
+            var token = stored.AuthToken;
+            session.Server.MinClientVersion = new Version(2, 0);
+
+            session.Restart();
+            var player = new HostPlayer("unused");
+            session.RunUntil(() => { player.Step(); return Notification().IsActive; }, "the update notice");
+
+            Assert.Contains(Notification().GetComponentsInChildren<UILabel>(), label => label.text == "A new version of the game is available.");
+            Assert.Equal(token, stored.AuthToken);
+        }
+    }
+
     private static CustomNotificationWindow Notification()
     {
         return (CustomNotificationWindow)Object.FindObjectOfType(typeof(CustomNotificationWindow));
