@@ -52,6 +52,7 @@ namespace Server
             Random = new DefaultRandomService();
             AccountRoutes.Map(this);
             SocialAccountRoutes.Map(this);
+            BaseRoutes.Map(this);
         }
 
         /// <summary>

@@ -46,6 +46,10 @@ namespace Server
             ChestProgress = new ChestProgressDTO { ChestProviders = new List<ChestProviderDTO>() };
             OfferProgress = new OfferProgressDTO { Offers = new List<OfferDTO>() };
             PromotedPacks = new PromotedPacksStateDTO();
+            Notifications = new List<NotificationDTO>();
+            VkFriends = new List<long>();
+            FriendSoldierHelps = new Dictionary<string, DateTime>();
+            SocialGroups = new Dictionary<SocialConnectionName, List<string>>();
         }
 
         public string Id { get; set; }
@@ -163,6 +167,30 @@ namespace Server
         public PromotedPacksStateDTO PromotedPacks { get; set; }
 
         /// <summary>
+        /// The inbox: notifications made for this player by battles and by friends who used its soldiers.
+        /// </summary>
+        public List<NotificationDTO> Notifications { get; private set; }
+
+        /// <summary>
+        /// The VK ids of the player's friends who play the game, as its last VK sign-in sent them.
+        /// </summary>
+        public List<long> VkFriends { get; set; }
+
+        /// <summary>
+        /// When the player last used a soldier of each friend (by player id).
+        /// </summary>
+        public Dictionary<string, DateTime> FriendSoldierHelps { get; private set; }
+
+        /// <summary>
+        /// The groups of each network the player joined for a reward.
+        /// </summary>
+        public Dictionary<SocialConnectionName, List<string>> SocialGroups { get; private set; }
+
+        public bool IsGDPRAccepted { get; set; }
+
+        public string Language { get; set; }
+
+        /// <summary>
         /// Arsenal slots: the Capacity of the Arsenal improvement at its level, plus the extra slots once bought.
         /// </summary>
         public int GetArsenalCapacity(ClientConfig config)
@@ -237,7 +265,8 @@ namespace Server
                 Inventory = Inventory,
                 ChestProgress = ChestProgress,
                 OfferProgress = OfferProgress,
-                PromotedPacks = PromotedPacks
+                PromotedPacks = PromotedPacks,
+                IsGDPRAccepted = IsGDPRAccepted
             };
         }
 
@@ -247,8 +276,9 @@ namespace Server
         public SocialConnectionDTO GetSocialConnection(SocialConnectionName network)
         {
             string socialId;
+            List<string> groups;
             return SocialIds.TryGetValue(network, out socialId)
-                ? new SocialConnectionDTO { InternalId = socialId, Groups = new List<string>() }
+                ? new SocialConnectionDTO { InternalId = socialId, Groups = SocialGroups.TryGetValue(network, out groups) ? groups : new List<string>() }
                 : null;
         }
     }

@@ -1,5 +1,6 @@
 // Stand-in for the game's server: sign-in with a social account, and linking one to a player.
 using System.Collections.Generic;
+using System.Linq;
 using Dranera.PocketTroopers.Communication;
 using Dranera.PocketTroopers.Communication.DataTransferObjects;
 
@@ -7,7 +8,7 @@ namespace Server
 {
     /// <summary>
     /// For each network (vk, facebook, gamecenter, google), all POST:
-    /// /api/account/{network}/login: VkLoginRequestDTO (VkInternalId) for vk, SocialLoginRequestDTO or
+    /// /api/account/{network}/login: VkLoginRequestDTO (VkInternalId; its Friends become the player's VK friends) for vk, SocialLoginRequestDTO or
     /// OAuthLoginRequestDTO (SocialId) for the others → LoginResponseDTO;
     /// /api/account/{network}/connect and /relink (authorised): SocialConnectRequestDTO or OAuthConnectRequestDTO →
     /// SocialConnectResponseDTO. Access tokens are accepted as given.
@@ -19,7 +20,9 @@ namespace Server
             server.MapAnonymous("POST", "/api/account/vk/login", context =>
             {
                 var request = context.ReadBody<VkLoginRequestDTO>();
-                return Login(server, SocialConnectionName.Vk, request, request == null || request.VkInternalId == 0 ? null : request.VkInternalId.ToString());
+                var response = Login(server, SocialConnectionName.Vk, request, request == null || request.VkInternalId == 0 ? null : request.VkInternalId.ToString());
+                server.Players.FindById(response.Player.Id).VkFriends = (request.Friends ?? new long[0]).ToList();
+                return response;
             });
 
             var networks = new Dictionary<string, SocialConnectionName>
