@@ -18,7 +18,7 @@ namespace Server
     /// /api/militarybase/improvements/{improvement}/upgrade → RoomOperationDTO, /api/militarybase/strongbox/clean →
     /// StrongBoxOperationDTO. Player: GET /api/players/leaderboards → LeaderboardsDTO, GET /api/players/offers →
     /// OfferProgressDTO, GET /api/players/name/{name}/validate → ValidateNameResult, PUT /api/players/name/{name} →
-    /// RenameResponseDTO, PUT /api/players/{tutorial,contexttutorial}/{part}, /api/players/progress/reset[/decline],
+    /// RenameResponseDTO, PUT /api/players/contexttutorial/{part}, /api/players/progress/reset[/decline],
     /// /api/players/gdpr/accept, /api/players/language/{language} (no content). Inbox: GET /api/notifications/inbox →
     /// NotificationDTO[] (items with "$type"), PUT /api/notifications/{id}/collect and /api/notifications/collectall →
     /// CollectNotificationResponseDTO. Social: GET /api/social/friends/stats → PlayerStats[], GET
@@ -53,8 +53,7 @@ namespace Server
             server.Map("GET", "/api/players/offers", (context, player) => player.OfferProgress);
             server.Map("GET", "/api/players/name/{name}/validate", (context, player) => ValidateName(server, player, context["name"]));
             server.Map("PUT", "/api/players/name/{name}", (context, player) => ChangeName(server, player, context["name"]));
-            server.Map("PUT", "/api/players/tutorial/{part}", (context, player) => AddPart(player.TutorialProgress, context["part"]));
-            server.Map("PUT", "/api/players/contexttutorial/{part}", (context, player) => AddPart(player.ContextTutorialProgress, context["part"]));
+            server.Map("PUT", "/api/players/contexttutorial/{part}", (context, player) => AddContextTutorialPart(server, player, context["part"]));
             server.Map("PUT", "/api/players/progress/reset", (context, player) => ResetProgress(server, player));
             server.Map("PUT", "/api/players/progress/reset/decline", (context, player) => null);
             server.Map("PUT", "/api/players/gdpr/accept", (context, player) => AcceptGDPR(player));
@@ -104,6 +103,7 @@ namespace Server
             });
 
             var skills = new SkillConfigurationBase(server.Config);
+            int maxHealth = new SoldierConfigurationBase(server.Config).GetMaxHealth(soldier.HealthPoints);
             var info = new SoldierInfo(new SoldierIdentity(soldier.Id, Camp.Attacker))
             {
                 FriendSoldierHelp = new FriendSoldierHelpInfo(null, GetVkId(friend), null, null, null, soldier.Id),
@@ -118,8 +118,8 @@ namespace Server
                 Defense = soldier.Defense,
                 Accuracy = soldier.Accuracy,
                 HealthPoints = soldier.HealthPoints,
-                MaxHealth = server.Config.GameConfig.GetHealthValue(soldier.HealthPoints),
-                Health = server.Config.GameConfig.GetHealthValue(soldier.HealthPoints)
+                MaxHealth = maxHealth,
+                Health = maxHealth
             };
             foreach (var slot in soldier.SkillSlots.Where(item => item.Entity != null))
             {
@@ -238,11 +238,19 @@ namespace Server
             return new RenameResponseDTO { ChangedName = player.Name, Balance = player.Money, SkillPoints = player.SkillPoints, SoldierXP = player.SoldierXP };
         }
 
-        private static object AddPart(List<string> progress, string part)
+        /// <summary>
+        /// Adds a part of the configuration's context tutorial to the player's progress once.
+        /// </summary>
+        private static object AddContextTutorialPart(GameServer server, Player player, string part)
         {
-            if (!progress.Contains(part))
+            if (server.Config.ContextTutorialConfig.All(config => config.Name != part))
             {
-                progress.Add(part);
+                throw new ApiException(ApiErrorCode.CannotUpdateContextTutorialProgress, "There is no context tutorial part " + part + ".");
+            }
+
+            if (!player.ContextTutorialProgress.Contains(part))
+            {
+                player.ContextTutorialProgress.Add(part);
             }
 
             return null;
