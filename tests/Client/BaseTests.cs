@@ -4,7 +4,6 @@ using System.Linq;
 using System.Reflection;
 using Dranera.PocketTroopers.Common;
 using Dranera.PocketTroopers.Common.Configuration;
-using Dranera.PocketTroopers.Common.Simulation;
 using Dranera.PocketTroopers.Communication.DataTransferObjects;
 using Dranera.PocketTroopers.Networking.Data.Responses;
 using Dranera.Unity.Common.Networking;
@@ -26,6 +25,7 @@ public class BaseTests
         {
             session.EnterMilitaryBase();
             var stored = session.Server.Players.Single();
+            // A room is locked while the player has none of its improvements.
             stored.Improvements.Remove(RoomImprovementName.TrainingSpace);
             var start = stored.Money = new Money(10, 5000);
             var config = session.Server.Config.MilitaryBaseConfig.GetRoomConfig(RoomName.Gym).GetImprovementConfiguration(RoomImprovementName.TrainingSpace);
@@ -90,6 +90,7 @@ public class BaseTests
             presenter.ReadyToShow += () => ready = true;
             presenter.UpdateContent();
             session.RunUntil(() => ready, "the inbox");
+            // The rows start listening to their buttons on the next frame.
             EngineLoop.RunFrames(1);
 
             var row = view.GetComponentsInChildren<FriendHelpInboxItemView>().Single();
@@ -175,26 +176,35 @@ public class BaseTests
             VKSignIn.AccessToken = "token";
             VKSignIn.UserId = 500;
             VKSignIn.AppFriends = new List<VKUser> { new VKUser { Id = 501 }, new VKUser { Id = 502 } };
-            var storage = session.Game.VkPlayersStatsStorage;
-            bool refreshed = false;
-            storage.PlayersStatsRefreshed += () => refreshed = true;
-            session.Game.AuthorizationController.VKAuthorizationController.Login();
-            session.RunUntil(() => refreshed, "the friends' stats");
+            try
+            {
+                var storage = session.Game.VkPlayersStatsStorage;
+                bool refreshed = false;
+                storage.PlayersStatsRefreshed += () => refreshed = true;
+                session.Game.AuthorizationController.VKAuthorizationController.Login();
+                session.RunUntil(() => refreshed, "the friends' stats");
 
-            Assert.Equal(new[] { "1 Alpha 900", "2 Me 150", "3 Bravo 40" }, storage.GetPlayersStats().Select(stats => stats.Position + " " + stats.PlayerName + " " + stats.GameRating));
-            bool armyLoaded = false;
-            storage.FriendArmyLoadedSucceeded += id => armyLoaded = true;
-            storage.LoadFriendArmy(501);
-            session.RunUntil(() => armyLoaded, "the friend's army");
-            FriendSoldiersData army;
-            Assert.True(storage.TryGetFriendArmy(501, out army));
-            Assert.Equal(friend.Soldiers.Select(soldier => soldier.FullName), army.Soldiers.Select(soldier => soldier.FullName));
+                Assert.Equal(new[] { "1 Alpha 900", "2 Me 150", "3 Bravo 40" }, storage.GetPlayersStats().Select(stats => stats.Position + " " + stats.PlayerName + " " + stats.GameRating));
+                bool armyLoaded = false;
+                storage.FriendArmyLoadedSucceeded += id => armyLoaded = true;
+                storage.LoadFriendArmy(501);
+                session.RunUntil(() => armyLoaded, "the friend's army");
+                FriendSoldiersData army;
+                Assert.True(storage.TryGetFriendArmy(501, out army));
+                Assert.Equal(friend.Soldiers.Select(soldier => soldier.FullName), army.Soldiers.Select(soldier => soldier.FullName));
+            }
+            finally
+            {
+                VKSignIn.AccessToken = null;
+                VKSignIn.UserId = 0;
+                VKSignIn.AppFriends = new List<VKUser>();
+            }
 
             var social = Component<VkSocialConnectionComponent>(session);
             var offered = Answer(session, social.GetFriendsSoldiersHelp(new[] { SocialNetworkName.VK })).FriendsSoldiers;
             var help = offered.First(item => item.FriendVkId == "501");
             var soldier = Answer(session, social.UseFriendSoldierHelp(help.FriendId, help.FriendSoldier.Id)).Soldier;
-            Assert.Equal(6, offered.Length);
+            Assert.Equal(new[] { "501", "502" }, offered.Select(item => item.FriendVkId).Distinct());
             Assert.True(soldier.IsFriendSoldier);
             Assert.Equal(help.FriendSoldier.FullName, soldier.FullName);
             var notification = (FriendSoldierHelpNotificationDTO)friend.Notifications.Single();
@@ -315,13 +325,12 @@ public class BaseTests
         return answer;
     }
 
-    private static ResponseErrorEventArgs Refusal<T>(GameSession session, IAsyncOperation<T> operation)
+    private static void Refusal<T>(GameSession session, IAsyncOperation<T> operation)
     {
         ResponseErrorEventArgs error;
         Run(session, operation, out error);
         Assert.NotNull(error);
         Assert.Equal(ResponseErrorType.ApiError, error.ErrorType);
-        return error;
     }
 
     private static T Run<T>(GameSession session, IAsyncOperation<T> operation, out ResponseErrorEventArgs error)
