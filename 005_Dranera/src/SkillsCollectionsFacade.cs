@@ -14,14 +14,15 @@ public class SkillsCollectionsFacade
 {
     private readonly Soldier soldier;
     private readonly Arsenal arsenal;
-    private readonly ISkillsSynchronizer skillsSynchronizer;
+    private readonly Army army;
     private readonly ISoldierConfigurationBase soldierConfiguration = new GameConfigProvider();
 
     public SkillsCollectionsFacade(Soldier soldier, Arsenal arsenal, Army army)
     {
         this.soldier = soldier;
         this.arsenal = arsenal;
-        this.skillsSynchronizer = army;
+        this.army = army;
+        this.army.SkillsRepaired += this.Army_SkillsRepaired;
 
         this.AddOwnerEventHandlers(this.arsenal);
         this.arsenal.SkillsCollectionChanged += this.Arsenal_SkillsCollectionChanged;
@@ -66,6 +67,7 @@ public class SkillsCollectionsFacade
 
     public void Dispose()
     {
+        this.army.SkillsRepaired -= this.Army_SkillsRepaired;
         this.RemoveOwnerEventHandlers(this.arsenal);
         this.arsenal.SkillsCollectionChanged -= this.Arsenal_SkillsCollectionChanged;
         if (this.soldier != null)
@@ -172,14 +174,20 @@ public class SkillsCollectionsFacade
         this.GetOwner(slotIndex).StartSkillEvolution(slotIndex);
     }
 
+    /// <summary>
+    /// Repairs the soldier's broken skill in the slot for skill points; SkillRepaired tells when.
+    /// </summary>
     public void MasterRepairRequest(int slotIndex)
     {
-        throw new NotImplementedException("SkillsCollectionsFacade.MasterRepairRequest");
+        this.army.RepairSkill(this.soldier.Id, slotIndex, false);
     }
 
+    /// <summary>
+    /// Repairs the soldier's broken skill in the slot for free, at the cost of one of its levels.
+    /// </summary>
     public void SelfRepairRequest(int slotIndex)
     {
-        throw new NotImplementedException("SkillsCollectionsFacade.SelfRepairRequest");
+        this.army.RepairSkill(this.soldier.Id, slotIndex, true);
     }
 
     /// <summary>
@@ -190,7 +198,7 @@ public class SkillsCollectionsFacade
     {
         if (this.soldier != null)
         {
-            this.skillsSynchronizer.SynchronizeSkills(this.soldier.Id);
+            this.army.SynchronizeSkills(this.soldier.Id);
         }
     }
 
@@ -281,6 +289,17 @@ public class SkillsCollectionsFacade
         if (this.SkillEvolutionSucceded != null)
         {
             this.SkillEvolutionSucceded(e);
+        }
+    }
+
+    private void Army_SkillsRepaired(IEnumerable<BrokenSkill> skills)
+    {
+        foreach (var skill in skills.Where(item => item.SoldierId == this.SoldierId))
+        {
+            if (this.SkillRepaired != null)
+            {
+                this.SkillRepaired(skill.Skill.SkillSlot);
+            }
         }
     }
 

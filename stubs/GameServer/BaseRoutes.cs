@@ -40,7 +40,7 @@ namespace Server
         private static readonly string[] KeptOnReset =
         {
             "Id", "DeviceId", "AuthToken", "Name", "Country", "RegistrationDate", "RenamesCount", "SocialIds", "RelinksCount",
-            "VkFriends", "SocialGroups", "Notifications", "VipSubscription", "IsGDPRAccepted", "Language"
+            "VkFriends", "SocialGroups", "Notifications", "VipSubscription", "IAPCount", "IAPTotalUSD", "IsGDPRAccepted", "Language"
         };
 
         public static void Map(GameServer server)

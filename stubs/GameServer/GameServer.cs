@@ -52,6 +52,8 @@ namespace Server
             Random = new DefaultRandomService();
             AccountRoutes.Map(this);
             SocialAccountRoutes.Map(this);
+            ArmyRoutes.Map(this);
+            ShopRoutes.Map(this);
             BaseRoutes.Map(this);
         }
 
@@ -91,6 +93,14 @@ namespace Server
         {
             listener.Start();
             new Thread(Listen) { IsBackground = true }.Start();
+        }
+
+        /// <summary>
+        /// Stops answering, as a server that is down; <see cref="Start"/> answers again with the same players.
+        /// </summary>
+        public void Stop()
+        {
+            listener.Stop();
         }
 
         public void Dispose()

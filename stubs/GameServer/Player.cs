@@ -22,6 +22,7 @@ namespace Server
             ArsenalSlots = new List<SkillSlotDTO>();
             ArsenalTemporarySkills = new List<TemporaryItemDTO<SkillData>>();
             Rookies = new List<Rookie>();
+            BrokenSkills = new HashSet<(int SoldierId, int SlotIndex)>();
             Improvements = new Dictionary<RoomImprovementName, int>();
             SocialIds = new Dictionary<SocialConnectionName, string>();
             TutorialProgress = new List<string>();
@@ -46,6 +47,7 @@ namespace Server
             ChestProgress = new ChestProgressDTO { ChestProviders = new List<ChestProviderDTO>() };
             OfferProgress = new OfferProgressDTO { Offers = new List<OfferDTO>() };
             PromotedPacks = new PromotedPacksStateDTO();
+            ChestSupplies = new Dictionary<string, List<DateTime>>();
             Notifications = new List<NotificationDTO>();
             VkFriends = new List<long>();
             FriendSoldierHelps = new Dictionary<string, DateTime>();
@@ -95,6 +97,17 @@ namespace Server
         /// The running soldier or skill evolution, or null.
         /// </summary>
         public QuickTimer EvolutionTimer { get; set; }
+
+        /// <summary>
+        /// The soldier whose grade the running evolution raises; null when it is a skill's (the skill marked
+        /// IsInEvolution).
+        /// </summary>
+        public int? EvolvingSoldierId { get; set; }
+
+        /// <summary>
+        /// The soldiers' skills broken in battle, by soldier id and slot index, until repaired.
+        /// </summary>
+        public HashSet<(int SoldierId, int SlotIndex)> BrokenSkills { get; private set; }
 
         public List<SkillSlotDTO> ArsenalSlots { get; private set; }
 
@@ -167,6 +180,18 @@ namespace Server
         public PromotedPacksStateDTO PromotedPacks { get; set; }
 
         /// <summary>
+        /// How many store purchases were credited, and what they cost in U.S. dollars.
+        /// </summary>
+        public int IAPCount { get; set; }
+
+        public decimal IAPTotalUSD { get; set; }
+
+        /// <summary>
+        /// When each chest provider supplied or sold chests to the player, by provider id.
+        /// </summary>
+        public Dictionary<string, List<DateTime>> ChestSupplies { get; private set; }
+
+        /// <summary>
         /// The inbox: notifications made for this player by battles and by friends who used its soldiers.
         /// </summary>
         public List<NotificationDTO> Notifications { get; private set; }
@@ -215,7 +240,9 @@ namespace Server
                 {
                     IsArsenalExtraSlotsUnlocked = IsArsenalExtraSlotsUnlocked,
                     FreeTrainingResetsCount = FreeTrainingResetsCount,
-                    Evolution = EvolutionTimer == null ? null : new EvolutionDTO { Timer = EvolutionTimer },
+                    Evolution = EvolutionTimer == null ? null
+                        : EvolvingSoldierId.HasValue ? new SoldierEvolutionDTO { Timer = EvolutionTimer, SoldierId = EvolvingSoldierId.Value }
+                        : new EvolutionDTO { Timer = EvolutionTimer },
                     Soldiers = Soldiers
                 },
                 Arsenal = new ArsenalDTO
@@ -249,6 +276,8 @@ namespace Server
                 BattlesStats = BattlesStats,
                 RenamesCount = RenamesCount,
                 RegistrationDate = RegistrationDate,
+                IAPCount = IAPCount,
+                IAPTotalUSD = IAPTotalUSD,
                 GoldMultiplier = GoldMultiplier,
                 TutorialProgress = TutorialProgress,
                 ContextTutorialProgress = ContextTutorialProgress,

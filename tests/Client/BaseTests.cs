@@ -81,8 +81,6 @@ public class BaseTests
             int skillPoints = session.Game.Player.SkillPoints;
 
             var root = Root();
-            View<UIHintController>("Hint", root.transform);
-            SceneBuilder.Add<TopPanelPresenter>("TopPanel", root.transform);
             var view = View<InboxView>("Inbox", root.transform);
             var presenter = SceneBuilder.Add<InboxPresenter>("InboxPresenter", root.transform).Set("inboxView", view);
             root.SetActive(true);
