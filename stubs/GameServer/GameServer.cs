@@ -54,6 +54,7 @@ namespace Server
             SocialAccountRoutes.Map(this);
             ArmyRoutes.Map(this);
             ShopRoutes.Map(this);
+            BaseRoutes.Map(this);
         }
 
         /// <summary>
