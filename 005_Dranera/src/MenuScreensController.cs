@@ -4,8 +4,8 @@ using UnityEngine;
 
 /// <summary>
 /// Shows one menu screen at a time and remembers the screens shown before, so Back returns to
-/// them. The screens are found in the scene, shown or not; the scene's start screen, when it has
-/// one, is shown at start.
+/// them. The screens are found in the scene, shown or not; the start screen set in the scene is
+/// shown first.
 /// </summary>
 public class MenuScreensController : Singleton<MenuScreensController>
 {
@@ -24,14 +24,6 @@ public class MenuScreensController : Singleton<MenuScreensController>
         OpponentSelectionScreen map = Instance.GetScreen<OpponentSelectionScreen>();
         map.IsRescanNecessary = isRescanNecessary;
         Instance.ShowScreen<OpponentSelectionScreen>();
-    }
-
-    private void Start()
-    {
-        if (startScreen != null)
-        {
-            ShowScreen(startScreen.GetType());
-        }
     }
 
     public T GetScreen<T>() where T : MenuScreen
@@ -64,6 +56,14 @@ public class MenuScreensController : Singleton<MenuScreensController>
         }
 
         SwitchTo(screen);
+    }
+
+    protected void Start()
+    {
+        if (startScreen != null)
+        {
+            SwitchTo(startScreen);
+        }
     }
 
     public void HideCurrentScreen()

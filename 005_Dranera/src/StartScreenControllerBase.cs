@@ -108,6 +108,7 @@ public abstract class StartScreenControllerBase : MonoBehaviour
 
             if (DebugConfiguration.Instance.IsTutorialEnabled)
             {
+                PersistentGenericSingleton<Tutorial.TutorialManager>.Instance.Initialize(Game.GameConfigurationStorage.Entity.TutorialConfig, player.TutorialProgress);
                 PersistentGenericSingleton<Tutorial.TutorialManager>.Instance.IsEnabled = true;
             }
 
@@ -147,7 +148,6 @@ public abstract class StartScreenControllerBase : MonoBehaviour
 
     private void AuthorizationController_LoginSucceeded(LoginSucceededEventArgs e)
     {
-        PersistentGenericSingleton<Tutorial.TutorialManager>.Instance.Initialize(Game.GameConfigurationStorage.Entity.TutorialConfig, e.ProfileData.TutorialProgress);
         StartGame(true);
     }
 

@@ -54,6 +54,9 @@ namespace Server
             SocialAccountRoutes.Map(this);
             TutorialRoutes.Map(this);
             BattleRoutes.Map(this);
+            ArmyRoutes.Map(this);
+            ShopRoutes.Map(this);
+            BaseRoutes.Map(this);
         }
 
         /// <summary>
@@ -67,6 +70,11 @@ namespace Server
         public ClientConfig Config { get; private set; }
 
         public PlayerStore Players { get; private set; }
+
+        /// <summary>
+        /// The oldest client version the server signs in; null signs in every version.
+        /// </summary>
+        public Version MinClientVersion { get; set; }
 
         public IRandomService Random { get; private set; }
 
@@ -92,6 +100,14 @@ namespace Server
         {
             listener.Start();
             new Thread(Listen) { IsBackground = true }.Start();
+        }
+
+        /// <summary>
+        /// Stops answering, as a server that is down; <see cref="Start"/> answers again with the same players.
+        /// </summary>
+        public void Stop()
+        {
+            listener.Stop();
         }
 
         public void Dispose()

@@ -22,6 +22,7 @@ namespace Server
             ArsenalSlots = new List<SkillSlotDTO>();
             ArsenalTemporarySkills = new List<TemporaryItemDTO<SkillData>>();
             Rookies = new List<Rookie>();
+            BrokenSkills = new HashSet<(int SoldierId, int SlotIndex)>();
             Improvements = new Dictionary<RoomImprovementName, int>();
             SocialIds = new Dictionary<SocialConnectionName, string>();
             TutorialProgress = new List<string>();
@@ -48,6 +49,11 @@ namespace Server
             PromotedPacks = new PromotedPacksStateDTO();
             BattleReports = new List<BattleReport>();
             Battles = new Dictionary<string, PlayerBattleDTO>();
+            ChestSupplies = new Dictionary<string, List<DateTime>>();
+            Notifications = new List<NotificationDTO>();
+            VkFriends = new List<long>();
+            FriendSoldierHelps = new Dictionary<string, DateTime>();
+            SocialGroups = new Dictionary<SocialConnectionName, List<string>>();
         }
 
         public string Id { get; set; }
@@ -93,6 +99,17 @@ namespace Server
         /// The running soldier or skill evolution, or null.
         /// </summary>
         public QuickTimer EvolutionTimer { get; set; }
+
+        /// <summary>
+        /// The soldier whose grade the running evolution raises; null when it is a skill's (the skill marked
+        /// IsInEvolution).
+        /// </summary>
+        public int? EvolvingSoldierId { get; set; }
+
+        /// <summary>
+        /// The soldiers' skills broken in battle, by soldier id and slot index, until repaired.
+        /// </summary>
+        public HashSet<(int SoldierId, int SlotIndex)> BrokenSkills { get; private set; }
 
         public List<SkillSlotDTO> ArsenalSlots { get; private set; }
 
@@ -180,6 +197,42 @@ namespace Server
         public DateTime ShieldEnd { get; set; }
 
         /// <summary>
+        /// How many store purchases were credited, and what they cost in U.S. dollars.
+        /// </summary>
+        public int IAPCount { get; set; }
+
+        public decimal IAPTotalUSD { get; set; }
+
+        /// <summary>
+        /// When each chest provider supplied or sold chests to the player, by provider id.
+        /// </summary>
+        public Dictionary<string, List<DateTime>> ChestSupplies { get; private set; }
+
+        /// <summary>
+        /// The inbox: notifications made for this player by battles and by friends who used its soldiers.
+        /// </summary>
+        public List<NotificationDTO> Notifications { get; private set; }
+
+        /// <summary>
+        /// The VK ids of the player's friends who play the game, as its last VK sign-in sent them.
+        /// </summary>
+        public List<long> VkFriends { get; set; }
+
+        /// <summary>
+        /// When the player last used a soldier of each friend (by player id).
+        /// </summary>
+        public Dictionary<string, DateTime> FriendSoldierHelps { get; private set; }
+
+        /// <summary>
+        /// The groups of each network the player joined for a reward.
+        /// </summary>
+        public Dictionary<SocialConnectionName, List<string>> SocialGroups { get; private set; }
+
+        public bool IsGDPRAccepted { get; set; }
+
+        public string Language { get; set; }
+
+        /// <summary>
         /// Arsenal slots: the Capacity of the Arsenal improvement at its level, plus the extra slots once bought.
         /// </summary>
         public int GetArsenalCapacity(ClientConfig config)
@@ -204,7 +257,9 @@ namespace Server
                 {
                     IsArsenalExtraSlotsUnlocked = IsArsenalExtraSlotsUnlocked,
                     FreeTrainingResetsCount = FreeTrainingResetsCount,
-                    Evolution = EvolutionTimer == null ? null : new EvolutionDTO { Timer = EvolutionTimer },
+                    Evolution = EvolutionTimer == null ? null
+                        : EvolvingSoldierId.HasValue ? new SoldierEvolutionDTO { Timer = EvolutionTimer, SoldierId = EvolvingSoldierId.Value }
+                        : new EvolutionDTO { Timer = EvolutionTimer },
                     Soldiers = Soldiers
                 },
                 Arsenal = new ArsenalDTO
@@ -238,6 +293,8 @@ namespace Server
                 BattlesStats = BattlesStats,
                 RenamesCount = RenamesCount,
                 RegistrationDate = RegistrationDate,
+                IAPCount = IAPCount,
+                IAPTotalUSD = IAPTotalUSD,
                 GoldMultiplier = GoldMultiplier,
                 TutorialProgress = TutorialProgress,
                 ContextTutorialProgress = ContextTutorialProgress,
@@ -254,7 +311,8 @@ namespace Server
                 Inventory = Inventory,
                 ChestProgress = ChestProgress,
                 OfferProgress = OfferProgress,
-                PromotedPacks = PromotedPacks
+                PromotedPacks = PromotedPacks,
+                IsGDPRAccepted = IsGDPRAccepted
             };
         }
 
@@ -264,8 +322,9 @@ namespace Server
         public SocialConnectionDTO GetSocialConnection(SocialConnectionName network)
         {
             string socialId;
+            List<string> groups;
             return SocialIds.TryGetValue(network, out socialId)
-                ? new SocialConnectionDTO { InternalId = socialId, Groups = new List<string>() }
+                ? new SocialConnectionDTO { InternalId = socialId, Groups = SocialGroups.TryGetValue(network, out groups) ? groups : new List<string>() }
                 : null;
         }
     }
