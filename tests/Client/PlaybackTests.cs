@@ -21,18 +21,11 @@ public class PlaybackTests
         using (var session = new GameSession())
         {
             session.EnterMilitaryBase();
-            Arena arena = session.Game.Arena;
-            bool listed = false;
-            arena.OpponentsReceivedSuccessfully += () => listed = true;
-            arena.GetBattleOpponents();
-            session.RunUntil(() => listed, "the raid opponents");
-            arena.SelectOpponent(arena.ActiveOpponents[0].RaidOpponentData.Id);
-            arena.InitiateBattle();
-            Wait(session, () => CurrentScreen is SetupBattleMenuScreen, "the battle's preparation");
+            AttackFirstRaidOpponent(session);
             Battle battle = ((BattleLocation)session.Game.CurrentLocation).Battle;
 
             Tap("FightButton");
-            Wait(session, () => CurrentScreen is EndBattleMenuScreen, "the end of the battle");
+            session.RunUntil(() => CurrentScreen is EndBattleMenuScreen, "the end of the battle");
             Tap("SkipButton");
 
             BattleInfo end = battle.CurrentSimulationInfo.BattleInfo;
@@ -94,15 +87,8 @@ public class PlaybackTests
                 EngineLoop.RunFrames(30);
                 Assert.Equal(new[] { "MilitaryBase" }, progress);
 
-                Arena arena = session.Game.Arena;
-                bool listed = false;
-                arena.OpponentsReceivedSuccessfully += () => listed = true;
-                arena.GetBattleOpponents();
-                session.RunUntil(() => listed, "the raid opponents");
-                arena.SelectOpponent(arena.ActiveOpponents[0].RaidOpponentData.Id);
-                arena.InitiateBattle();
+                AttackFirstRaidOpponent(session);
                 session.RunUntil(() => progress.Count == 2, "the preparation part's progress");
-                Assert.IsType<SetupBattleMenuScreen>(CurrentScreen);
                 Tap("FightButton");
                 session.RunUntil(() => progress.Count == 3, "the end of battle part's progress");
 
@@ -122,14 +108,7 @@ public class PlaybackTests
         using (var session = new GameSession())
         {
             session.EnterMilitaryBase();
-            Arena arena = session.Game.Arena;
-            bool listed = false;
-            arena.OpponentsReceivedSuccessfully += () => listed = true;
-            arena.GetBattleOpponents();
-            session.RunUntil(() => listed, "the raid opponents");
-            arena.SelectOpponent(arena.ActiveOpponents[0].RaidOpponentData.Id);
-            arena.InitiateBattle();
-            session.RunUntil(() => CurrentScreen is SetupBattleMenuScreen, "the battle's preparation");
+            AttackFirstRaidOpponent(session);
 
             Tap("BackButton");
             Tap("YesButton");
@@ -198,6 +177,21 @@ public class PlaybackTests
         var soldier = new SoldierInfo(identity) { Accuracy = 10, Attack = 10, Defense = 10, Health = 200, MaxHealth = 200, StartLevel = 1, Speed = 10, Class = SoldierClass.Doctor, FullName = new FullName(identity.ToString()), Genome = new Genome() };
         soldier.AddSkills(skills);
         return soldier;
+    }
+
+    /// <summary>
+    /// Lists the raid opponents and attacks the first, up to the battle's preparation.
+    /// </summary>
+    private static void AttackFirstRaidOpponent(GameSession session)
+    {
+        Arena arena = session.Game.Arena;
+        bool listed = false;
+        arena.OpponentsReceivedSuccessfully += () => listed = true;
+        arena.GetBattleOpponents();
+        session.RunUntil(() => listed, "the raid opponents");
+        arena.SelectOpponent(arena.ActiveOpponents[0].RaidOpponentData.Id);
+        arena.InitiateBattle();
+        session.RunUntil(() => CurrentScreen is SetupBattleMenuScreen, "the battle's preparation");
     }
 
     private static MenuScreen CurrentScreen
