@@ -290,7 +290,7 @@ namespace Server
             var battle = new PlayerBattleDTO { Id = Guid.NewGuid().ToString("N"), SimulationInfo = simulationInfo, Camp = Camp.Attacker, LocationBack = state.LocationBack, Reward = new PlayerReward() };
             if (isWon && state.WaveIndex + 1 < state.WavesCount)
             {
-                var mission = ConfigBuilder.BuildMissions(server.Config).Values.SelectMany(missions => missions).First(item => item.Id == state.MissionId);
+                var mission = FindMission(server.Config, state.MissionId);
                 state.WaveIndex++;
                 state.BattleInfo = new BattleInfo { WaveIndex = state.WaveIndex };
                 state.BattleInfo.AddSquad(squad);
@@ -322,7 +322,7 @@ namespace Server
 
         private static void EndMission(ClientConfig config, Player player, BattlePreparingStateDTO state, PlayerBattleDTO battle)
         {
-            var mission = ConfigBuilder.BuildMissions(config).Values.SelectMany(missions => missions).First(item => item.Id == state.MissionId);
+            var mission = FindMission(config, state.MissionId);
             battle.Reward = mission.Reward;
             AddReward(player, mission.Reward);
             if (state.BattleType == BattleType.CampaignMission)
@@ -547,6 +547,11 @@ namespace Server
             }
 
             return mission;
+        }
+
+        private static MissionSummaryDTO FindMission(ClientConfig config, string missionId)
+        {
+            return ConfigBuilder.BuildMissions(config).Values.SelectMany(missions => missions).First(item => item.Id == missionId);
         }
 
         private static string GetDailyBossMissionId(ClientConfig config, Player player, string bossId, int stageIndex)
