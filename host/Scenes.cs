@@ -32,6 +32,9 @@ namespace Host
             EngineLoop.RegisterScene(Scene.Start.ToString(), BuildStart);
             EngineLoop.RegisterScene(Scene.Registration.ToString(), BuildRegistration);
             EngineLoop.RegisterScene(Scene.MilitaryBase.ToString(), BuildMilitaryBase);
+            EngineLoop.RegisterScene(Scene.Multiwave.ToString(), BuildBattle);
+            EngineLoop.RegisterScene(Scene.MultiwaveDesert.ToString(), BuildBattle);
+            EngineLoop.RegisterScene(Scene.Ladder.ToString(), BuildBattle);
             EngineLoop.LoadScene(Boot);
         }
 
@@ -181,6 +184,14 @@ namespace Host
         private static Transform Panel(Popup popup)
         {
             return popup.transform.GetChild(0);
+        }
+
+        /// <summary>
+        /// The battle scenes: the grid the soldiers stand on and the visualizer that plays the battle.
+        /// </summary>
+        private static void BuildBattle()
+        {
+            SceneBuilder.Add<BattleVisualizer>("BattleVisualizer", SceneBuilder.Add<Grid>("Grid").transform);
         }
     }
 }

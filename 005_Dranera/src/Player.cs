@@ -222,9 +222,20 @@ public class Player : IHasResources, IHasMoney
             game.MissionStorageContainer.FarmSummaryStorage.StoreConfiguration(profile.FarmProgress);
         }
 
+        if (profile.BossProgress != null)
+        {
+            Bosses.SetBosses(profile.BossProgress.Missions.Select(boss => boss != null ? new BossOpponent(boss.Mission.ToEntity(), boss.Timer) : null).ToList());
+        }
+
         if (profile.LadderProgress != null)
         {
             game.MissionStorageContainer.LadderSummaryStorage.StoreConfiguration(profile.LadderProgress);
+        }
+
+        if (profile.VipCampaignProgress != null && profile.VipCampaignProgress.MissionsInfo != null)
+        {
+            var info = profile.VipCampaignProgress.MissionsInfo;
+            game.MissionStorageContainer.VipMissionsSummaryStorage.StoreConfiguration(new VipMissionsProgressDTO { MissionsVersion = info.MissionsVersion, Missions = info.Missions });
         }
 
         if (profile.VipSubscription != null)

@@ -48,7 +48,11 @@ public class PlayerProfileData
 
     public FarmProgressDTO FarmProgress { get; set; }
 
+    public BossProgressDTO BossProgress { get; set; }
+
     public LadderProgressDTO LadderProgress { get; set; }
+
+    public VipCampaignProgressDTO VipCampaignProgress { get; set; }
 
     /// <summary>
     /// The mission the player is in the middle of, or null.

@@ -55,6 +55,7 @@ namespace Server
             ArmyRoutes.Map(this);
             ShopRoutes.Map(this);
             BaseRoutes.Map(this);
+            BattleRoutes.Map(this);
         }
 
         /// <summary>
