@@ -53,10 +53,10 @@ namespace Server
             AccountRoutes.Map(this);
             SocialAccountRoutes.Map(this);
             TutorialRoutes.Map(this);
-            BattleRoutes.Map(this);
             ArmyRoutes.Map(this);
             ShopRoutes.Map(this);
             BaseRoutes.Map(this);
+            BattleRoutes.Map(this);
         }
 
         /// <summary>
