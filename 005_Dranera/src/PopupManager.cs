@@ -246,9 +246,16 @@ public class PopupManager : Singleton<PopupManager>
         return GetInstance<PopupRepairSkill>();
     }
 
+    /// <summary>
+    /// Offers the two repairs of a broken skill; the chosen one is called back with the skill.
+    /// </summary>
     public static void ShowSkillRepairPopup(Skill skill, Action<Skill> onMasterRepairSelected, Action<Skill> onSelfRepairSelected)
     {
-        throw new NotImplementedException("PopupManager.ShowSkillRepairPopup");
+        ShowOptionPopup(
+            Loc.GetTranslation("PopupRepairSkill", "Title"),
+            Loc.GetTranslation("PopupRepairSkill", "Text"),
+            new PopupOption(Loc.GetTranslation("PopupRepairSkill", "MasterRepair"), () => onMasterRepairSelected(skill)),
+            new PopupOption(Loc.GetTranslation("PopupRepairSkill", "SelfRepair"), () => onSelfRepairSelected(skill)));
     }
 
     public static void ShowInviteFriendsDialog()
