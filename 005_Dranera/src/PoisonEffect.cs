@@ -1,11 +1,8 @@
 /// <summary>
-/// The soldier is poisoned until the effect is discarded. Applied is raised as soon as the effect shows, also
-/// for a soldier that already has it.
+/// The soldier is poisoned until the effect is discarded.
 /// </summary>
-public class PoisonEffect : NegativeEffect
+public class PoisonEffect : VisualNegativeEffect
 {
-    private VisualEffectObject effectObject;
-
     public PoisonEffect(BattleSoldierView actor)
         : base(actor)
     {
@@ -14,25 +11,5 @@ public class PoisonEffect : NegativeEffect
     public override EffectType EffectType
     {
         get { return EffectType.Poison; }
-    }
-
-    public override void Apply()
-    {
-        base.Apply();
-        Reset();
-        effectObject.ShowFX();
-        OnEffectApplied();
-    }
-
-    public override void Discard()
-    {
-        base.Discard();
-        effectObject.HideFX();
-        OnDiscardFinished();
-    }
-
-    public override void Reset()
-    {
-        effectObject = Actor.EffectObjectCache.GetVisualEffect(EffectType);
     }
 }
