@@ -14,9 +14,8 @@ namespace Dranera.PocketTroopers.Common
         Warehouse = 3,
 
         /// <summary>
-        /// Places of the base's soldier slots that are not rooms of the server config.
+        /// Places of the base that are not rooms of the server config.
         /// </summary>
-        FightingSquad = 4,
         Explore = 5,
         Mainscreen = 6
     }
