@@ -48,7 +48,7 @@ namespace Host
             var loadingScreen = SceneBuilder.Add<LoadingScreen>("LoadingScreen");
             loadingScreen.Set("screen", SceneBuilder.Add<UIWidget>("Screen", loadingScreen.transform).gameObject);
 
-            var notification = SceneBuilder.Add<CustomNotificationWindow>("NotificationWindow");
+            var notification = SceneBuilder.Add<PopupCustomNotification>("NotificationWindow");
             var notificationPanel = SceneBuilder.Add<UIPanel>("Panel", notification.transform);
             var okButton = SceneBuilder.Add<UIEventButton>("OkButton", notificationPanel.transform);
             notification.Set("popupPanel", notificationPanel)

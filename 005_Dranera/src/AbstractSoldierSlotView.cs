@@ -9,7 +9,7 @@ using Dranera.PocketTroopers.Common.Simulation;
 public class AbstractSoldierSlotView : MonoBehaviour
 {
     [SerializeField]
-    private TapInteractiveObject interactiveObject;
+    private InteractiveObjectInputController interactiveObject;
 
     [SerializeField]
     private Transform camPivot;

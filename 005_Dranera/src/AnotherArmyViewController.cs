@@ -189,7 +189,7 @@ public sealed class AnotherArmyViewController : MonoBehaviour, IEnemyPreviewCont
 			// while indices count up. With 2 existing slots and 3 to add, the new slots are named
 			// 5, 4, 3.
 			gameObject.name = $"{count + slotsLack}";
-			TapInteractiveObject component = gameObject.GetComponent<TapInteractiveObject>();
+			InteractiveObjectInputController component = gameObject.GetComponent<InteractiveObjectInputController>();
 			AbstractSoldierSlotView component2 = gameObject.GetComponent<AbstractSoldierSlotView>();
 			slots.Add(component2);
 			component.SetInteractionCamera(cam);

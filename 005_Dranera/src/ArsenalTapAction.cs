@@ -10,13 +10,13 @@ public sealed class ArsenalTapAction : MonoBehaviour
 {
     private const float POPUP_OPEN_DELAY = 0.2f;
 
-    private TapInteractiveObject interactiveArsenalModel;
+    private InteractiveObjectInputController interactiveArsenalModel;
     
     private void Awake()
     {
-        // A TapInteractiveObject must be on the same GameObject. Awake throws without it, so the
+        // A InteractiveObjectInputController must be on the same GameObject. Awake throws without it, so the
         // tap handler is never attached.
-        interactiveArsenalModel = GetComponent<TapInteractiveObject>();
+        interactiveArsenalModel = GetComponent<InteractiveObjectInputController>();
         if (interactiveArsenalModel == null)
         {
             throw new MissingComponentException(string.Format("{0} No InteractiveObject component attached to the ArsenalTapAction component.", name));

@@ -8,15 +8,15 @@ using UnityEngine;
 public class CommonPopupManager : PersistentGenericSingleton<CommonPopupManager>
 {
     [SerializeField]
-    private CustomNotificationWindow customNotificationWindow;
+    private PopupCustomNotification customNotificationWindow;
 
-    public CustomNotificationWindow CustomNotificationWindow
+    public PopupCustomNotification CustomNotificationWindow
     {
         get
         {
             if (customNotificationWindow == null)
             {
-                customNotificationWindow = (CustomNotificationWindow)FindObjectOfType(typeof(CustomNotificationWindow), true);
+                customNotificationWindow = (PopupCustomNotification)FindObjectOfType(typeof(PopupCustomNotification), true);
             }
 
             return customNotificationWindow;

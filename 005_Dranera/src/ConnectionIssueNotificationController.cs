@@ -13,7 +13,7 @@ public class ConnectionIssueNotificationController
 	private static ConnectionIssueNotificationController instance;
 
 	private IConnectionIssuesProcessor connectionIssuesProcessor;
-	private CustomNotificationWindow view;
+	private PopupCustomNotification view;
     private Action onPopupClose;
     private readonly GameConfigProvider config = new GameConfigProvider();
 
@@ -29,7 +29,7 @@ public class ConnectionIssueNotificationController
 	/// <summary>
 	/// Resolved from the popup manager on first use and cached afterwards.
 	/// </summary>
-	private CustomNotificationWindow View
+	private PopupCustomNotification View
 	{
 		get
 		{
@@ -111,6 +111,7 @@ public class ConnectionIssueNotificationController
             GetTranslation("NoConnectionTitle"), 
             GetTranslation("NoConnectionText"), 
             GetTranslation("NoConnectionButton"), 
+            null,
             true);
     }
 
@@ -124,6 +125,7 @@ public class ConnectionIssueNotificationController
             GetTranslation("InernalTitle"),
             GetTranslation("InernalText"),
             GetTranslation("InernalButton"),
+            null,
             false);
     }
 
@@ -137,6 +139,7 @@ public class ConnectionIssueNotificationController
             GetTranslation("UpdateGameTitle"),
             GetTranslation("UpdateGameText"),
             GetTranslation("UpdateGameButton"),
+            null,
             false);
     }
 

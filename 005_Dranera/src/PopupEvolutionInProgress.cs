@@ -170,8 +170,8 @@ public class PopupEvolutionInProgress : Popup
     {
         Shop shop = GameContext.Game.Shop;
         ShopProduct shopProduct = shop.GetResourceAqcuiringProduct(e.Resource, e.Amount);
-        ProductAcquiringBinding binding =
-            new ProductAcquiringBinding(
+        ShopProductAcquiringBinding binding =
+            new ShopProductAcquiringBinding(
                 shopProduct, () =>
                     {
                         InstantCompleteNewEvolution();
@@ -183,8 +183,8 @@ public class PopupEvolutionInProgress : Popup
     {
         Shop shop = GameContext.Game.Shop;
         ShopProduct shopProduct = shop.GetResourceAqcuiringProduct(e.Resource, e.Amount);
-        ProductAcquiringBinding binding =
-            new ProductAcquiringBinding(
+        ShopProductAcquiringBinding binding =
+            new ShopProductAcquiringBinding(
                 shopProduct, () =>
                     {
                         CompleteCurrentAndStartNewEvolution();

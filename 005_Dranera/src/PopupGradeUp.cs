@@ -132,7 +132,7 @@ public sealed class PopupGradeUp : Popup
     {
         Shop shop = GameContext.Game.Shop;
         ShopProduct shopProduct = shop.GetResourceAqcuiringProduct(e.Resource, e.Amount);
-        ProductAcquiringBinding binding = new ProductAcquiringBinding(shopProduct,
+        ShopProductAcquiringBinding binding = new ShopProductAcquiringBinding(shopProduct,
                                                                       () =>
                                                                           {
                                                                               InstantGradeUp();

@@ -122,7 +122,7 @@ public sealed class PopupLevelUp : Popup
     {
         Shop shop = GameContext.Game.Shop;
         ShopProduct shopProduct = shop.GetResourceAqcuiringProduct(e.Resource, e.Amount);
-        ProductAcquiringBinding binding = new ProductAcquiringBinding(shopProduct, StartLevelUp);
+        ShopProductAcquiringBinding binding = new ShopProductAcquiringBinding(shopProduct, StartLevelUp);
         binding.Execute();
     }
 

@@ -362,7 +362,7 @@ public sealed class SetupBattlePresenter : MonoBehaviour
     {
         var shop = GameContext.Game.Shop;
         var product = shop.GetResourceAqcuiringProduct(e.Resource, e.Amount);
-        ProductAcquiringBinding binding = new ProductAcquiringBinding(product, () => this.RefillConsumable(mode));
+        ShopProductAcquiringBinding binding = new ShopProductAcquiringBinding(product, () => this.RefillConsumable(mode));
         binding.Execute();
     }
 

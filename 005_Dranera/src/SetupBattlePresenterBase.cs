@@ -447,7 +447,7 @@ public abstract class SetupBattlePresenterBase : MonoBehaviour
         var shop = GameContext.Game.Shop;
         var product = shop.GetResourceAqcuiringProduct(e.Resource, e.Amount);
         // The refill, and its deduction, runs only once the product acquisition calls back.
-        var productAcquiringBinding = new ProductAcquiringBinding(product, () => RefillConsumable(mode));
+        var productAcquiringBinding = new ShopProductAcquiringBinding(product, () => RefillConsumable(mode));
         productAcquiringBinding.Execute();
     }
 

@@ -105,7 +105,7 @@ public sealed class SkillRepairPresenter : MonoBehaviour
     {
         Shop shop = GameContext.Game.Shop;
         ShopProduct resourceAcquiringProduct = shop.GetResourceAqcuiringProduct(e.Resource, e.Amount);
-        var binding = new ProductAcquiringBinding(resourceAcquiringProduct, MasterRepairSkill);
+        var binding = new ShopProductAcquiringBinding(resourceAcquiringProduct, MasterRepairSkill);
         binding.Execute();
     }
 

@@ -754,7 +754,7 @@ public sealed class SkillsGridsManager
 		ShopProduct product = shop.GetResourceAqcuiringProduct(e.Resource, e.Amount);
 		Action buyProductCallback = () => this.TryBuySkillAtSlot(currentSkillsCollectionsFacade, desiredSlotIndex);
 
-		ProductAcquiringBinding acquiringBinding = new ProductAcquiringBinding(product, buyProductCallback);
+		ShopProductAcquiringBinding acquiringBinding = new ShopProductAcquiringBinding(product, buyProductCallback);
 
 		// Here the doors close before the product flow runs, and the slot purchase is retried in
 		// its callback.

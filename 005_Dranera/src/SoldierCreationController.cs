@@ -214,7 +214,7 @@ public sealed class SoldierCreationController : MonoBehaviour
 
         // On the recruitment field the screen switch waits screenDelay seconds; elsewhere the
         // event fires immediately.
-        if (CurrentScreen is RecruitmentFieldScreen)
+        if (CurrentScreen is RecruitmentFieldMenuScreen)
         {
             StartCoroutine(WaitAndUpdateUI(screenDelay));
         }
@@ -246,7 +246,7 @@ public sealed class SoldierCreationController : MonoBehaviour
         yield return new WaitForSeconds(delay);
         // The screen is checked again because it may have changed during the delay; if it has, the
         // selection is undone.
-        if (CurrentScreen is RecruitmentFieldScreen)
+        if (CurrentScreen is RecruitmentFieldMenuScreen)
         {
             ScreensController.ShowScreen<SoldierCreationScreen>();
             OnSlotSelected(soldierSwitcher.CurrentObject.Rookie);
@@ -278,13 +278,13 @@ public sealed class SoldierCreationController : MonoBehaviour
         // Stops a pending screen switch before the slots are refilled with new rookies.
         StopAllCoroutines();
         SetRookies();
-        if (CurrentScreen is RecruitmentFieldScreen && !PopupManager.IsActiveAtLeastOne)
+        if (CurrentScreen is RecruitmentFieldMenuScreen && !PopupManager.IsActiveAtLeastOne)
                 recruitFieldCameraController.IsEnabled = true;
     }
 
     private void Slot_Selected(SoldierCreationSlotView slotView)
     {
-        var isRecruitmentFieldScreenOpened = CurrentScreen is RecruitmentFieldScreen;
+        var isRecruitmentFieldScreenOpened = CurrentScreen is RecruitmentFieldMenuScreen;
         // Selections are ignored away from the recruitment field or while any popup is open.
         if (!isRecruitmentFieldScreenOpened || PopupManager.IsActiveAtLeastOne)
             return;

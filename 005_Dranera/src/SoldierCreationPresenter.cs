@@ -91,7 +91,7 @@ public sealed class SoldierCreationPresenter : MonoBehaviour
     {
         Shop shop = GameContext.Game.Shop;
         ShopProduct resourceAqcuiringProduct = shop.GetResourceAqcuiringProduct(e.Resource, e.Amount);
-        ProductAcquiringBinding binding = new ProductAcquiringBinding(resourceAqcuiringProduct, () =>
+        ShopProductAcquiringBinding binding = new ShopProductAcquiringBinding(resourceAqcuiringProduct, () =>
         {
             this.RecruitTrooper(this.selectedSoldierData.Id);
         });
@@ -205,7 +205,7 @@ public sealed class SoldierCreationPresenter : MonoBehaviour
 
     private void View_BackButtonClick()
     {
-        this.ScreensController.ShowScreen<RecruitmentFieldScreen>();
+        this.ScreensController.ShowScreen<RecruitmentFieldMenuScreen>();
     }
 
     private void View_SkillSelected(Skill skill)
@@ -236,7 +236,7 @@ public sealed class SoldierCreationPresenter : MonoBehaviour
     private void RecruitmentField_NewRookiesArrived()
     {
         PopupManager.HideActivePopups();
-        this.ScreensController.ShowScreen<RecruitmentFieldScreen>();
+        this.ScreensController.ShowScreen<RecruitmentFieldMenuScreen>();
     }
 
     private void Resources_MoneyUpdated(MoneyEventArgs args)

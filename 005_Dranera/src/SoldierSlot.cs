@@ -22,7 +22,7 @@ public class SoldierSlot : MonoBehaviour
     private Transform cameraPivot;
 
     [SerializeField]
-    private TapInteractiveObject interactiveObject;
+    private InteractiveObjectInputController interactiveObject;
 
     private RankLabelView rankLabel;
 

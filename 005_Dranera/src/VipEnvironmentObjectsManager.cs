@@ -115,7 +115,7 @@ public sealed class VipEnvironmentObjectsManager : MonoBehaviour
     private Type GetLastScreen()
     {
         Army army = GameContext.Game.Player.Army;
-        return army.IsEmpty ? typeof(RecruitmentFieldScreen) : typeof(RoomScreen);
+        return army.IsEmpty ? typeof(Dranera.PocketTroopers.RecruitmentFieldMenuScreen) : typeof(RoomScreen);
     }
 
     private void ShowScreen(Type screenType)

@@ -74,8 +74,8 @@ public class ConnectionFailureTests
         }
     }
 
-    private static CustomNotificationWindow Notification()
+    private static PopupCustomNotification Notification()
     {
-        return (CustomNotificationWindow)Object.FindObjectOfType(typeof(CustomNotificationWindow));
+        return (PopupCustomNotification)Object.FindObjectOfType(typeof(PopupCustomNotification));
     }
 }

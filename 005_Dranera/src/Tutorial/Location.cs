@@ -76,7 +76,7 @@ namespace Tutorial
             LocationsDictionary[BATTLE_PREPARATION] = new ScreenLocation(typeof(SetupBattleMenuScreen).Name);
             LocationsDictionary[RECRUITMENT_FIELD] = new MultiLocation(
                 militaryBaseLocation,
-                new ScreenLocation(typeof(RecruitmentFieldScreen).Name));
+                new ScreenLocation(typeof(Dranera.PocketTroopers.RecruitmentFieldMenuScreen).Name));
             LocationsDictionary[MAP] = new MultiLocation(
                 militaryBaseLocation,
                 new ScreenLocation(typeof(OpponentSelectionScreen).Name),

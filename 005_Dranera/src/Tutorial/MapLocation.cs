@@ -11,7 +11,7 @@ namespace Tutorial
         /// Caches the presenter so GetComponent runs only when the tagged object changes or is
         /// destroyed.
         /// </summary>
-        private OpponentSelectionPresenter lastComponent;
+        private OpponentSelectionViewPresenter lastComponent;
 
         /// <summary>
         /// Check tutorial location conditions. If location conditions are
@@ -39,13 +39,13 @@ namespace Tutorial
             return false;
         }
 
-        private OpponentSelectionPresenter GetComponent(GameObject gameObject)
+        private OpponentSelectionViewPresenter GetComponent(GameObject gameObject)
         {
             // The gameObject null test relies on Unity's destroyed-object equality, so a destroyed
             // cached component is fetched again.
             if (lastComponent == null || lastComponent.gameObject == null || lastComponent.gameObject != gameObject)
             {
-                lastComponent = gameObject.GetComponent<OpponentSelectionPresenter>();
+                lastComponent = gameObject.GetComponent<OpponentSelectionViewPresenter>();
             }
 
             return lastComponent;
