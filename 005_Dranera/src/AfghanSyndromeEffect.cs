@@ -2,10 +2,8 @@
 /// The attacker is in a battle frenzy until the effect is discarded. Applied is raised as soon as the effect
 /// shows.
 /// </summary>
-public class AfghanSyndromeEffect : ContinuousEffect
+public class AfghanSyndromeEffect : VisualNegativeEffect
 {
-    private VisualEffectObject effectObject;
-
     public AfghanSyndromeEffect(BattleSoldierView actor)
         : base(actor)
     {
@@ -14,25 +12,5 @@ public class AfghanSyndromeEffect : ContinuousEffect
     public override EffectType EffectType
     {
         get { return EffectType.AfghanSyndrome; }
-    }
-
-    public override void Apply()
-    {
-        base.Apply();
-        Reset();
-        effectObject.ShowFX();
-        OnEffectApplied();
-    }
-
-    public override void Discard()
-    {
-        base.Discard();
-        effectObject.HideFX();
-        OnDiscardFinished();
-    }
-
-    public override void Reset()
-    {
-        effectObject = Actor.EffectObjectCache.GetVisualEffect(EffectType);
     }
 }

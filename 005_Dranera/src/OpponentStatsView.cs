@@ -5,20 +5,8 @@ using UnityEngine;
 /// A soldier's figures: attack, defense, accuracy and health, or who the soldier is with the
 /// skills it fights with.
 /// </summary>
-public class OpponentStatsView : MonoBehaviour
+public class OpponentStatsView : SoldierStatsView
 {
-    [SerializeField]
-    private UILabel attackLabel;
-
-    [SerializeField]
-    private UILabel defenseLabel;
-
-    [SerializeField]
-    private UILabel accuracyLabel;
-
-    [SerializeField]
-    private UILabel healthLabel;
-
     [SerializeField]
     private UILabel nameLabel;
 
@@ -27,14 +15,6 @@ public class OpponentStatsView : MonoBehaviour
 
     [SerializeField]
     private UILabel skillsLabel;
-
-    public void UpdateStats(AbstractSoldierData soldier)
-    {
-        attackLabel.text = soldier.Attack.ToString();
-        defenseLabel.text = soldier.Defense.ToString();
-        accuracyLabel.text = soldier.Accuracy.ToString();
-        healthLabel.text = soldier.HealthPoints.ToString();
-    }
 
     /// <summary>
     /// Shows the soldier's name and grade and its active skills with their levels.

@@ -2,10 +2,8 @@
 /// The soldier resists damage until the effect is discarded. Applied is raised as soon as the effect
 /// shows.
 /// </summary>
-public class ResistanceEffect : ContinuousEffect
+public class ResistanceEffect : VisualNegativeEffect
 {
-    private VisualEffectObject effectObject;
-
     public ResistanceEffect(BattleSoldierView actor)
         : base(actor)
     {
@@ -14,25 +12,5 @@ public class ResistanceEffect : ContinuousEffect
     public override EffectType EffectType
     {
         get { return EffectType.Resistance; }
-    }
-
-    public override void Apply()
-    {
-        base.Apply();
-        Reset();
-        effectObject.ShowFX();
-        OnEffectApplied();
-    }
-
-    public override void Discard()
-    {
-        base.Discard();
-        effectObject.HideFX();
-        OnDiscardFinished();
-    }
-
-    public override void Reset()
-    {
-        effectObject = Actor.EffectObjectCache.GetVisualEffect(EffectType);
     }
 }
