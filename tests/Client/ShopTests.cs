@@ -221,8 +221,8 @@ public class ShopTests
     }
 
     /// <summary>
-    /// The VIP subscription products, as PowerUpShopProductsManager makes them (the manager itself also asks
-    /// the arsenal, Arsenal.IsUpgradeRequirementSatisfied, which is not written yet).
+    /// The VIP subscription products, as PowerUpShopProductsManager makes them (the manager also adds the arsenal
+    /// extra-slots product, whose new-arrival marker reads Arsenal.IsUpgradeRequirementSatisfied).
     /// </summary>
     private static ShopProduct[] PowerUps(Player player)
     {

@@ -74,7 +74,9 @@ public class SimulationTests
         battle.PlaceSquad(new SquadInfo("Attacker", Camp.Attacker, 1500, 0), new[] { attacker });
         battle.PlaceSquad(new SquadInfo("Defender", Camp.Defender, 1500, 0), SampleSimulationConfig.DefenderSoldierInfo);
         var info = new Simulation(battle, Provider).Simulate(new DefaultRandomService(3));
-        Assert.DoesNotContain(info.ActionLogs, log => log == null);
+        var regenerations = info.ActionLogs.Where(log => log.ActionName == ActionName.Regeneration).ToList();
+        Assert.NotEmpty(regenerations);
+        Assert.All(regenerations, log => Assert.True(log.Parameters.GetParameter<HealLogItem>(LogKey.HealItem).Amount > 0));
     }
 
     [Fact]
