@@ -17,13 +17,13 @@ public class ShopProductAcquiringBinding
 
     public void Execute()
     {
-        // Handlers are attached before Acquire so a result raised synchronously inside Acquire is
-        // still caught.
+        // Handlers are attached and the HUD is shown before Acquire so a result raised
+        // synchronously inside Acquire is still caught and hides the HUD.
         shopProduct.AcquireSucceeded += ShopProduct_AcquireSucceeded;
         shopProduct.AcquireFailed += ShopProduct_AcquireFailed;
-        shopProduct.Acquire();
-
         PersistentGenericSingleton<ProgressHUD>.Instance.Show();
+
+        shopProduct.Acquire();
     }
 
     private void ShopProduct_AcquireSucceeded(IShopProductAcquiring shopProduct)

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using Dranera.PocketTroopers;
 using Dranera.PocketTroopers.Common;
 using Dranera.PocketTroopers.Networking.Rest;
 using Dranera.Unity.Common.Networking;
@@ -93,7 +94,7 @@ public class ShopTests
     }
 
     [Fact]
-    public void ARewardedVideoIsWatchedAndItsGoldClaimed()
+    public void ARewardedVideoIsWatchedFromItsViewAndItsGoldClaimedWithInputLeftFree()
     {
         using (var session = new GameSession())
         {
@@ -102,12 +103,16 @@ public class ShopTests
             var products = new PlayerResourceShopProductsManager(player, session.Game.ComponentContainer.GetComponent<IShopComponent>());
             products.Update();
             var before = player.Money;
+            var view = SceneBuilder.Add<AdvertisementShopProductView>("AdvertisementProduct");
+            view.Set("priceLabel", Label(view)).Set("descriptionLabel", Label(view)).Set("productPicture", SceneBuilder.Add<UITexture>("Picture", view.transform));
+            view.Initialize(products.GetProducts().OfType<AdvertisementShopProduct>().Single());
 
-            products.GetProducts().OfType<AdvertisementShopProduct>().Single().Acquire();
+            UICamera.Notify(view.gameObject, "OnClick", null);
             session.RunUntil(() => player.Money != before, "the video's reward claimed");
 
             Assert.Equal(before + new Money(new AdConfigurationBase(session.Server.Config).GoldRewardMax, 0), player.Money);
             Assert.Equal(player.Money, session.Server.Players.Single().Money);
+            Assert.False(PersistentGenericSingleton<ProgressHUD>.Instance.IsInputBlocked);
         }
     }
 
@@ -254,6 +259,11 @@ public class ShopTests
         operation.Send();
         session.RunUntil(() => received != null, "the chest's rewards");
         return received;
+    }
+
+    private static UILabel Label(Component parent)
+    {
+        return SceneBuilder.Add<UILabel>("Label", parent.transform);
     }
 
     private static PurchaseConfirmationFailureReason? Confirm(GameSession session, string json, string signature)
