@@ -4,7 +4,8 @@ using Dranera.PocketTroopers.Communication.DataTransferObjects;
 using Dranera.Unity.Common.Networking.Rest;
 
 /// <summary>
-/// PUT that buys a product and returns its id with the new balance and skill points.
+/// PUT that buys a product and returns its id with the new balance, skill points and soldier
+/// experience.
 /// </summary>
 public sealed class BuyProductOperation : AuthorizedOperation<ProductOperationEventArgs>
 {
@@ -29,6 +30,6 @@ public sealed class BuyProductOperation : AuthorizedOperation<ProductOperationEv
 
     var balance = buyProductResponseDTO.Balance;
     var currentSkillPoints = buyProductResponseDTO.SkillPoints;
-    return new ProductOperationEventArgs(buyProductResponseDTO.ProductId, balance, currentSkillPoints);
+    return new ProductOperationEventArgs(buyProductResponseDTO.ProductId, balance, currentSkillPoints, buyProductResponseDTO.SoldierXP);
   }
 }

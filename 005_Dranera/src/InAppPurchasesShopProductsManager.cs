@@ -75,6 +75,14 @@ public sealed class InAppPurchasesShopProductsManager : ShopProductsManager
         return availableProducts;
     }
 
+    /// <summary>
+    /// The store's listings, as loaded.
+    /// </summary>
+    public IList<PurchaseRepresentationData> GetPurchases()
+    {
+        return purchaseManager.GetPurchases();
+    }
+
     private IPurchaseManager CreatePurchaseManager()
     {
         var androidBase64ApiPublicKey = 

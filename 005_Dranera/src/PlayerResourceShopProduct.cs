@@ -127,6 +127,8 @@ public sealed class PlayerResourceShopProduct : ShopProduct
         LogProductPurchase(shopProductType, GetShopProductName(e.ProductId), coinsSpent);
 
         resources.SetResources(e.Money, e.SkillPoints);
+        // A soldier experience pack adds soldier experience, which the resources holder does not keep.
+        player.Resources.SetSoldierXP(e.SoldierXP);
         Logger.Log(string.Format("Updating player money to {0}", e.Money), "PURCHASE", LogLevel.Debug);
         Logger.Log(string.Format("Updating player skill points to {0}", e.SkillPoints), "PURCHASE", LogLevel.Debug);
         OnAcquireSucceeded();

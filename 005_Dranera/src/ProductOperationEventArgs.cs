@@ -1,12 +1,12 @@
 using Dranera.PocketTroopers.Common;
 
 /// <summary>
-/// Purchase result: the product id plus the new balance and skill points.
+/// Purchase result: the product id plus the new balance, skill points and soldier experience.
 /// </summary>
 public class ProductOperationEventArgs : PlayerResourcesEventArgs
 {
-  public ProductOperationEventArgs(string productId, Money balance, int skillPoints)
-    : base(balance, skillPoints)
+  public ProductOperationEventArgs(string productId, Money balance, int skillPoints, int soldierXP)
+    : base(balance, skillPoints, soldierXP)
   {
     ProductId = productId;
   }

@@ -40,12 +40,11 @@ public sealed class Shop
     }
 
     /// <summary>
-    /// The store listings for the resources shop list. The listings stay with the in-app purchases
-    /// manager, which shows them as its own products, so this list is empty.
+    /// The store listings that the in-app purchases manager has loaded, for the resources shop list.
     /// </summary>
     public List<PurchaseRepresentationData> PurchasesData
     {
-        get { return new List<PurchaseRepresentationData>(); }
+        get { return new List<PurchaseRepresentationData>(inAppPurchasesManager.GetPurchases()); }
     }
 
     public void LoadPurchasesList()
@@ -108,6 +107,7 @@ public sealed class Shop
     {
         IHasResources resources = player;
         resources.SetResources(e.Money, e.SkillPoints);
+        player.Resources.SetSoldierXP(e.SoldierXP);
     }
 
     private void BuyProductOperation_Succeeded(ProductOperationEventArgs e)

@@ -310,12 +310,18 @@ namespace Server
             }
         }
 
+        /// <summary>
+        /// A resource product's Data is the amount of its content that the client shows; the soldier XP pack has the
+        /// skill points product type, the client's only one besides money. There are two gold packs, as the resources
+        /// shop leaves out the dearest for a player who has never paid (the cheapest for one who has).
+        /// </summary>
         private static void AddShop(ClientConfig config)
         {
             config.ResourceProducts.Add(new ResourceProduct { Id = "cash", Name = "cash", Description = "cash", ResourceType = ResourceType.Cash, Type = ProductType.Money, Price = new Money(5, 0) });
-            config.ResourceProducts.Add(new ResourceProduct { Id = "skillpoints", Name = "skillpoints", Description = "skillpoints", ResourceType = ResourceType.SkillPoints, Type = ProductType.SkillPoints, Price = new Money(5, 0) });
-            config.ResourceProducts.Add(new ResourceProduct { Id = "soldierxp", Name = "soldierxp", Description = "soldierxp", ResourceType = ResourceType.SoldierXP, Price = new Money(5, 0) });
+            config.ResourceProducts.Add(new ResourceProduct { Id = "skillpoints", Name = "skillpoints", Description = "skillpoints", ResourceType = ResourceType.SkillPoints, Type = ProductType.SkillPoints, Price = new Money(5, 0), Data = config.BasicPricesConfig.GetGoldPriceInSkillPoints(5) });
+            config.ResourceProducts.Add(new ResourceProduct { Id = "soldierxp", Name = "soldierxp", Description = "soldierxp", ResourceType = ResourceType.SoldierXP, Type = ProductType.SkillPoints, Price = new Money(5, 0), Data = config.BasicPricesConfig.GetGoldPriceInSoldierXP(5) });
             config.Purchases.Add(new InAppPurchase { ProductId = "gold_small", Type = InAppPurchaseType.Consumable, ContentType = InAppPurchaseContentType.Gold, GoldContent = 100, PriceUSD = 0.99m });
+            config.Purchases.Add(new InAppPurchase { ProductId = "gold_large", Type = InAppPurchaseType.Consumable, ContentType = InAppPurchaseContentType.Gold, GoldContent = 600, PriceUSD = 4.99m });
             config.VipSubscriptionsConfig.Add(new VipSubscriptionConfig
             {
                 Id = "vip_week",

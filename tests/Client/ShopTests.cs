@@ -45,6 +45,28 @@ public class ShopTests
     }
 
     [Fact]
+    public void ASoldierExperiencePackIsBoughtWithGoldAndTheClientGetsTheExperienceTheServerCredited()
+    {
+        using (var session = new GameSession())
+        {
+            session.EnterMilitaryBase();
+            var player = session.Game.Player;
+            var pack = session.Server.Config.ResourceProducts.Single(item => item.ResourceType == ResourceType.SoldierXP);
+            var products = new PlayerResourceShopProductsManager(player, session.Game.ComponentContainer.GetComponent<IShopComponent>());
+            products.Update();
+            var product = products.GetProducts().Single(item => item.Name == Loc.GetTranslation("ProductInfo", pack.Name));
+            int experience = player.Resources.SoldierXP;
+            var before = player.Money;
+            Acquire(session, product);
+
+            var stored = session.Server.Players.Single();
+            Assert.Contains(pack.Data.ToString(), product.ProductDescription);
+            Assert.Equal(new object[] { experience + (int)pack.Data, before - pack.Price }, new object[] { player.Resources.SoldierXP, player.Money });
+            Assert.Equal(new object[] { stored.SoldierXP, stored.Money }, new object[] { player.Resources.SoldierXP, player.Money });
+        }
+    }
+
+    [Fact]
     public void AnUnpaidStorePurchaseGrantsNothingAndAPaidOneIsConfirmedAndCredited()
     {
         using (var session = new GameSession())
@@ -52,7 +74,7 @@ public class ShopTests
             var shop = SignInWithStore(session);
             var player = session.Game.Player;
             var stored = session.Server.Players.Single();
-            var purchase = session.Server.Config.Purchases.Single();
+            var purchase = session.Server.Config.Purchases.First();
             var before = player.Money;
             bool credited = false;
             shop.InAppPurchaseSucceded += () => credited = true;
@@ -71,6 +93,19 @@ public class ShopTests
             Assert.Equal(before + new Money(purchase.GoldContent, 0), player.Money);
             Assert.Equal(player.Money, stored.Money);
             Assert.Equal(1, stored.IAPCount);
+        }
+    }
+
+    [Fact]
+    public void TheResourcesShopListsTheStoresGoldPackBeforeTheCashAndStarPacks()
+    {
+        using (var session = new GameSession())
+        {
+            SignInWithStore(session);
+            var items = BuildResourcesShop().GetComponentsInChildren<ShopProductItemView>().Select(item => (ResourceProductInfo)item.ProductInfo).ToArray();
+
+            Assert.Equal(new object[] { session.Server.Config.Purchases.First().ProductId, true }, new object[] { items[0].ProductId, items[0].IsInAppPurchase });
+            Assert.Equal(new[] { PlayerResourceType.Gold, PlayerResourceType.Cash, PlayerResourceType.SkillPoints }, items.Select(item => item.Resource).Distinct());
         }
     }
 
@@ -149,7 +184,7 @@ public class ShopTests
         {
             var shop = SignInWithStore(session);
             var player = session.Game.Player;
-            var productId = session.Server.Config.Purchases.Single().ProductId;
+            var productId = session.Server.Config.Purchases.First().ProductId;
             GooglePurchase paid = null;
             Action<GooglePurchase> keep = purchase => paid = purchase;
             GoogleIABManager.purchaseSucceededEvent += keep;
@@ -259,6 +294,28 @@ public class ShopTests
         operation.Send();
         session.RunUntil(() => received != null, "the chest's rewards");
         return received;
+    }
+
+    /// <summary>
+    /// The resources shop's presenter and its list, built inactive so that its fields are filled before it wakes, as
+    /// a scene file's would be; it makes its item views from the item prefab.
+    /// </summary>
+    private static ResourceShopViewPresenter BuildResourcesShop()
+    {
+        var root = new GameObject("ResourcesShop");
+        root.SetActive(false);
+        var item = SceneBuilder.Add<ShopProductItemView>("Item", root.transform);
+        item.Set("priceLabel", Label(item)).Set("nameLabel", Label(item)).Set("contentLabel", Label(item));
+        var shop = SceneBuilder.Add<ResourceShopViewPresenter>("Presenter", root.transform);
+        var list = SceneBuilder.Add<UIScrollView>("List", shop.transform);
+        list.gameObject.AddComponent<UIPanel>();
+        shop.Set("draggablePanel", list).Set("scrollListPositionProvider", SceneBuilder.Add<UIScrollBar>("ScrollBar", root.transform))
+            .Set("listGrid", SceneBuilder.Add<UIGrid>("Grid", list.transform)).Set("poolPivot", SceneBuilder.Add<Transform>("Pool", root.transform))
+            .Set("itemViewPrefab", item.gameObject).Set("additionalPrefabs", new GameObject[0])
+            .Set("screenBlockInputCollider", SceneBuilder.Add<BoxCollider>("InputBlock", root.transform)).Set("dragAreaCollider", SceneBuilder.Add<BoxCollider>("DragArea", root.transform));
+        root.SetActive(true);
+        EngineLoop.RunFrames(1);
+        return shop;
     }
 
     private static UILabel Label(Component parent)
