@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using Dranera.PocketTroopers;
 using Dranera.PocketTroopers.Common;
+using Dranera.PocketTroopers.Logic;
 using Dranera.PocketTroopers.Networking.Rest;
 using Dranera.Unity.Common.Networking;
 using Host;
@@ -106,6 +107,23 @@ public class ShopTests
 
             Assert.Equal(new object[] { session.Server.Config.Purchases.First().ProductId, true }, new object[] { items[0].ProductId, items[0].IsInAppPurchase });
             Assert.Equal(new[] { PlayerResourceType.Gold, PlayerResourceType.Cash, PlayerResourceType.SkillPoints }, items.Select(item => item.Resource).Distinct());
+        }
+    }
+
+    [Fact]
+    public void APacksInfoTellsTheGoldOfItsPurchaseGrownByTheRevenueMultiplier()
+    {
+        using (var session = new GameSession())
+        {
+            session.EnterMilitaryBase();
+            var purchase = session.Server.Config.Purchases.First();
+            var listing = new PurchaseRepresentationData(purchase.ProductId, "XmasPack", "XmasPack", "0.99 USD", "USD");
+            var pack = new XmasPackProduct(new InAppPurchaseShopProduct(null, null, null, session.Game.Player, listing, purchase), "XmasPack");
+
+            var info = new XmasPackProductInfoAssembler(new GameConfigProvider(), 1.5).GetXmasPackProductInfo(pack);
+
+            Assert.Equal(string.Format(Loc.GetTranslation("ProductInfo", "{0} coins"), purchase.GoldContent * 3 / 2), info.ContentDescription);
+            Assert.Equal(new object[] { pack.Name, pack.FormatedPrice, true }, new object[] { info.Name, info.PriceText, info.IsInAppPurchase });
         }
     }
 

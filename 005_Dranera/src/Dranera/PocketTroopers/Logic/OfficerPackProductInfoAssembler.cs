@@ -3,15 +3,16 @@ namespace Dranera.PocketTroopers.Logic
     /// <summary>
     /// Describes an officer pack for the product info popup.
     /// </summary>
-    public sealed class OfficerPackProductInfoAssembler
+    public sealed class OfficerPackProductInfoAssembler : PackProductInfoAssembler
     {
         public OfficerPackProductInfoAssembler(GameConfigProvider configProvider, double revenueMultiplier)
+            : base(configProvider, revenueMultiplier)
         {
         }
 
         public ShopProductInfo GetOfficerPackProductInfo(OfficerPackProduct product)
         {
-            return new PackProductInfo(product);
+            return GetPackProductInfo(product);
         }
     }
 }

@@ -17,6 +17,14 @@ namespace Dranera.PocketTroopers.Logic
 
         public string PictureName { get; private set; }
 
+        /// <summary>
+        /// The store's product id of the pack's in-app purchase.
+        /// </summary>
+        public string Id
+        {
+            get { return inAppPurchaseProduct.Id; }
+        }
+
         public override Price Price
         {
             get { return inAppPurchaseProduct.Price; }

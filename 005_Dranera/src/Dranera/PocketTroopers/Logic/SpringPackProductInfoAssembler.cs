@@ -3,15 +3,16 @@ namespace Dranera.PocketTroopers.Logic
     /// <summary>
     /// Describes a spring pack for the product info popup.
     /// </summary>
-    public sealed class SpringPackProductInfoAssembler
+    public sealed class SpringPackProductInfoAssembler : PackProductInfoAssembler
     {
         public SpringPackProductInfoAssembler(GameConfigProvider configProvider, double revenueMultiplier)
+            : base(configProvider, revenueMultiplier)
         {
         }
 
         public ShopProductInfo GetSpringPackProductInfo(SpringPackProduct product)
         {
-            return new PackProductInfo(product);
+            return GetPackProductInfo(product);
         }
     }
 }

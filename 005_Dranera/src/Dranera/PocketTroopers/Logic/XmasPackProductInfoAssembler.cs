@@ -3,15 +3,16 @@ namespace Dranera.PocketTroopers.Logic
     /// <summary>
     /// Describes a xmas pack for the product info popup.
     /// </summary>
-    public sealed class XmasPackProductInfoAssembler
+    public sealed class XmasPackProductInfoAssembler : PackProductInfoAssembler
     {
         public XmasPackProductInfoAssembler(GameConfigProvider configProvider, double revenueMultiplier)
+            : base(configProvider, revenueMultiplier)
         {
         }
 
         public ShopProductInfo GetXmasPackProductInfo(XmasPackProduct product)
         {
-            return new PackProductInfo(product);
+            return GetPackProductInfo(product);
         }
     }
 }
