@@ -1,6 +1,8 @@
 using System;
 using System.Linq;
+using Dranera.PocketTroopers;
 using Dranera.PocketTroopers.Common;
+using Dranera.PocketTroopers.Logic;
 using Dranera.PocketTroopers.Networking.Rest;
 using Dranera.Unity.Common.Networking;
 using Host;
@@ -44,6 +46,28 @@ public class ShopTests
     }
 
     [Fact]
+    public void ASoldierExperiencePackIsBoughtWithGoldAndTheClientGetsTheExperienceTheServerCredited()
+    {
+        using (var session = new GameSession())
+        {
+            session.EnterMilitaryBase();
+            var player = session.Game.Player;
+            var pack = session.Server.Config.ResourceProducts.Single(item => item.ResourceType == ResourceType.SoldierXP);
+            var products = new PlayerResourceShopProductsManager(player, session.Game.ComponentContainer.GetComponent<IShopComponent>());
+            products.Update();
+            var product = products.GetProducts().Single(item => item.Name == Loc.GetTranslation("ProductInfo", pack.Name));
+            int experience = player.Resources.SoldierXP;
+            var before = player.Money;
+            Acquire(session, product);
+
+            var stored = session.Server.Players.Single();
+            Assert.Contains(pack.Data.ToString(), product.ProductDescription);
+            Assert.Equal(new object[] { experience + (int)pack.Data, before - pack.Price }, new object[] { player.Resources.SoldierXP, player.Money });
+            Assert.Equal(new object[] { stored.SoldierXP, stored.Money }, new object[] { player.Resources.SoldierXP, player.Money });
+        }
+    }
+
+    [Fact]
     public void AnUnpaidStorePurchaseGrantsNothingAndAPaidOneIsConfirmedAndCredited()
     {
         using (var session = new GameSession())
@@ -51,7 +75,7 @@ public class ShopTests
             var shop = SignInWithStore(session);
             var player = session.Game.Player;
             var stored = session.Server.Players.Single();
-            var purchase = session.Server.Config.Purchases.Single();
+            var purchase = session.Server.Config.Purchases.First();
             var before = player.Money;
             bool credited = false;
             shop.InAppPurchaseSucceded += () => credited = true;
@@ -70,6 +94,36 @@ public class ShopTests
             Assert.Equal(before + new Money(purchase.GoldContent, 0), player.Money);
             Assert.Equal(player.Money, stored.Money);
             Assert.Equal(1, stored.IAPCount);
+        }
+    }
+
+    [Fact]
+    public void TheResourcesShopListsTheStoresGoldPackBeforeTheCashAndStarPacks()
+    {
+        using (var session = new GameSession())
+        {
+            SignInWithStore(session);
+            var items = BuildResourcesShop().GetComponentsInChildren<ShopProductItemView>().Select(item => (ResourceProductInfo)item.ProductInfo).ToArray();
+
+            Assert.Equal(new object[] { session.Server.Config.Purchases.First().ProductId, true }, new object[] { items[0].ProductId, items[0].IsInAppPurchase });
+            Assert.Equal(new[] { PlayerResourceType.Gold, PlayerResourceType.Cash, PlayerResourceType.SkillPoints }, items.Select(item => item.Resource).Distinct());
+        }
+    }
+
+    [Fact]
+    public void APacksInfoTellsTheGoldOfItsPurchaseGrownByTheRevenueMultiplier()
+    {
+        using (var session = new GameSession())
+        {
+            session.EnterMilitaryBase();
+            var purchase = session.Server.Config.Purchases.First();
+            var listing = new PurchaseRepresentationData(purchase.ProductId, "XmasPack", "XmasPack", "0.99 USD", "USD");
+            var pack = new XmasPackProduct(new InAppPurchaseShopProduct(null, null, null, session.Game.Player, listing, purchase), "XmasPack");
+
+            var info = new XmasPackProductInfoAssembler(new GameConfigProvider(), 1.5).GetXmasPackProductInfo(pack);
+
+            Assert.Equal(string.Format(Loc.GetTranslation("ProductInfo", "{0} coins"), purchase.GoldContent * 3 / 2), info.ContentDescription);
+            Assert.Equal(new object[] { pack.Name, pack.FormatedPrice, true }, new object[] { info.Name, info.PriceText, info.IsInAppPurchase });
         }
     }
 
@@ -93,7 +147,7 @@ public class ShopTests
     }
 
     [Fact]
-    public void ARewardedVideoIsWatchedAndItsGoldClaimed()
+    public void ARewardedVideoIsWatchedFromItsViewAndItsGoldClaimedWithInputLeftFree()
     {
         using (var session = new GameSession())
         {
@@ -102,12 +156,16 @@ public class ShopTests
             var products = new PlayerResourceShopProductsManager(player, session.Game.ComponentContainer.GetComponent<IShopComponent>());
             products.Update();
             var before = player.Money;
+            var view = SceneBuilder.Add<AdvertisementShopProductView>("AdvertisementProduct");
+            view.Set("priceLabel", Label(view)).Set("descriptionLabel", Label(view)).Set("productPicture", SceneBuilder.Add<UITexture>("Picture", view.transform));
+            view.Initialize(products.GetProducts().OfType<AdvertisementShopProduct>().Single());
 
-            products.GetProducts().OfType<AdvertisementShopProduct>().Single().Acquire();
+            UICamera.Notify(view.gameObject, "OnClick", null);
             session.RunUntil(() => player.Money != before, "the video's reward claimed");
 
             Assert.Equal(before + new Money(new AdConfigurationBase(session.Server.Config).GoldRewardMax, 0), player.Money);
             Assert.Equal(player.Money, session.Server.Players.Single().Money);
+            Assert.False(PersistentGenericSingleton<ProgressHUD>.Instance.IsInputBlocked);
         }
     }
 
@@ -144,7 +202,7 @@ public class ShopTests
         {
             var shop = SignInWithStore(session);
             var player = session.Game.Player;
-            var productId = session.Server.Config.Purchases.Single().ProductId;
+            var productId = session.Server.Config.Purchases.First().ProductId;
             GooglePurchase paid = null;
             Action<GooglePurchase> keep = purchase => paid = purchase;
             GoogleIABManager.purchaseSucceededEvent += keep;
@@ -254,6 +312,33 @@ public class ShopTests
         operation.Send();
         session.RunUntil(() => received != null, "the chest's rewards");
         return received;
+    }
+
+    /// <summary>
+    /// The resources shop's presenter and its list, built inactive so that its fields are filled before it wakes, as
+    /// a scene file's would be; it makes its item views from the item prefab.
+    /// </summary>
+    private static ResourceShopViewPresenter BuildResourcesShop()
+    {
+        var root = new GameObject("ResourcesShop");
+        root.SetActive(false);
+        var item = SceneBuilder.Add<ShopProductItemView>("Item", root.transform);
+        item.Set("priceLabel", Label(item)).Set("nameLabel", Label(item)).Set("contentLabel", Label(item));
+        var shop = SceneBuilder.Add<ResourceShopViewPresenter>("Presenter", root.transform);
+        var list = SceneBuilder.Add<UIScrollView>("List", shop.transform);
+        list.gameObject.AddComponent<UIPanel>();
+        shop.Set("draggablePanel", list).Set("scrollListPositionProvider", SceneBuilder.Add<UIScrollBar>("ScrollBar", root.transform))
+            .Set("listGrid", SceneBuilder.Add<UIGrid>("Grid", list.transform)).Set("poolPivot", SceneBuilder.Add<Transform>("Pool", root.transform))
+            .Set("itemViewPrefab", item.gameObject).Set("additionalPrefabs", new GameObject[0])
+            .Set("screenBlockInputCollider", SceneBuilder.Add<BoxCollider>("InputBlock", root.transform)).Set("dragAreaCollider", SceneBuilder.Add<BoxCollider>("DragArea", root.transform));
+        root.SetActive(true);
+        EngineLoop.RunFrames(1);
+        return shop;
+    }
+
+    private static UILabel Label(Component parent)
+    {
+        return SceneBuilder.Add<UILabel>("Label", parent.transform);
     }
 
     private static PurchaseConfirmationFailureReason? Confirm(GameSession session, string json, string signature)
