@@ -148,6 +148,7 @@ public class Game
         components.AddComponent(new VipMissionsComponent(restClient, failureHandler, offersHandler));
         components.AddComponent(new VkSocialConnectionComponent(restClient, failureHandler, offersHandler));
         components.AddComponent(new FacebookSocialConnectionComponent(restClient, failureHandler, offersHandler));
+        components.AddComponent(new GameCenterSocialConnectionComponent(restClient, failureHandler, offersHandler));
         return components;
     }
 

@@ -44,8 +44,16 @@ public class Player : IHasResources, IHasMoney
         Bosses = new Bosses(game, this, components.GetComponent<IBossComponent>());
         Ladders = new Ladders(game, this, game.MissionStorageContainer.LadderSummaryStorage, components.GetComponent<ILadderComponent>());
         VipMissions = new VipMissions(game, this, game.MissionStorageContainer.VipMissionsSummaryStorage, components.GetComponent<IVipMissionsComponent>());
+        // VK first: the start screen shows the first connection's reward. Google Play has no
+        // groups, so it has no component to join them.
         SocialConnections = new SocialConnections(
-            new SocialConnection[0],
+            new[]
+            {
+                CreateSocialConnection(SocialNetworkName.VK, new VKSocialNetwork(PersistentGenericSingleton<VKManager>.Instance), components.GetComponent<VkAuthorizationComponent>(), components.GetComponent<VkSocialConnectionComponent>()),
+                CreateSocialConnection(SocialNetworkName.Facebook, new SocialSignInNetwork(SocialSignIn.Facebook), components.GetComponent<FacebookAuthorizationComponent>(), components.GetComponent<FacebookSocialConnectionComponent>()),
+                CreateSocialConnection(SocialNetworkName.GameCenter, new SocialSignInNetwork(SocialSignIn.GameCenter), components.GetComponent<GameCenterAuthorizationComponent>(), components.GetComponent<GameCenterSocialConnectionComponent>()),
+                CreateSocialConnection(SocialNetworkName.GooglePlay, new SocialSignInNetwork(SocialSignIn.GooglePlay), components.GetComponent<GooglePlayAuthorizationComponent>(), null)
+            },
             PersistentGenericSingleton<VKManager>.Instance,
             components.GetComponent<VkSocialConnectionComponent>(),
             this,
@@ -425,6 +433,15 @@ public class Player : IHasResources, IHasMoney
         };
 
         return game.ComponentContainer.GetComponent<VkAuthorizationComponent>().ConnectToSocialNetwork(data);
+    }
+
+    /// <summary>
+    /// A network not linked yet, as far as this client knows.
+    /// </summary>
+    private SocialConnection CreateSocialConnection(SocialNetworkName name, ISocialNetwork socialNetwork, IAuthorizationComponent authorizationComponent, ISocialConnectionComponent socialConnectionComponent)
+    {
+        var configuration = new SocialConnectionConfiguration(name, game.GameConfigurationStorage);
+        return new SocialConnection(name, socialNetwork, configuration, authorizationComponent, socialConnectionComponent, this, null);
     }
 
     private void UpdateArmy(ArmyData armyData, IList<SkillSlot> arsenalSlots)

@@ -22,6 +22,7 @@ public class SocialSignInTests : IDisposable
     {
         VKSignIn.AccessToken = null;
         VKSignIn.UserId = 0;
+        SocialSignIn.Facebook.AccessToken = null;
     }
 
     [Fact]
@@ -100,6 +101,32 @@ public class SocialSignInTests : IDisposable
             Assert.Equal("Iron Wolves", refused.ApiFailureReason.DeviceArmyName);
             Assert.Equal("7002", stored.SocialIds[SocialConnectionName.Vk]);
             Assert.False(session.Game.Player.SocialConnections.HasVKConnection);
+        }
+    }
+
+    [Fact]
+    public void TheSelectionPopupListsTheNetworksAndTheOneTappedIsLinkedForTheConnectReward()
+    {
+        using (var session = new GameSession())
+        {
+            session.EnterMilitaryBase();
+            var stored = session.Server.Players.Single();
+            var moneyBefore = stored.Money;
+            SocialSignIn.Facebook.UserId = "fb-1";
+            SocialSignIn.Facebook.AccessToken = "fb-token";
+            bool? connected = null;
+
+            PopupManager.ShowNotConnectedSocialNetworksSelection(result => connected = result);
+            var buttons = Child(PopupManager.GetInstance<PopupSocialNetworksSelection>(), "Networks").GetComponentsInChildren<UIEventButton>();
+            Assert.Equal(new[] { "VK", "Facebook", "GameCenter", "GooglePlay" }, buttons.Select(button => button.GetComponentInChildren<UILabel>().text));
+            UICamera.Notify(buttons[1].gameObject, "OnClick", null);
+            session.RunUntil(() => connected != null, "the Facebook connect");
+
+            Assert.True(connected.Value);
+            Assert.Equal("fb-1", stored.SocialIds[SocialConnectionName.Facebook]);
+            Assert.Equal(moneyBefore + session.Server.Config.SocialConfig.ConnectReward, session.Game.Player.Money);
+            Assert.Equal(stored.Money, session.Game.Player.Money);
+            Assert.True(session.Game.Player.SocialConnections.HasConnectedSocialNetworks);
         }
     }
 

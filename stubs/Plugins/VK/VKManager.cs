@@ -1,4 +1,4 @@
-// Stand-in for the VK SDK: login, friends and group checks, answered at once from VKSignIn with the events the SDK raises.
+// Stand-in for the VK SDK: login, friends, group checks and joins, answered at once from VKSignIn with the events the SDK raises.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -17,6 +17,8 @@ public class VKManager : MonoBehaviour
     public event Action<VKFriendsResponse> NotAppFriendsReceived;
 
     public event Action<VKGroupMemberEventArgs> GroupMemberChecked;
+
+    public event Action<int> GroupJoined;
 
     public event Action<VKErrorEventArgs> ErrorOccurred;
 
@@ -80,6 +82,17 @@ public class VKManager : MonoBehaviour
         if (CheckLoggedIn() && GroupMemberChecked != null)
         {
             GroupMemberChecked(new VKGroupMemberEventArgs(groupId));
+        }
+    }
+
+    /// <summary>
+    /// Joins the signed-in user to the group.
+    /// </summary>
+    public void JoinGroup(int groupId)
+    {
+        if (CheckLoggedIn() && GroupJoined != null)
+        {
+            GroupJoined(groupId);
         }
     }
 
