@@ -78,6 +78,7 @@ namespace Host
                 .Set("notNowButton", SceneBuilder.Add<UIEventButton>("NotNowButton", view.transform))
                 .Set("prizeLabel", SceneBuilder.Add<UILabel>("PrizeLabel", view.transform));
             controller.Set("view", view);
+            AddPopupConfirm(SceneBuilder.Add<PopupManager>("Popups").transform);
         }
 
         private static void BuildRegistration()

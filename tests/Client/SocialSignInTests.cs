@@ -105,6 +105,29 @@ public class SocialSignInTests : IDisposable
     }
 
     [Fact]
+    public void AVkSignInOnADeviceWithAnotherPlayersArmyAsksToSwitchAndOnYesSignsInAsTheVkPlayer()
+    {
+        using (var session = new GameSession())
+        {
+            session.EnterMilitaryBase("Iron Wolves");
+            var server = session.Server;
+            var vkPlayer = server.Players.Add(Server.PlayerFactory.Create(new RegisterRequestDTO { DeviceId = "another phone", ArmyName = "Red Hawks" }, server.Config, server.Random));
+            vkPlayer.SocialIds[SocialConnectionName.Vk] = VkUserId.ToString();
+
+            session.Restart();
+            var loginView = WaitForActive<VKLoginView>(session);
+            Assert.Equal("+" + server.Config.SocialConfig.ConnectReward.Real, Child(loginView, "PrizeLabel").GetComponent<UILabel>().text);
+            Tap(loginView, "LoginButton");
+            session.RunUntil(PopupManager.IsActive<PopupConfirm>, "the switch question");
+            Tap(PopupManager.GetInstance<PopupConfirm>(), "YesButton");
+            session.RunUntil(InMilitaryBase, "the military base");
+
+            Assert.Equal(vkPlayer.Id, session.Game.Player.Id);
+            Assert.Equal(vkPlayer.AuthToken, AuthorizationContext.AuthToken);
+        }
+    }
+
+    [Fact]
     public void TheSelectionPopupListsTheNetworksAndTheOneTappedIsLinkedForTheConnectReward()
     {
         using (var session = new GameSession())
