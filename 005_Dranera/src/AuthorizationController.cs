@@ -140,7 +140,7 @@ public class AuthorizationController : IAuthorizationListener
     private void DeviceLogin_Succeeded(LoginSucceededEventArgs e)
     {
         Logger.Log("Device login succeeded.", LogTag.Controllers);
-        game.Player.Update(e.ProfileData);
+        game.Player.TakeLogin(e);
 
         var handler = LoginSucceeded;
         if (handler != null)

@@ -13,7 +13,7 @@ using Dranera.Unity.Common.Networking;
 /// The signed-in player: resources, army, military base, missions and social links. Update takes
 /// the profile the server sends; the army and the recruitment field are made from the first
 /// profile that has an army. A VK login, registration or connect is done here and reported through
-/// this player's events.
+/// this player's events; a device login is reported through LoginSucceeded too.
 /// </summary>
 public class Player : IHasResources, IHasMoney
 {
@@ -376,9 +376,23 @@ public class Player : IHasResources, IHasMoney
         };
 
         var operation = game.ComponentContainer.GetComponent<VkAuthorizationComponent>().Login(data);
-        operation.Succeeded += VkLogin_Succeeded;
+        operation.Succeeded += TakeLogin;
         operation.Failed += VkLogin_Failed;
         operation.Send();
+    }
+
+    /// <summary>
+    /// Takes the profile of a login that succeeded, by device or by VK, and raises LoginSucceeded.
+    /// </summary>
+    public void TakeLogin(LoginSucceededEventArgs e)
+    {
+        Update(e.ProfileData);
+
+        var handler = LoginSucceeded;
+        if (handler != null)
+        {
+            handler(new LoginEventArgs(Name, e.IsAccountChanged));
+        }
     }
 
     /// <summary>
@@ -509,17 +523,6 @@ public class Player : IHasResources, IHasMoney
     {
         resources.SetResources(e.Money, e.SkillPoints);
         SetVipSubscription(e.VipSubscription);
-    }
-
-    private void VkLogin_Succeeded(LoginSucceededEventArgs e)
-    {
-        Update(e.ProfileData);
-
-        var handler = LoginSucceeded;
-        if (handler != null)
-        {
-            handler(new LoginEventArgs(Name, e.IsAccountChanged));
-        }
     }
 
     private void VkLogin_Failed(ResponseErrorEventArgs e)

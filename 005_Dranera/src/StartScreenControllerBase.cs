@@ -105,6 +105,7 @@ public abstract class StartScreenControllerBase : MonoBehaviour
         if (registered)
         {
             shop.LoadPurchasesList();
+            PersistentGenericSingleton<PushNotificationsRegistrator>.Instance.Initialize(player);
 
             if (DebugConfiguration.Instance.IsTutorialEnabled)
             {

@@ -19,12 +19,13 @@ namespace Server
         }
 
         /// <summary>
-        /// Issues a new token to the player (the old one stops working) and answers with the player and, when the
-        /// client's ClientConfigVersion differs from the server's, the configuration.
+        /// Issues a new token to the player (the old one stops working), keeps the request's push id and answers with
+        /// the player and, when the client's ClientConfigVersion differs from the server's, the configuration.
         /// </summary>
         public static LoginResponseDTO SignIn(GameServer server, Player player, LoginRequestDTO request, bool isAccountChanged)
         {
             player.AuthToken = Guid.NewGuid().ToString("N");
+            player.PushWooshHardwareId = request.PushWooshHardwareId;
             return new LoginResponseDTO
             {
                 Player = player.ToDTO(server.Config),

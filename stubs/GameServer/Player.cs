@@ -72,6 +72,11 @@ namespace Server
 
         public string Country { get; set; }
 
+        /// <summary>
+        /// The device's id at the push notification service, as the last sign-in or registration sent it.
+        /// </summary>
+        public string PushWooshHardwareId { get; set; }
+
         public DateTime RegistrationDate { get; set; }
 
         /// <summary>

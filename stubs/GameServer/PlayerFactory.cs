@@ -28,6 +28,7 @@ namespace Server
                 DeviceId = request.DeviceId,
                 Name = request.ArmyName.Trim(),
                 Country = request.Country,
+                PushWooshHardwareId = request.PushWooshHardwareId,
                 RegistrationDate = now,
                 Money = new Money(10, 500),
                 SkillPoints = 50,

@@ -44,6 +44,26 @@ public class DeviceSignInTests
     }
 
     [Fact]
+    public void ADeviceSignInRecordsTheLaunchReasonAndTheNextLoginSendsTheDevicesPushId()
+    {
+        using (var session = new GameSession())
+        {
+            session.EnterMilitaryBase();
+            session.Restart();
+            session.RunUntil(new HostPlayer("unused").Step, "the military base after signing in");
+            Assert.Equal("Direct", PersistentGenericSingleton<LaunchReasonTracker>.Instance.LaunchReason);
+
+            var loggedIn = false;
+            session.Game.AuthorizationController.LoginSucceeded += e => loggedIn = true;
+            session.Game.RefreshState();
+            session.RunUntil(() => loggedIn, "the next login");
+
+            Assert.NotEmpty(PushNotifications.HardwareId);
+            Assert.Equal(PushNotifications.HardwareId, session.Server.Players.Single().PushWooshHardwareId);
+        }
+    }
+
+    [Fact]
     public void AnEmptyArmyNameIsRefusedWithoutARequest()
     {
         using (var session = new GameSession())
