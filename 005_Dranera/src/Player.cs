@@ -13,7 +13,7 @@ using Dranera.Unity.Common.Networking;
 /// The signed-in player: resources, army, military base, missions and social links. Update takes
 /// the profile the server sends; the army and the recruitment field are made from the first
 /// profile that has an army. A VK login, registration or connect is done here and reported through
-/// this player's events.
+/// this player's events; a device login is reported through LoginSucceeded too.
 /// </summary>
 public class Player : IHasResources, IHasMoney
 {
@@ -44,8 +44,16 @@ public class Player : IHasResources, IHasMoney
         Bosses = new Bosses(game, this, components.GetComponent<IBossComponent>());
         Ladders = new Ladders(game, this, game.MissionStorageContainer.LadderSummaryStorage, components.GetComponent<ILadderComponent>());
         VipMissions = new VipMissions(game, this, game.MissionStorageContainer.VipMissionsSummaryStorage, components.GetComponent<IVipMissionsComponent>());
+        // VK first: the start screen shows the first connection's reward. Google Play has no
+        // groups, so it has no component to join them.
         SocialConnections = new SocialConnections(
-            new SocialConnection[0],
+            new[]
+            {
+                CreateSocialConnection(SocialNetworkName.VK, new VKSocialNetwork(PersistentGenericSingleton<VKManager>.Instance), components.GetComponent<VkAuthorizationComponent>(), components.GetComponent<VkSocialConnectionComponent>()),
+                CreateSocialConnection(SocialNetworkName.Facebook, new SocialSignInNetwork(SocialSignIn.Facebook), components.GetComponent<FacebookAuthorizationComponent>(), components.GetComponent<FacebookSocialConnectionComponent>()),
+                CreateSocialConnection(SocialNetworkName.GameCenter, new SocialSignInNetwork(SocialSignIn.GameCenter), components.GetComponent<GameCenterAuthorizationComponent>(), components.GetComponent<GameCenterSocialConnectionComponent>()),
+                CreateSocialConnection(SocialNetworkName.GooglePlay, new SocialSignInNetwork(SocialSignIn.GooglePlay), components.GetComponent<GooglePlayAuthorizationComponent>(), null)
+            },
             PersistentGenericSingleton<VKManager>.Instance,
             components.GetComponent<VkSocialConnectionComponent>(),
             this,
@@ -368,9 +376,23 @@ public class Player : IHasResources, IHasMoney
         };
 
         var operation = game.ComponentContainer.GetComponent<VkAuthorizationComponent>().Login(data);
-        operation.Succeeded += VkLogin_Succeeded;
+        operation.Succeeded += TakeLogin;
         operation.Failed += VkLogin_Failed;
         operation.Send();
+    }
+
+    /// <summary>
+    /// Takes the profile of a login that succeeded, by device or by VK, and raises LoginSucceeded.
+    /// </summary>
+    public void TakeLogin(LoginSucceededEventArgs e)
+    {
+        Update(e.ProfileData);
+
+        var handler = LoginSucceeded;
+        if (handler != null)
+        {
+            handler(new LoginEventArgs(Name, e.IsAccountChanged));
+        }
     }
 
     /// <summary>
@@ -425,6 +447,15 @@ public class Player : IHasResources, IHasMoney
         };
 
         return game.ComponentContainer.GetComponent<VkAuthorizationComponent>().ConnectToSocialNetwork(data);
+    }
+
+    /// <summary>
+    /// A network not linked yet, as far as this client knows.
+    /// </summary>
+    private SocialConnection CreateSocialConnection(SocialNetworkName name, ISocialNetwork socialNetwork, IAuthorizationComponent authorizationComponent, ISocialConnectionComponent socialConnectionComponent)
+    {
+        var configuration = new SocialConnectionConfiguration(name, game.GameConfigurationStorage);
+        return new SocialConnection(name, socialNetwork, configuration, authorizationComponent, socialConnectionComponent, this, null);
     }
 
     private void UpdateArmy(ArmyData armyData, IList<SkillSlot> arsenalSlots)
@@ -492,17 +523,6 @@ public class Player : IHasResources, IHasMoney
     {
         resources.SetResources(e.Money, e.SkillPoints);
         SetVipSubscription(e.VipSubscription);
-    }
-
-    private void VkLogin_Succeeded(LoginSucceededEventArgs e)
-    {
-        Update(e.ProfileData);
-
-        var handler = LoginSucceeded;
-        if (handler != null)
-        {
-            handler(new LoginEventArgs(Name, e.IsAccountChanged));
-        }
     }
 
     private void VkLogin_Failed(ResponseErrorEventArgs e)

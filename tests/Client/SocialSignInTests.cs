@@ -22,6 +22,7 @@ public class SocialSignInTests : IDisposable
     {
         VKSignIn.AccessToken = null;
         VKSignIn.UserId = 0;
+        SocialSignIn.Facebook.AccessToken = null;
     }
 
     [Fact]
@@ -100,6 +101,55 @@ public class SocialSignInTests : IDisposable
             Assert.Equal("Iron Wolves", refused.ApiFailureReason.DeviceArmyName);
             Assert.Equal("7002", stored.SocialIds[SocialConnectionName.Vk]);
             Assert.False(session.Game.Player.SocialConnections.HasVKConnection);
+        }
+    }
+
+    [Fact]
+    public void AVkSignInOnADeviceWithAnotherPlayersArmyAsksToSwitchAndOnYesSignsInAsTheVkPlayer()
+    {
+        using (var session = new GameSession())
+        {
+            session.EnterMilitaryBase("Iron Wolves");
+            var server = session.Server;
+            var vkPlayer = server.Players.Add(Server.PlayerFactory.Create(new RegisterRequestDTO { DeviceId = "another phone", ArmyName = "Red Hawks" }, server.Config, server.Random));
+            vkPlayer.SocialIds[SocialConnectionName.Vk] = VkUserId.ToString();
+
+            session.Restart();
+            var loginView = WaitForActive<VKLoginView>(session);
+            Assert.Equal("+" + server.Config.SocialConfig.ConnectReward.Real, Child(loginView, "PrizeLabel").GetComponent<UILabel>().text);
+            Tap(loginView, "LoginButton");
+            session.RunUntil(PopupManager.IsActive<PopupConfirm>, "the switch question");
+            Tap(PopupManager.GetInstance<PopupConfirm>(), "YesButton");
+            session.RunUntil(InMilitaryBase, "the military base");
+
+            Assert.Equal(vkPlayer.Id, session.Game.Player.Id);
+            Assert.Equal(vkPlayer.AuthToken, AuthorizationContext.AuthToken);
+        }
+    }
+
+    [Fact]
+    public void TheSelectionPopupListsTheNetworksAndTheOneTappedIsLinkedForTheConnectReward()
+    {
+        using (var session = new GameSession())
+        {
+            session.EnterMilitaryBase();
+            var stored = session.Server.Players.Single();
+            var moneyBefore = stored.Money;
+            SocialSignIn.Facebook.UserId = "fb-1";
+            SocialSignIn.Facebook.AccessToken = "fb-token";
+            bool? connected = null;
+
+            PopupManager.ShowNotConnectedSocialNetworksSelection(result => connected = result);
+            var buttons = Child(PopupManager.GetInstance<PopupSocialNetworksSelection>(), "Networks").GetComponentsInChildren<UIEventButton>();
+            Assert.Equal(new[] { "VK", "Facebook", "GameCenter", "GooglePlay" }, buttons.Select(button => button.GetComponentInChildren<UILabel>().text));
+            UICamera.Notify(buttons[1].gameObject, "OnClick", null);
+            session.RunUntil(() => connected != null, "the Facebook connect");
+
+            Assert.True(connected.Value);
+            Assert.Equal("fb-1", stored.SocialIds[SocialConnectionName.Facebook]);
+            Assert.Equal(moneyBefore + session.Server.Config.SocialConfig.ConnectReward, session.Game.Player.Money);
+            Assert.Equal(stored.Money, session.Game.Player.Money);
+            Assert.True(session.Game.Player.SocialConnections.HasConnectedSocialNetworks);
         }
     }
 
