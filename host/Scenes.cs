@@ -203,7 +203,9 @@ namespace Host
             SceneBuilder.Add<Grid>("Grid");
             SceneBuilder.Add<BattleVisualizer>("BattleVisualizer");
             var screens = SceneBuilder.Add<MenuScreensController>("MenuScreens");
-            AddPopupConfirm(SceneBuilder.Add<PopupManager>("Popups").transform);
+            var popups = SceneBuilder.Add<PopupManager>("Popups");
+            AddPopupConfirm(popups.transform);
+            AddPopupRepairSkill(popups.transform);
             var hints = SceneBuilder.Add<UIHintController>("Hints");
             hints.Set("hintLabel", SceneBuilder.Add<UILabel>("HintLabel", hints.transform));
 
@@ -220,17 +222,39 @@ namespace Host
             Hide(SceneBuilder.Add<TauntScreen>("TauntScreen"));
         }
 
+        /// <summary>
+        /// The preparation screen with a button for each preparation mode, the modes themselves (hidden until
+        /// switched on; the tutorial finds the resurrection mode by its tag) and the highlight that the resurrection
+        /// mode copies onto each dead soldier's cell.
+        /// </summary>
         private static void BuildSetupBattleScreen()
         {
-            SceneBuilder.Add<BattlePreparationModesManager>("BattlePreparationModes");
+            var modes = SceneBuilder.Add<BattlePreparationModesManager>("BattlePreparationModes");
+            var highlight = SceneBuilder.Add<ReanimationHighlight>("ReanimationHighlight");
+            highlight.Set("button", Button("ReanimateButton", highlight)).Set("soldierPivot", Node("SoldierPivot", highlight));
+            Hide(highlight);
+            Hide(SceneBuilder.Add<HealingMode>("HealingMode", modes.transform));
+            var reanimation = SceneBuilder.Add<ReanimationMode>("ReanimationMode", modes.transform).Set("highlightPrefab", highlight);
+            reanimation.gameObject.tag = GameObjectTagName.ReanimationMode.ToString();
+            Hide(reanimation);
+            Hide(SceneBuilder.Add<AirStrikeMode>("AirStrikeMode", modes.transform));
             SceneBuilder.Add<SoldierSelector>("SoldierSelector");
             var screen = SceneBuilder.Add<SetupBattleMenuScreen>("SetupBattleMenuScreen");
             var view = SceneBuilder.Add<SetupBattleView>("SetupBattleView", screen.transform);
             var progress = SceneBuilder.Add<ProgressMultiwaveView>("Progress", view.transform);
             progress.Set("waveMarks", new UISprite[0]).Set("waveLabel", Label("Wave", progress));
             var friendsHelp = Node("FriendsHelp", view);
+            var modeButtons = SceneBuilder.Add<UITable>("Modes", view.transform);
+            foreach (var mode in new[] { BattlePreparationMode.Healing, BattlePreparationMode.Resurrection, BattlePreparationMode.AirStrike })
+            {
+                var button = SceneBuilder.Add<SetupBattleButtonView>(mode.ToString(), modeButtons.transform);
+                button.Set("buttonType", mode).Set("eventButton", Button(mode + "Button", button)).Set("textLable", Label("Text", button)).Set("valueLable", Label("Value", button))
+                    .Set("highlightSprite", SceneBuilder.Add<UISprite>("Highlight", button.transform)).Set("background", SceneBuilder.Add<UISprite>("Background", button.transform))
+                    .Set("refillIcon", SceneBuilder.Add<UISprite>("RefillIcon", button.transform));
+            }
+
             view.Set("backButton", Button("BackButton", view))
-                .Set("buttonsTable", SceneBuilder.Add<UITable>("Modes", view.transform))
+                .Set("buttonsTable", modeButtons)
                 .Set("fightButton", Button("FightButton", view))
                 .Set("hudShifter", SceneBuilder.Add<SlidingObject>("Hud", view.transform))
                 .Set("inputBlockCollider", SceneBuilder.Add<BoxCollider>("InputBlock", view.transform))
@@ -287,7 +311,7 @@ namespace Host
             replayButton.gameObject.SetActive(false);
 
             var details = SceneBuilder.Add<BattleSoldierDetailsView>("SoldierDetails", screen.transform);
-            details.Set("backButton", Button("BackButton", details)).Set("healButton", Button("HealButton", details))
+            details.Set("backButton", Button("BackButton", details)).Set("healButton", Button("HealButton", details)).Set("repairSkillButton", Button("RepairSkillButton", details))
                 .Set("nameLabel", Label("Name", details)).Set("rewardLabel", Label("Reward", details)).Set("woundLabel", Label("Wound", details));
 
             var shifter = SceneBuilder.Add<EndBattleDynamicViewShifter>("ViewShifter", screen.transform);
@@ -301,6 +325,22 @@ namespace Host
             presenter.Set("battleResultView", result).Set("rewardView", rewardView).Set("battleSoldierStatsView", stats).Set("battleSoldierDetailsView", details)
                 .Set("viewShifter", shifter).Set("soldiersSwitcher", switcher).Set("dimmingSprite", dimming);
             Hide(screen.Set("endBattlePresenter", presenter));
+        }
+
+        /// <summary>
+        /// The skill repair popup: the end screen's repair is offered through the confirmation popup, and this
+        /// one tells when it closes.
+        /// </summary>
+        private static void AddPopupRepairSkill(Transform parent)
+        {
+            var popup = AddPopup<PopupRepairSkill>("PopupRepairSkill", parent);
+            var view = SceneBuilder.Add<SkillRepairView>("SkillRepairView", Panel(popup));
+            foreach (var button in new[] { "masterRepairButton", "selfRepairButton", "greySelfRepairButton", "adsRepairButton" })
+            {
+                view.Set(button, Button(button, view));
+            }
+
+            popup.Set("presenter", SceneBuilder.Add<SkillRepairPresenter>("SkillRepairPresenter", Panel(popup)).Set("view", view));
         }
 
         private static BattleHealthBarView HealthBar(string name, Component parent)
@@ -327,7 +367,8 @@ namespace Host
         }
 
         /// <summary>
-        /// A menu screen starts hidden; the screens controller shows it.
+        /// A menu screen starts hidden, and the screens controller shows it; so do the preparation modes, which their
+        /// manager switches on, and the highlight that the resurrection mode copies.
         /// </summary>
         private static void Hide(Component screen)
         {

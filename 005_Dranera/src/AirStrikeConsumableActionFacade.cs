@@ -1,7 +1,7 @@
 using Dranera.PocketTroopers.Common;
 using Dranera.PocketTroopers.Common.Simulation;
 
-public class AirStrikeConsumableActionFacade : ConsumableActionFacade
+public class AirStrikeConsumableActionFacade : BattlePreparationConsumableAction
 {
     private readonly BattleSquad battleSquad;
 

@@ -180,7 +180,7 @@ public class Battle
     private BattleSquadPreparation CreatePreparation(BattlePreparingStateData data)
     {
         var timer = new BattlePreparationTimer(data.PreparingTimer);
-        return new BattleSquadPreparation(data.BattleInfo.AttackerSquad, timer, battlePreparationComponent);
+        return new BattleSquadPreparation(PlayerSquad, timer, battlePreparationComponent);
     }
 
     /// <summary>

@@ -1,6 +1,7 @@
 /// <summary>
 /// Where the player is while a battle is fought or played back. It holds the battle; from here
-/// the player leaves the battle, replays it or goes back to the military base.
+/// the player leaves the battle, replays it or goes back to the military base (after the story's
+/// battle, on to the registration).
 /// </summary>
 public class BattleLocation
 {
@@ -59,5 +60,14 @@ public class BattleLocation
     public void EnterMilitaryBase()
     {
         game.ChangeLocation(new MilitaryBaseLocation(game), Scene.MilitaryBase);
+    }
+
+    /// <summary>
+    /// On to the registration, after the story's battle; once registered, the player enters the
+    /// military base from here.
+    /// </summary>
+    public void EnterRegistration()
+    {
+        game.ChangeLocation(this, Scene.Registration);
     }
 }

@@ -4,7 +4,7 @@ using UnityEngine;
 
 /// <summary>
 /// One soldier after a battle: its name, the experience and kills it won, its wound and, after a
-/// battle played for the first time, the button that heals it.
+/// battle played for the first time, the buttons that heal it and repair the skill it broke.
 /// </summary>
 public class BattleSoldierDetailsView : MonoBehaviour
 {
@@ -13,6 +13,9 @@ public class BattleSoldierDetailsView : MonoBehaviour
 
     [SerializeField]
     private UIEventButton healButton;
+
+    [SerializeField]
+    private UIEventButton repairSkillButton;
 
     [SerializeField]
     private UILabel nameLabel;
@@ -35,21 +38,25 @@ public class BattleSoldierDetailsView : MonoBehaviour
     {
         backButton.Click += BackButton_Click;
         healButton.Click += HealButton_Click;
+        repairSkillButton.Click += RepairSkillButton_Click;
     }
 
     /// <summary>
-    /// The heal button shows only for a wounded soldier.
+    /// The heal button shows only for a wounded soldier, the repair button only for one that broke
+    /// a skill.
     /// </summary>
     public void ShowFromBattle(SoldierBattleResultData data, Soldier soldier, IHasResources resources)
     {
         Show(data);
         healButton.gameObject.SetActive(data.WoundName != WoundName.None);
+        repairSkillButton.gameObject.SetActive(data.BrokenSkills.Length > 0);
     }
 
     public void ShowFromReplay(SoldierBattleResultData data)
     {
         Show(data);
         healButton.gameObject.SetActive(false);
+        repairSkillButton.gameObject.SetActive(false);
     }
 
     public void Hide()
@@ -98,6 +105,18 @@ public class BattleSoldierDetailsView : MonoBehaviour
         if (handler != null)
         {
             handler();
+        }
+    }
+
+    /// <summary>
+    /// Offers the repair of the first skill the soldier broke.
+    /// </summary>
+    private void RepairSkillButton_Click()
+    {
+        Action<RepairSkillEventArgs> handler = RepairSkillClicked;
+        if (handler != null)
+        {
+            handler(new RepairSkillEventArgs(soldierData.Id, soldierData.BrokenSkills[0]));
         }
     }
 

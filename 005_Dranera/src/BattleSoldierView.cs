@@ -156,6 +156,14 @@ public class BattleSoldierView : AnimatedSoldier
         negativeEffects.Clear();
     }
 
+    /// <summary>
+    /// A tap on the soldier (the UI camera sends OnClick to what the finger touched) picks it.
+    /// </summary>
+    private void OnClick()
+    {
+        Singleton<SoldierSelector>.Instance.Select(Soldier);
+    }
+
     private IEnumerator FallAfter(float delay)
     {
         yield return new WaitForSeconds(delay / AnimationSpeed);

@@ -19,8 +19,6 @@ public class BattleSquad : IBattleSquad, IBattleSquadConsumableActions
 
     private readonly Money resurrectionRefillPrice;
 
-    private SquadInfo squadInfo;
-
     public BattleSquad(SquadInfo squadInfo, Money airStrikeRefillPrice, Money healingRefillPrice, Money resurrectionRefillPrice)
     {
         Camp = squadInfo.Camp;
@@ -38,8 +36,13 @@ public class BattleSquad : IBattleSquad, IBattleSquadConsumableActions
 
     public string Name
     {
-        get { return squadInfo.Name; }
+        get { return SquadInfo.Name; }
     }
+
+    /// <summary>
+    /// The squad's info as the server holds it, which the wave's preparation changes.
+    /// </summary>
+    public SquadInfo SquadInfo { get; private set; }
 
     public Camp Camp { get; private set; }
 
@@ -73,7 +76,7 @@ public class BattleSquad : IBattleSquad, IBattleSquadConsumableActions
     /// </summary>
     public SoldierIdentity AirStrikeTarget
     {
-        get { return squadInfo.AirStrike != null ? squadInfo.AirStrike.Target : null; }
+        get { return SquadInfo.AirStrike != null ? SquadInfo.AirStrike.Target : null; }
     }
 
     public BattlePreparationConsumableAction AirStrikeConsumableAction { get; private set; }
@@ -85,46 +88,51 @@ public class BattleSquad : IBattleSquad, IBattleSquadConsumableActions
     public BattlePreparationConsumableAction FriendHelpConsumableAction { get; private set; }
 
     /// <summary>
-    /// Takes the squad as the server sent it for the next wave. A soldier already in the squad
-    /// keeps its object and takes the new health; a new one joins; one no longer sent leaves. The
+    /// Takes the squad as the server sent it for the next wave: its soldiers are built anew from
+    /// their infos, as the enemies of a new wave may repeat the identities of the last one's. The
     /// consumables are those of the new squad.
     /// </summary>
     public void Update(SquadInfo newSquadInfo)
     {
-        squadInfo = newSquadInfo;
-        AirStrikeConsumableAction = new BattlePreparationConsumableAction(newSquadInfo.AirStrikeAction, airStrikeRefillPrice);
+        SquadInfo = newSquadInfo;
+        AirStrikeConsumableAction = new AirStrikeConsumableActionFacade(newSquadInfo.AirStrikeAction, this, airStrikeRefillPrice);
         HealingConsumableAction = new BattlePreparationConsumableAction(newSquadInfo.HealingAction, healingRefillPrice);
         ResurrectionConsumableAction = new BattlePreparationConsumableAction(newSquadInfo.ResurrectionAction, resurrectionRefillPrice);
         FriendHelpConsumableAction = new BattlePreparationConsumableAction(newSquadInfo.FriendsSoldiersHelpAction, Money.Zero);
-        var infos = newSquadInfo.Soldiers.ToList();
-
-        foreach (BattleSoldier soldier in soldiers.Where(soldier => infos.All(info => !info.Identity.Equals(soldier.Identity))).ToList())
+        foreach (BattleSoldier soldier in soldiers)
         {
             soldier.HealthChanged -= Soldier_HealthChanged;
-            soldiers.Remove(soldier);
         }
 
-        foreach (SoldierInfo info in infos)
+        soldiers.Clear();
+        foreach (SoldierInfo info in newSquadInfo.Soldiers)
         {
-            BattleSoldier soldier = soldiers.FirstOrDefault(item => item.Identity.Equals(info.Identity));
-            if (soldier == null)
-            {
-                soldier = new BattleSoldier(info);
-                soldier.HealthChanged += Soldier_HealthChanged;
-                soldiers.Add(soldier);
-            }
-            else
-            {
-                int health = info.IsDead ? 0 : info.Health;
-                if (health != soldier.Health)
-                {
-                    soldier.ChangeHealth(health - soldier.Health);
-                }
-            }
+            var soldier = new BattleSoldier(info);
+            soldier.HealthChanged += Soldier_HealthChanged;
+            soldiers.Add(soldier);
         }
 
         Raise(ConsumableValueChanged);
         OnHealthChanged();
+    }
+
+    /// <summary>
+    /// Takes what the wave's preparation changed in the squad's info: the soldiers' health and
+    /// life, the consumables' counts and the air strike's target.
+    /// </summary>
+    public void TakePreparation()
+    {
+        foreach (BattleSoldier soldier in soldiers)
+        {
+            SoldierInfo info = SquadInfo.GetSoldier(soldier.Identity);
+            int health = info.IsDead ? 0 : info.Health;
+            if (health != soldier.Health)
+            {
+                soldier.ChangeHealth(health - soldier.Health);
+            }
+        }
+
+        Raise(ConsumableValueChanged);
     }
 
     private void Soldier_HealthChanged(BattleSoldier soldier)

@@ -292,7 +292,9 @@ public sealed class EndBattlePresenter : MonoBehaviour
 
     /// <summary>
     /// After a victory in a mission with a campaign cutscene, the cutscene replaces the trip to the
-    /// base and receives a copy of the squad list. A left battle always goes home.
+    /// base and receives a copy of the squad list. A left battle always goes home. The story's
+    /// battle, fought at the tutorial's location before the player registered, leads on to the
+    /// registration.
     /// </summary>
     private void BattleStatsView_HomeButtonClick()
     {
@@ -312,7 +314,14 @@ public sealed class EndBattlePresenter : MonoBehaviour
             }
         }
 
-        this.location.EnterMilitaryBase();
+        if (this.battle.Settings.BattleLocationName == BattleLocationName.Tutorial)
+        {
+            this.location.EnterRegistration();
+        }
+        else
+        {
+            this.location.EnterMilitaryBase();
+        }
     }
 
     /// <summary>

@@ -325,7 +325,7 @@ public static class EntitiesDtoMapper
             KillsReward = soldierInfo.KillsMade,
             PreferredWeapon = soldierInfo.StartWeapon,
             Skills = soldierInfo.Skills.ToArray(),
-            BrokenSkills = new Skill[0],
+            BrokenSkills = soldierInfo.BrokenSkills.Select(item => item.ToEntity()).ToArray(),
             Wound = new Wound(soldierInfo.FatalWound, new QuickTimer()),
             WoundName = soldierInfo.FatalWound,
             IsDead = soldierInfo.IsDead

@@ -5,12 +5,21 @@ using Dranera.PocketTroopers.Common.Simulation;
 using UnityEngine;
 
 /// <summary>
-/// The resurrection mode of the battle preparation: while active, its highlights mark the dead
-/// soldiers. Tapping one of them completes the mode.
+/// The resurrection mode of the battle preparation: while active, a highlight with the soldier's
+/// silhouette stands on the cell of each dead soldier of the player's squad. Tapping one of them
+/// resurrects the soldier and completes the mode.
 /// </summary>
-public class ReanimationMode : MonoBehaviour
+public class ReanimationMode : BattlePreparationModeBase
 {
+    [SerializeField]
+    private ReanimationHighlight highlightPrefab;
+
     public event Action Completed;
+
+    public override BattlePreparationMode Mode
+    {
+        get { return BattlePreparationMode.Resurrection; }
+    }
 
     public bool IsActive
     {
@@ -22,24 +31,36 @@ public class ReanimationMode : MonoBehaviour
         get { return GetComponentsInChildren<ReanimationHighlight>().ToList(); }
     }
 
-    protected void OnEnable()
+    protected override void OnEnable()
     {
-        foreach (ReanimationHighlight highlight in Highlights)
+        base.OnEnable();
+        foreach (BattleSoldier soldier in PlayerSquad.Soldiers.Where(soldier => soldier.IsDead))
         {
+            ReanimationHighlight highlight = Instantiate(highlightPrefab);
+            highlight.transform.parent = transform;
+            highlight.transform.position = SoldierSelector.Grid.GetCellPositionByCoords(soldier.Position);
+            highlight.gameObject.SetActive(true);
+            highlight.Initialize(soldier.Identity);
+            highlight.ShowSoldierSilhouette(soldier);
             highlight.HighlightTap += Highlight_HighlightTap;
         }
     }
 
-    protected void OnDisable()
+    /// <summary>
+    /// The highlights, and the silhouettes on them, leave with the mode.
+    /// </summary>
+    protected override void OnDisable()
     {
-        foreach (ReanimationHighlight highlight in Highlights)
+        base.OnDisable();
+        foreach (ReanimationHighlight highlight in GetComponentsInChildren<ReanimationHighlight>(true))
         {
-            highlight.HighlightTap -= Highlight_HighlightTap;
+            Destroy(highlight.gameObject);
         }
     }
 
     private void Highlight_HighlightTap(SoldierIdentity soldierIdentity)
     {
+        BattlePreparation.ReanimateSoldier(soldierIdentity);
         Action handler = Completed;
         if (handler != null)
         {

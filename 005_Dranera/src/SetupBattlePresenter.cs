@@ -80,12 +80,23 @@ public sealed class SetupBattlePresenter : MonoBehaviour
         get { return Singleton<SoldierSelector>.Instance; }
     }
 
+    /// <summary>
+    /// Runs when the screen is first shown, before its Enable, which needs the modes and the view
+    /// initialized. View events are attached once and never detached. Enable and Disable manage
+    /// only the other handlers.
+    /// </summary>
     private void Awake()
     {
         this.location = (BattleLocation)this.Game.CurrentLocation;
         this.battle = this.location.Battle;
         this.battlePreparation = this.battle.BattleSquadPreparation;
         this.consumables = this.battle.PlayerSquad;
+        this.ModesManager.Initialize(this.battlePreparation);
+        this.view.ItemSelected += this.View_ItemSelected;
+        this.view.BackButtonTapped += this.View_HomeButtonTapped;
+        this.view.FightButtonTapped += this.View_FightButtonTapped;
+        this.view.FriendsHelpRequested += this.View_FriendsHelpRequested;
+        this.InitializePreparation();
     }
 
     /// <summary>
@@ -95,20 +106,6 @@ public sealed class SetupBattlePresenter : MonoBehaviour
     private void OnDisable()
     {
         this.RemoveStaticEventHandlers();
-    }
-
-    /// <summary>
-    /// View events are attached once and never detached. Enable and Disable manage only the other
-    /// handlers.
-    /// </summary>
-    private void Start()
-    {
-        this.ModesManager.Initialize(this.battlePreparation);
-        this.view.ItemSelected += this.View_ItemSelected;
-        this.view.BackButtonTapped += this.View_HomeButtonTapped;
-        this.view.FightButtonTapped += this.View_FightButtonTapped;
-        this.view.FriendsHelpRequested += this.View_FriendsHelpRequested;
-        this.InitializePreparation();
     }
 
     /// <summary>

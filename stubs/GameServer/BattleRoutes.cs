@@ -19,8 +19,9 @@ namespace Server
     /// battle at a time, so the kind in the URL only names the client's component. Each wave is simulated by 004 from
     /// the two squads and the default targets sent. The player's squad is the army's fighters in squad order, with the
     /// consumables of the BattleHealing, BattleResurrection and AirStrike improvements; no skill name of the
-    /// configuration is one the simulation implements, so the soldiers fight with its basic actions. Raid opponents are
-    /// the other players, then generated armies ("bot-1", "bot-2", ...); a player whose defence is lost gets a shield.
+    /// configuration is one the simulation implements, so the soldiers fight with its basic actions (a soldier who dies
+    /// loses skills by the squad's rating all the same, see LoseSkills). Raid opponents are the other players, then
+    /// generated armies ("bot-1", "bot-2", ...); a player whose defence is lost gets a shield.
     /// </summary>
     public static class BattleRoutes
     {
@@ -274,7 +275,8 @@ namespace Server
             }
 
             state.BattleInfo.WaveIndex = state.WaveIndex;
-            var simulationInfo = new Simulation(state.BattleInfo, new SimulationConfigProvider(BuildSimulationConfig())).Simulate(new DefaultRandomService(server.Random.Range(0, int.MaxValue)));
+            var rules = new SimulationConfigProvider(BuildSimulationConfig());
+            var simulationInfo = new Simulation(state.BattleInfo, rules).Simulate(new DefaultRandomService(server.Random.Range(0, int.MaxValue)));
             squad.ResetAirStrike();
             foreach (var info in squad.Soldiers)
             {
@@ -283,6 +285,10 @@ namespace Server
                 {
                     soldier.Experience = info.Experience;
                     soldier.KillsCount = info.KillsCount;
+                    if (info.IsDead)
+                    {
+                        LoseSkills(player, soldier, info, rules.GetSimulationConfiguration().GetLostSkillsCount(squad.GameRating, server.Random), server.Random);
+                    }
                 }
             }
 
@@ -318,6 +324,18 @@ namespace Server
             battle.TotalReward = battle.Reward;
             battle.Player = player.ToDTO(server.Config);
             return battle;
+        }
+
+        /// <summary>
+        /// The simulation cannot carry the configuration's skills (see above), so a soldier who died loses them here as
+        /// 004's Simulation.LostSkills marks them: as many as GetLostSkillsCount gives for the squad's rating, picked at
+        /// random. They are the soldier's BrokenSkills in the battle's log and stay broken on the player until repaired.
+        /// </summary>
+        private static void LoseSkills(Player player, SoldierDTO soldier, SoldierInfo info, int count, IRandomService random)
+        {
+            var lost = soldier.SkillSlots.Where(slot => slot.Entity != null && !player.BrokenSkills.Contains((soldier.Id, slot.Index))).SelectRandom(random, count).ToList();
+            lost.ForEach(slot => player.BrokenSkills.Add((soldier.Id, slot.Index)));
+            info.BrokenSkills = info.BrokenSkills.Concat(lost.Select(slot => slot.Entity)).ToList();
         }
 
         private static void EndMission(ClientConfig config, Player player, BattlePreparingStateDTO state, PlayerBattleDTO battle)
@@ -630,8 +648,8 @@ namespace Server
         /// <summary>
         /// The actions every soldier is given (move, bare-hands attack, the weapon actions) and the air strike, in the
         /// shapes of 004's sample configuration. The rules' lists have internal setters that only 004's sample fills:
-        /// the stand-in sets them the same way, with the sample's wounds, rating tiers and level rewards and one
-        /// experience factor for every class.
+        /// the stand-in sets them the same way, with the sample's wounds, rating tiers (whose skill losses always happen)
+        /// and level rewards and one experience factor for every class.
         /// </summary>
         private static SimulationConfig BuildSimulationConfig()
         {
@@ -667,7 +685,8 @@ namespace Server
             var sample = SampleSimulationConfig.Config;
             var classes = Enum.GetValues(typeof(SoldierClass)).Cast<SoldierClass>().Select(soldierClass => new Dranera.PocketTroopers.GameMechanics.Configuration.SoldierClassConfig { Class = soldierClass, ExperienceRewardFactor = 1 }).ToList();
             typeof(SimulationConfig).GetProperty("WoundsConfig").SetValue(config, sample.WoundsConfig);
-            typeof(SimulationConfig).GetProperty("PlayerRatingsConfig").SetValue(config, sample.PlayerRatingsConfig);
+            var ratings = sample.PlayerRatingsConfig.Select(rating => new PlayerRatingConfig { Rating = rating.Rating, LostSkillsCount = rating.LostSkillsCount, LostSkillsChance = 100 }).ToList();
+            typeof(SimulationConfig).GetProperty("PlayerRatingsConfig").SetValue(config, ratings);
             typeof(SimulationConfig).GetProperty("SoldierLevelsConfig").SetValue(config, sample.SoldierLevelsConfig);
             typeof(SimulationConfig).GetProperty("SoldierClassesConfig").SetValue(config, classes);
             return config;

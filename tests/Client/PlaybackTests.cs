@@ -50,7 +50,7 @@ public class PlaybackTests
             try
             {
                 session.Boot();
-                var player = new HostPlayer("unused");
+                var player = new HostPlayer("Story Army");
                 Wait(session, () => { player.Step(); return CurrentScreen is SetupBattleMenuScreen; }, "the story battle's preparation");
                 Battle battle = ((BattleLocation)session.Game.CurrentLocation).Battle;
                 var waveEnds = new List<string>();
@@ -63,6 +63,12 @@ public class PlaybackTests
 
                 Assert.Equal(new[] { EndState("TutorWave1"), EndState("TutorWave2") }, waveEnds);
                 Assert.Empty(session.Server.Players);
+                Tap("SkipButton");
+                Tap("SkipButton");
+                Tap("HomeButton");
+                session.RunUntil(() => SceneLoadingController.Instance.LoadedScene == Scene.Registration, "the registration");
+                session.RunUntil(player.Step, "the military base after the registration");
+                Assert.Equal("Story Army", session.Server.Players.Single().Name);
             }
             finally
             {
@@ -119,6 +125,95 @@ public class PlaybackTests
             Tap("HomeButton");
             session.RunUntil(() => SceneLoadingController.Instance.LoadedScene == Scene.MilitaryBase, "the military base");
             Assert.IsType<MilitaryBaseLocation>(session.Game.CurrentLocation);
+        }
+    }
+
+    /// <summary>
+    /// The player comes back to a campaign battle that the server holds with one soldier dead and
+    /// another hurt, as a fought wave leaves them, and enemies that fall at the first blow. A tap on
+    /// a mode and then on a soldier heals the one, resurrects the other and sets and takes back an
+    /// air strike; the used-up resurrection then offers its refill. The wave is fought from that
+    /// state, and the next wave's enemies are those the server sent.
+    /// </summary>
+    [Fact]
+    public void BetweenWavesATapOnAModeAndThenOnASoldierHealsResurrectsAndAimsTheAirStrike()
+    {
+        using (var session = new GameSession())
+        {
+            session.EnterMilitaryBase();
+            var made = session.Server.Players.Single();
+            made.Improvements[RoomImprovementName.BattleResurrection] = 1;
+            session.Game.Player.Campaign.InitiateBattle();
+            session.RunUntil(() => CurrentScreen is SetupBattleMenuScreen, "the campaign's preparation");
+            var squad = made.BattlePreparingState.BattleInfo.AttackerSquad;
+            var fallen = squad.Soldiers.First();
+            var hurt = squad.Soldiers.Last();
+            var target = made.BattlePreparingState.BattleInfo.DefenderSquad.Soldiers.First().Identity;
+            fallen.IsDead = true;
+            hurt.Health = 1;
+            made.BattlePreparingState.BattleInfo.DefenderSquad.Soldiers.ToList().ForEach(enemy => enemy.Health = 1);
+            var start = made.Money;
+            session.Restart();
+            var player = new HostPlayer("unused");
+            session.RunUntil(() => { player.Step(); return CurrentScreen is SetupBattleMenuScreen && Grid.Instance.GetAliveSoldier(hurt.Identity) != null; }, "the preparation again");
+            Battle battle = ((BattleLocation)session.Game.CurrentLocation).Battle;
+
+            Tap("HealingButton");
+            TapSoldier(hurt.Identity);
+            Tap("ResurrectionButton");
+            Tap("ReanimateButton");
+            Tap("AirStrikeButton");
+            TapSoldier(target);
+            session.RunUntil(() => battle.PlayerSquad.AirStrikeTarget != null && squad.ResurrectionAction.CurrentCount == 0, "the air strike and the resurrection");
+            TapSoldier(target);
+            session.RunUntil(() => battle.PlayerSquad.AirStrikeTarget == null, "the air strike taken back");
+            Tap("ResurrectionButton");
+            Tap("YesButton");
+            session.RunUntil(() => battle.PlayerSquad.ResurrectionConsumableAction.Count == 1, "the refilled resurrections");
+
+            Assert.Equal(new object[] { hurt.MaxHealth, false, null, 0, 1, 1, start - session.Server.Config.BasicPricesConfig.BattleResurrectionRefillPrice },
+                new object[] { hurt.Health, fallen.IsDead, squad.AirStrike, squad.HealingAction.CurrentCount, squad.ResurrectionAction.CurrentCount, squad.AirStrikeAction.CurrentCount, made.Money });
+            Assert.Equal(Healths(squad.Soldiers.Select(s => Tuple.Create(s.Identity, s.Health))), Healths(battle.PlayerSquad.Soldiers.Select(s => Tuple.Create(s.Identity, s.Health))));
+            Assert.Equal(new[] { 0, 1, 1 }, new[] { battle.PlayerSquad.HealingConsumableAction.Count, battle.PlayerSquad.ResurrectionConsumableAction.Count, battle.PlayerSquad.AirStrikeConsumableAction.Count });
+
+            string waveEnd = null;
+            BattleVisualizer.Instance.BattleFinished += () => waveEnd = waveEnd ?? Healths(battle.PlayerSquad.Soldiers.Concat(battle.OpponentSquad.Soldiers).Select(s => Tuple.Create(s.Identity, s.Health)));
+            Tap("FightButton");
+            session.RunUntil(() => waveEnd != null && CurrentScreen is SetupBattleMenuScreen, "the second wave's preparation", 20000);
+
+            var end = battle.CurrentSimulationInfo.BattleInfo.Squads.SelectMany(s => s.Soldiers);
+            Assert.Equal(Healths(end.Select(s => Tuple.Create(s.Identity, s.IsDead ? 0 : s.Health))), waveEnd);
+            var enemies = made.BattlePreparingState.BattleInfo.DefenderSquad.Soldiers;
+            Assert.Equal(enemies.Select(s => s.Class + " " + s.Health + "/" + s.MaxHealth), battle.OpponentSquad.Soldiers.Select(s => s.Class + " " + s.Health + "/" + s.MaxHealth));
+        }
+    }
+
+    /// <summary>
+    /// In an army rated high enough to lose skills, soldiers that fall at the first blow: the skill
+    /// one of them lost is kept broken on the server and offered for repair on the end screen.
+    /// </summary>
+    [Fact]
+    public void ASkillLostByASoldierWhoDiedIsOfferedForRepairOnTheEndScreen()
+    {
+        using (var session = new GameSession())
+        {
+            session.EnterMilitaryBase();
+            var made = session.Server.Players.Single();
+            made.GameRating = 250;
+            AttackFirstRaidOpponent(session);
+            made.BattlePreparingState.BattleInfo.AttackerSquad.Soldiers.ToList().ForEach(soldier => soldier.Health = 1);
+
+            Tap("FightButton");
+            session.RunUntil(() => CurrentScreen is EndBattleMenuScreen, "the end of the battle");
+            Tap("SkipButton");
+            Tap("SkipButton");
+            var soldiers = ((BattleLocation)session.Game.CurrentLocation).Battle.Result.PlayerSoldiersStateAfterBattle;
+            int fallen = soldiers.FindIndex(soldier => soldier.BrokenSkills.Length > 0);
+            Tap("Soldier" + fallen);
+            Tap("RepairSkillButton");
+
+            Assert.Contains((soldiers[fallen].Id, 0), made.BrokenSkills);
+            Assert.Equal("MasterRepair", Text("yesButtonLabel"));
         }
     }
 
@@ -192,6 +287,15 @@ public class PlaybackTests
         arena.SelectOpponent(arena.ActiveOpponents[0].RaidOpponentData.Id);
         arena.InitiateBattle();
         session.RunUntil(() => CurrentScreen is SetupBattleMenuScreen, "the battle's preparation");
+    }
+
+    /// <summary>
+    /// A tap on a soldier standing on the battle grid.
+    /// </summary>
+    private static void TapSoldier(SoldierIdentity soldier)
+    {
+        EngineLoop.Frame();
+        UICamera.Notify(Grid.Instance.GetAliveSoldier(soldier).gameObject, "OnClick", null);
     }
 
     private static MenuScreen CurrentScreen
