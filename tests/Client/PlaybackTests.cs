@@ -213,7 +213,7 @@ public class PlaybackTests
             Tap("RepairSkillButton");
 
             Assert.Contains((soldiers[fallen].Id, 0), made.BrokenSkills);
-            Assert.Equal("MasterRepair", Text("yesButtonLabel"));
+            Assert.Equal(Loc.GetTranslation("PopupRepairSkill", "MasterRepair"), Text("yesButtonLabel"));
         }
     }
 
