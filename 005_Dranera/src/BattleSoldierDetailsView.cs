@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Dranera.PocketTroopers.Common;
 using UnityEngine;
 
@@ -28,6 +29,8 @@ public class BattleSoldierDetailsView : MonoBehaviour
 
     private SoldierBattleResultData soldierData;
 
+    private Soldier soldier;
+
     public event Action BackButtonClicked;
 
     public event Action<int> HealButtonClicked;
@@ -48,6 +51,7 @@ public class BattleSoldierDetailsView : MonoBehaviour
     public void ShowFromBattle(SoldierBattleResultData data, Soldier soldier, IHasResources resources)
     {
         Show(data);
+        this.soldier = soldier;
         healButton.gameObject.SetActive(data.WoundName != WoundName.None);
         repairSkillButton.gameObject.SetActive(data.BrokenSkills.Length > 0);
     }
@@ -109,14 +113,16 @@ public class BattleSoldierDetailsView : MonoBehaviour
     }
 
     /// <summary>
-    /// Offers the repair of the first skill the soldier broke.
+    /// Offers the repair of the first skill the soldier broke, as it stands in the army soldier's
+    /// slot, whose index the repair sends.
     /// </summary>
     private void RepairSkillButton_Click()
     {
         Action<RepairSkillEventArgs> handler = RepairSkillClicked;
         if (handler != null)
         {
-            handler(new RepairSkillEventArgs(soldierData.Id, soldierData.BrokenSkills[0]));
+            SkillSlot slot = soldier.SkillsCollection.SkillSlots.First(item => item.Skill != null && item.Skill.Name == soldierData.BrokenSkills[0].Name);
+            handler(new RepairSkillEventArgs(soldierData.Id, slot.Skill));
         }
     }
 

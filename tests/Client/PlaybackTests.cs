@@ -190,10 +190,11 @@ public class PlaybackTests
 
     /// <summary>
     /// In an army rated high enough to lose skills, soldiers that fall at the first blow: the skill
-    /// one of them lost is kept broken on the server and offered for repair on the end screen.
+    /// one of them lost is kept broken on the server, offered for repair on the end screen and
+    /// repaired by the master.
     /// </summary>
     [Fact]
-    public void ASkillLostByASoldierWhoDiedIsOfferedForRepairOnTheEndScreen()
+    public void ASkillLostByASoldierWhoDiedIsOfferedForRepairOnTheEndScreenAndRepaired()
     {
         using (var session = new GameSession())
         {
@@ -214,6 +215,9 @@ public class PlaybackTests
 
             Assert.Contains((soldiers[fallen].Id, 0), made.BrokenSkills);
             Assert.Equal(Loc.GetTranslation("PopupRepairSkill", "MasterRepair"), Text("yesButtonLabel"));
+            made.SkillPoints = 1000;
+            Tap("YesButton");
+            session.RunUntil(() => !made.BrokenSkills.Contains((soldiers[fallen].Id, 0)), "the master repair");
         }
     }
 
