@@ -119,6 +119,7 @@ public class SocialSignInTests : IDisposable
             Assert.Equal("+" + server.Config.SocialConfig.ConnectReward.Real, Child(loginView, "PrizeLabel").GetComponent<UILabel>().text);
             Tap(loginView, "LoginButton");
             session.RunUntil(PopupManager.IsActive<PopupConfirm>, "the switch question");
+            Assert.Contains("Red Hawks", Child(PopupManager.GetInstance<PopupConfirm>(), "textLabel").GetComponent<UILabel>().text);
             Tap(PopupManager.GetInstance<PopupConfirm>(), "YesButton");
             session.RunUntil(InMilitaryBase, "the military base");
 
