@@ -264,10 +264,26 @@ public class Player : IHasResources, IHasMoney
             TutorialProgress = profile.TutorialProgress;
         }
 
-        if (profile.SocialConnections != null && profile.SocialConnections.Vk != null)
+        if (profile.SocialConnections != null)
         {
-            var vk = profile.SocialConnections.Vk;
-            SocialConnections.SetVkConnection(new VKConnectionData((vk.Groups ?? Enumerable.Empty<string>()).ToArray(), long.Parse(vk.InternalId)));
+            var links = profile.SocialConnections;
+            if (links.Vk != null)
+            {
+                SocialConnections.SetVkConnection(new VKConnectionData((links.Vk.Groups ?? Enumerable.Empty<string>()).ToArray(), long.Parse(links.Vk.InternalId)));
+            }
+
+            // The server names Google Play's link Google.
+            var linkByNetwork = new Dictionary<SocialNetworkName, SocialConnectionDTO>
+            {
+                { SocialNetworkName.VK, links.Vk },
+                { SocialNetworkName.Facebook, links.Facebook },
+                { SocialNetworkName.GameCenter, links.GameCenter },
+                { SocialNetworkName.GooglePlay, links.Google }
+            };
+            foreach (var connection in SocialConnections.Where(connection => linkByNetwork[connection.Name] != null))
+            {
+                connection.SetConnection(linkByNetwork[connection.Name].InternalId, linkByNetwork[connection.Name].Groups);
+            }
         }
 
         CurrentMissionData = profile.CurrentMissionData;

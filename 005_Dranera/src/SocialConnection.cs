@@ -106,7 +106,10 @@ public class SocialConnection
         socialNetwork.LogIn();
     }
 
-    private void SetConnection(string id, IEnumerable<string> groups)
+    /// <summary>
+    /// Takes the link as the server holds it: the player's id in the network and the groups joined.
+    /// </summary>
+    public void SetConnection(string id, IEnumerable<string> groups)
     {
         internalId = id;
         joinedGroups = groups == null ? new List<string>() : groups.ToList();

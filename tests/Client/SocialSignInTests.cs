@@ -4,6 +4,7 @@ using Dranera.PocketTroopers.Communication;
 using Dranera.PocketTroopers.Communication.DataTransferObjects;
 using Dranera.PocketTroopers.Networking.Rest;
 using Dranera.Unity.Common.Networking;
+using Host;
 using UnityEngine;
 using Object = UnityEngine.Object;
 using Xunit;
@@ -151,6 +152,27 @@ public class SocialSignInTests : IDisposable
             Assert.Equal(moneyBefore + session.Server.Config.SocialConfig.ConnectReward, session.Game.Player.Money);
             Assert.Equal(stored.Money, session.Game.Player.Money);
             Assert.True(session.Game.Player.SocialConnections.HasConnectedSocialNetworks);
+        }
+    }
+
+    [Fact]
+    public void TheServersLinksReachTheSocialConnectionsAfterARestartAndOnlyTheUnlinkedNetworkIsOffered()
+    {
+        using (var session = new GameSession())
+        {
+            session.EnterMilitaryBase("Granite Bears");
+            var stored = session.Server.Players.Single();
+            stored.SocialIds[SocialConnectionName.Facebook] = "fb-7";
+            stored.SocialIds[SocialConnectionName.GameCenter] = "gc-7";
+            stored.SocialIds[SocialConnectionName.Google] = "gp-7";
+
+            session.Restart();
+            session.RunUntil(new HostPlayer("unused").Step, "the military base after the restart");
+
+            Assert.Equal(new[] { SocialNetworkName.Facebook, SocialNetworkName.GameCenter, SocialNetworkName.GooglePlay }, session.Game.Player.SocialConnections.Where(connection => connection.IsExists).Select(connection => connection.Name));
+            PopupManager.ShowNotConnectedSocialNetworksSelection(result => { });
+            var buttons = Child(PopupManager.GetInstance<PopupSocialNetworksSelection>(), "Networks").GetComponentsInChildren<UIEventButton>();
+            Assert.Equal(new[] { "VK" }, buttons.Select(button => button.GetComponentInChildren<UILabel>().text));
         }
     }
 
