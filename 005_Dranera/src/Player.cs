@@ -280,9 +280,13 @@ public class Player : IHasResources, IHasMoney
                 { SocialNetworkName.GameCenter, links.GameCenter },
                 { SocialNetworkName.GooglePlay, links.Google }
             };
-            foreach (var connection in SocialConnections.Where(connection => linkByNetwork[connection.Name] != null))
+            foreach (var connection in SocialConnections)
             {
-                connection.SetConnection(linkByNetwork[connection.Name].InternalId, linkByNetwork[connection.Name].Groups);
+                var link = linkByNetwork[connection.Name];
+                if (link != null)
+                {
+                    connection.SetConnection(link.InternalId, link.Groups);
+                }
             }
         }
 
