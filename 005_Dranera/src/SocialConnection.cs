@@ -59,6 +59,19 @@ public class SocialConnection
         get { return internalId != null; }
     }
 
+    /// <summary>
+    /// The player's id in the network; null while it is not linked.
+    /// </summary>
+    public string InternalId
+    {
+        get { return internalId; }
+    }
+
+    public IEnumerable<string> JoinedGroups
+    {
+        get { return joinedGroups; }
+    }
+
     public Money ConnectReward
     {
         get { return configuration.ConnectReward; }

@@ -31,6 +31,13 @@ public class SocialConnections : IEnumerable<SocialConnection>
 
         foreach (var connection in this.connections)
         {
+            // A VK link made through the selection popup is the player's VK link too.
+            var linked = connection;
+            if (linked.Name == SocialNetworkName.VK)
+            {
+                linked.ConnectSucceeded += () => this.vkConnection = new VKConnectionData(linked.JoinedGroups.ToArray(), long.Parse(linked.InternalId));
+            }
+
             connection.ConnectSucceeded += OnConnectSucceeded;
             connection.ConnectFailed += OnConnectFailed;
         }
@@ -79,11 +86,13 @@ public class SocialConnections : IEnumerable<SocialConnection>
     }
 
     /// <summary>
-    /// Called when VK is linked to the player, with the link the server sent.
+    /// Called when VK is linked to the player, with the link the server sent; the VK connection
+    /// takes it too.
     /// </summary>
     public void SetVkConnection(VKConnectionData connection)
     {
         vkConnection = connection;
+        connections.First(link => link.Name == SocialNetworkName.VK).SetConnection(connection.InternalId.ToString(), connection.Groups);
     }
 
     public bool CanJoinVkGroup(string groupId)

@@ -177,6 +177,39 @@ public class SocialSignInTests : IDisposable
     }
 
     [Fact]
+    public void AVkLinkMadeDuringARunReachesBothTheVkConnectionAndThePlayersVkLink()
+    {
+        using (var session = new GameSession())
+        {
+            session.EnterMilitaryBase();
+            var connected = false;
+            session.Game.AuthorizationController.VkConnectSuccessful += () => connected = true;
+            session.Game.AuthorizationController.ConnectToVk();
+            session.RunUntil(() => connected, "the VK login view's connect");
+
+            PopupManager.ShowNotConnectedSocialNetworksSelection(result => { });
+            var buttons = Child(PopupManager.GetInstance<PopupSocialNetworksSelection>(), "Networks").GetComponentsInChildren<UIEventButton>();
+            Assert.Equal(new[] { "Facebook", "GameCenter", "GooglePlay" }, buttons.Select(button => button.GetComponentInChildren<UILabel>().text));
+        }
+
+        using (var session = new GameSession())
+        {
+            session.EnterMilitaryBase();
+            bool? connected = null;
+            PopupManager.ShowNotConnectedSocialNetworksSelection(result => connected = result);
+            var buttons = Child(PopupManager.GetInstance<PopupSocialNetworksSelection>(), "Networks").GetComponentsInChildren<UIEventButton>();
+            UICamera.Notify(buttons[0].gameObject, "OnClick", null);
+            session.RunUntil(() => connected != null, "the popup's VK connect");
+
+            var connections = session.Game.Player.SocialConnections;
+            Assert.True(connected.Value);
+            Assert.True(connections.HasVKConnection);
+            Assert.Equal(VkUserId, connections.VkPlayerId);
+            Assert.True(connections.CanJoinVkGroup("1001"));
+        }
+    }
+
+    [Fact]
     public void FacebookGameCenterAndGooglePlayAccountsAreConnectedAndAnotherPlayersOneIsRelinked()
     {
         using (var session = new GameSession())
