@@ -141,8 +141,7 @@ public class SocialSignInTests : IDisposable
             SocialSignIn.Facebook.AccessToken = "fb-token";
             bool? connected = null;
 
-            PopupManager.ShowNotConnectedSocialNetworksSelection(result => connected = result);
-            var buttons = Child(PopupManager.GetInstance<PopupSocialNetworksSelection>(), "Networks").GetComponentsInChildren<UIEventButton>();
+            var buttons = ShowSelection(result => connected = result);
             Assert.Equal(new[] { "VK", "Facebook", "GameCenter", "GooglePlay" }, buttons.Select(button => button.GetComponentInChildren<UILabel>().text));
             UICamera.Notify(buttons[1].gameObject, "OnClick", null);
             session.RunUntil(() => connected != null, "the Facebook connect");
@@ -170,8 +169,7 @@ public class SocialSignInTests : IDisposable
             session.RunUntil(new HostPlayer("unused").Step, "the military base after the restart");
 
             Assert.Equal(new[] { SocialNetworkName.Facebook, SocialNetworkName.GameCenter, SocialNetworkName.GooglePlay }, session.Game.Player.SocialConnections.Where(connection => connection.IsExists).Select(connection => connection.Name));
-            PopupManager.ShowNotConnectedSocialNetworksSelection(result => { });
-            var buttons = Child(PopupManager.GetInstance<PopupSocialNetworksSelection>(), "Networks").GetComponentsInChildren<UIEventButton>();
+            var buttons = ShowSelection(result => { });
             Assert.Equal(new[] { "VK" }, buttons.Select(button => button.GetComponentInChildren<UILabel>().text));
         }
     }
@@ -187,8 +185,7 @@ public class SocialSignInTests : IDisposable
             session.Game.AuthorizationController.ConnectToVk();
             session.RunUntil(() => connected, "the VK login view's connect");
 
-            PopupManager.ShowNotConnectedSocialNetworksSelection(result => { });
-            var buttons = Child(PopupManager.GetInstance<PopupSocialNetworksSelection>(), "Networks").GetComponentsInChildren<UIEventButton>();
+            var buttons = ShowSelection(result => { });
             Assert.Equal(new[] { "Facebook", "GameCenter", "GooglePlay" }, buttons.Select(button => button.GetComponentInChildren<UILabel>().text));
         }
 
@@ -196,8 +193,7 @@ public class SocialSignInTests : IDisposable
         {
             session.EnterMilitaryBase();
             bool? connected = null;
-            PopupManager.ShowNotConnectedSocialNetworksSelection(result => connected = result);
-            var buttons = Child(PopupManager.GetInstance<PopupSocialNetworksSelection>(), "Networks").GetComponentsInChildren<UIEventButton>();
+            var buttons = ShowSelection(result => connected = result);
             UICamera.Notify(buttons[0].gameObject, "OnClick", null);
             session.RunUntil(() => connected != null, "the popup's VK connect");
 
@@ -287,6 +283,15 @@ public class SocialSignInTests : IDisposable
         operation.Send();
         session.RunUntil(() => answer != null, "the answer");
         return answer;
+    }
+
+    /// <summary>
+    /// Shows the popup of the networks not connected yet and returns its buttons, in their order.
+    /// </summary>
+    private static UIEventButton[] ShowSelection(Action<bool> onConnectionFinished)
+    {
+        PopupManager.ShowNotConnectedSocialNetworksSelection(onConnectionFinished);
+        return Child(PopupManager.GetInstance<PopupSocialNetworksSelection>(), "Networks").GetComponentsInChildren<UIEventButton>();
     }
 
     /// <summary>
