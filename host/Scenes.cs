@@ -55,7 +55,8 @@ namespace Host
                 .Set("captionLabel", SceneBuilder.Add<UILabel>("Caption", notificationPanel.transform))
                 .Set("messageLabel", SceneBuilder.Add<UILabel>("Message", notificationPanel.transform))
                 .Set("okButton", okButton)
-                .Set("buttonLabel", SceneBuilder.Add<UILabel>("ButtonLabel", okButton.transform));
+                .Set("buttonLabel", SceneBuilder.Add<UILabel>("ButtonLabel", okButton.transform))
+                .Set("closeButton", SceneBuilder.Add<UIEventButton>("CloseButton", notificationPanel.transform));
             notificationPanel.gameObject.SetActive(false);
 
             var initializer = SceneBuilder.Add<GameInitializer>("GameInitializer");

@@ -431,13 +431,11 @@ namespace Server
             });
         }
 
+        /// <summary>
+        /// The client leaves after every server error, so with no battle being prepared this does nothing.
+        /// </summary>
         private static PlayerDTO Leave(ClientConfig config, Player player)
         {
-            if (player.BattlePreparingState == null)
-            {
-                throw new ApiException(ApiErrorCode.CannotLeaveBattle, "No battle is being prepared.");
-            }
-
             player.BattlePreparingState = null;
             return player.ToDTO(config);
         }

@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
+using Dranera.PocketTroopers.Common;
 using Dranera.PocketTroopers.Networking.Rest;
 using Host;
 using UnityEngine;
@@ -23,7 +25,7 @@ public class ConnectionFailureTests
             var tokenBefore = stored.AuthToken;
 
             session.Server.Start();
-            UICamera.Notify(Notification().GetComponentsInChildren<UIEventButton>().Single().gameObject, "OnClick", null);
+            Tap("OkButton");
             session.RunUntil(player.Step, "the military base after the retry");
 
             Assert.False(Notification().IsActive);
@@ -71,7 +73,45 @@ public class ConnectionFailureTests
 
             Assert.Contains(Notification().GetComponentsInChildren<UILabel>(), label => label.text == "A new version of the game is available.");
             Assert.Equal(token, stored.AuthToken);
+
+            var opened = new List<string>();
+            Application.LogCallback log = (condition, stackTrace, type) => opened.Add(condition);
+            Application.logMessageReceived += log;
+            Tap("CloseButton");
+            Application.logMessageReceived -= log;
+
+            Assert.Contains("OpenURL: " + session.Server.Config.Links.GooglePlayStore, opened);
+            Assert.False(Notification().IsActive);
         }
+    }
+
+    [Fact]
+    public void ClosingTheServerErrorNoticeOfARefusedPurchaseSignsThePlayerInAgainInTheMilitaryBase()
+    {
+        using (var session = new GameSession())
+        {
+            session.EnterMilitaryBase();
+            var stored = session.Server.Players.Single();
+            var oldToken = stored.AuthToken;
+            stored.Money = Money.Zero;
+
+            PopupManager.ShowBuyResourceOffer(PlayerResourceType.SkillPoints, 60, e => session.Game.Shop.BuyResource(e.Resource, e.Amount));
+            UICamera.Notify(PopupManager.GetInstance<PopupBuyResource>().GetComponentsInChildren<UIEventButton>().Single(b => b.name == "AcceptButton").gameObject, "OnClick", null);
+            session.RunUntil(() => Notification().IsActive, "the server-error notice");
+            Assert.Contains(Notification().GetComponentsInChildren<UILabel>(), label => label.text == "Something went wrong on the server.");
+
+            Tap("CloseButton");
+            session.RunUntil(() => stored.AuthToken != oldToken && AuthorizationContext.AuthToken == stored.AuthToken, "signing in again");
+            EngineLoop.RunFrames(100);
+
+            Assert.False(Notification().IsActive);
+            Assert.True(session.Game.CurrentLocation is MilitaryBaseLocation);
+        }
+    }
+
+    private static void Tap(string button)
+    {
+        UICamera.Notify(Notification().GetComponentsInChildren<UIEventButton>().Single(b => b.name == button).gameObject, "OnClick", null);
     }
 
     private static PopupCustomNotification Notification()
