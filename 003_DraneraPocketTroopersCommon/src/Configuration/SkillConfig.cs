@@ -99,9 +99,10 @@ namespace Dranera.PocketTroopers.Common.Configuration
         {
             var skillConfig = (SkillConfig)MemberwiseClone();
 
-            // Fresh lists keep the clone from sharing list instances with this object.
+            // Fresh lists keep the clone from sharing list instances with this object; the
+            // improvements list holds the same entries as the source.
             skillConfig.LevelsConfig = new List<SkillLevelPresentationConfig>();
-            skillConfig.ImprovementsConfig = new List<SkillImprovementConfig>();
+            skillConfig.ImprovementsConfig = new List<SkillImprovementConfig>(this.ImprovementsConfig);
 
             // Each level entry is cloned, so editing a level on the copy leaves the source's
             // entries unchanged.

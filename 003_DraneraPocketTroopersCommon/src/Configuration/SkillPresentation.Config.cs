@@ -114,9 +114,9 @@ namespace Dranera.PocketTroopers.Common.Configuration
         {
             SkillPresentationConfig clone = (SkillPresentationConfig)this.MemberwiseClone();
             clone.LevelsConfig = new List<SkillLevelPresentationConfig>();
-            // ImprovementsConfig in the clone starts as a new empty list, not a copy of the source
+            // ImprovementsConfig in the clone is a new list holding the same entries as the source
             // list.
-            clone.ImprovementsConfig = new List<SkillImprovementConfig>();
+            clone.ImprovementsConfig = new List<SkillImprovementConfig>(this.ImprovementsConfig);
            
             foreach (var skillLevelPresentationConfig in this.LevelsConfig)
             {
