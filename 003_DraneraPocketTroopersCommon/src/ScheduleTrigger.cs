@@ -94,6 +94,11 @@ namespace Dranera.PocketTroopers.Common
 				currentDate = currentDate.AddDays(1);
 			}
 
+			if (currentDate < this.scheduleData.LaunchDate)
+			{
+				currentDate = this.scheduleData.LaunchDate;
+			}
+
 			// Ends within seven steps only because DaysOfWeek is not empty here; an empty set
 			// would loop forever.
 			while (!this.scheduleData.DaysOfWeek.Contains(currentDate.DayOfWeek))

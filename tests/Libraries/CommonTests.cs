@@ -183,6 +183,10 @@ public class CommonTests
         Assert.Null(new ScheduleTrigger(notYet).GetPreviousFireTime());
         Assert.Equal(TimeSpan.Zero, notYet.GetRemainingTime(TimeSpan.FromDays(1)));
         Assert.True(notYet.GetNextTimeSchedule() > TimeSpan.FromDays(2));
+
+        var launch = now.Date.AddDays(10);
+        var mondays = new ScheduleData(launch, TimeSpan.Zero, new HashSet<DayOfWeek> { DayOfWeek.Monday });
+        Assert.Equal(launch.AddDays(((int)DayOfWeek.Monday - (int)launch.DayOfWeek + 7) % 7), new ScheduleTrigger(mondays).GetNextFireTime());
     }
 
     [Fact]
