@@ -37,6 +37,7 @@ namespace Dranera.PocketTroopers.GameMechanics.Actions
         {
             foreach (AttackAction action in Soldier.GetAttackActions())
             {
+                action.DamageApplied -= HandleDamageAppliedEvent;
                 action.DamageApplied += HandleDamageAppliedEvent;
             }
         }

@@ -22,6 +22,7 @@ namespace Dranera.PocketTroopers.GameMechanics.Actions
 		{
 			ActionLog log = base.Execute();
 
+			UnsubscribeFromShotEvents();
 			SubscribeToShotEvents();
 
 			return log;

@@ -22,8 +22,6 @@ namespace Dranera.PocketTroopers.GameMechanics.Actions
         public override ActionLog Execute()
         {
             ActionLog log = base.Execute();
-            // Each execution adds another subscription, so running it twice makes the handler fire
-            // twice per hit.
             SubscribeToDamageAppliedEvents();
             return log;
         }
@@ -45,6 +43,7 @@ namespace Dranera.PocketTroopers.GameMechanics.Actions
         {
             foreach (var action in Soldier.GetAttackActions().OfType<WeaponAttackAction>())
             {
+                action.DamageApplied -= HandleDamageAppliedEvent;
                 action.DamageApplied += HandleDamageAppliedEvent;
             }
         }
