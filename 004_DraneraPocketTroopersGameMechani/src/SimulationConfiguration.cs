@@ -42,11 +42,10 @@ namespace Dranera.PocketTroopers.GameMechanics
                         Select(item => new {WoundConfig = item, Overdamage = overdamage}).
                         SelectWeightedRandom(item => GetWoundWeight(item.WoundConfig, item.Overdamage), randomService);
 
-                    wound = selectedWound.WoundConfig;
+                    wound = selectedWound != null ? selectedWound.WoundConfig : null;
                 }
-                // Assumes the filtered pick returns a wound for the crit or non-crit group that
-                // applies.
-                return wound.Name;
+                // An empty crit or non-crit group that applies yields no wound.
+                return wound != null ? wound.Name : WoundName.None;
             }
 
             return WoundName.None;
