@@ -40,6 +40,7 @@ class ActionLogParametersConverter : JsonConverter {
                 values.Add(logKey, value);
             } else {
                 reader.Read();
+                reader.Skip();
             }
 
             reader.Read();
