@@ -73,9 +73,10 @@ public sealed class AddPlayerResourceShopProduct : ShopProduct
         ResourceType preferredResourceType = (ResourceType)resourceType;
 
         IAsyncOperation<PlayerResourcesEventArgs> buyOperation = shopComponent.BuyResource(amount, preferredResourceType);
-        // Only success is handled; on failure nothing calls OnAcquireFailed, so listeners waiting
-        // for a result get no signal.
+        // Success applies the new resources; failure calls OnAcquireFailed so listeners waiting
+        // for a result get a signal.
         buyOperation.Succeeded += Operation_Succeeded;
+        buyOperation.Failed += delegate { OnAcquireFailed(); };
         buyOperation.Send();
     }
 

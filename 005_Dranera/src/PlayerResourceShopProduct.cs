@@ -115,6 +115,7 @@ public sealed class PlayerResourceShopProduct : ShopProduct
     {
         var buyOperation = shopComponent.BuyResourceProduct(productId);
         buyOperation.Succeeded += BuyProductOperation_Succeeded;
+        buyOperation.Failed += delegate { OnAcquireFailed(); };
         buyOperation.Send();
     }
 
