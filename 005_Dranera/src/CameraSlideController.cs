@@ -116,6 +116,7 @@ public class CameraSlideController : CameraController
     {
         cameraTransform = cam.transform;
         InitializeMovementEdges();
+        InitializeDragging();
 
         // Read once in Awake, so a later change in screen height does not rescale dragging.
         screenHeightFactor = PATTERN_SCREEN_HEIGHT / Screen.height;
