@@ -105,6 +105,7 @@ public class ConnectionIssueNotificationController
     {
         ProgressHUDWrapper.Hide();
 
+        View.Closed -= Popup_Closed;
         View.Closed += Popup_Closed;
         onPopupClose = OnConnectionIssuePopupClose;
         View.Show(
@@ -119,6 +120,7 @@ public class ConnectionIssueNotificationController
     {
         ProgressHUDWrapper.Hide();
 
+        View.Closed -= Popup_Closed;
         View.Closed += Popup_Closed;
         onPopupClose = OnInernalServerErrorPopupClose;
         View.Show(
@@ -133,6 +135,7 @@ public class ConnectionIssueNotificationController
     {
         ProgressHUDWrapper.Hide();
 
+        View.Closed -= Popup_Closed;
         View.Closed += Popup_Closed;
         onPopupClose = OnUpdateClientRequiredPopupClose;
         View.Show(

@@ -95,9 +95,20 @@ public class ConnectionFailureTests
             var oldToken = stored.AuthToken;
             stored.Money = Money.Zero;
 
+            int errors = 0;
+            var exceptions = new List<string>();
+            Application.LogCallback watch = (message, trace, type) =>
+            {
+                errors += message.Contains("an error nobody handles") ? 1 : 0;
+                if (type == LogType.Exception) exceptions.Add(message);
+            };
+            Application.logMessageReceived += watch;
+
+            // A second refused purchase answers while the notice of the first is still open.
             PopupManager.ShowBuyResourceOffer(PlayerResourceType.SkillPoints, 60, e => session.Game.Shop.BuyResource(e.Resource, e.Amount));
             UICamera.Notify(PopupManager.GetInstance<PopupBuyResource>().GetComponentsInChildren<UIEventButton>().Single(b => b.name == "AcceptButton").gameObject, "OnClick", null);
-            session.RunUntil(() => Notification().IsActive, "the server-error notice");
+            session.Game.Shop.BuyResource(PlayerResourceType.SkillPoints, 60);
+            session.RunUntil(() => errors == 2 && Notification().IsActive, "the server-error notices");
             Assert.Contains(Notification().GetComponentsInChildren<UILabel>(), label => label.text == "Something went wrong on the server.");
 
             Tap("CloseButton");
@@ -106,6 +117,8 @@ public class ConnectionFailureTests
 
             Assert.False(Notification().IsActive);
             Assert.True(session.Game.CurrentLocation is MilitaryBaseLocation);
+            Application.logMessageReceived -= watch;
+            Assert.Empty(exceptions);
         }
     }
 
