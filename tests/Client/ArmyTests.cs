@@ -119,6 +119,14 @@ public class ArmyTests
             Assert.Equal(rookie.FullName, player.Army.Soldiers.Last().FullName);
             Assert.Equal(rookie.FullName, stored.Soldiers.Last().FullName);
             Assert.DoesNotContain(stored.Rookies, item => item.Index == rookie.Id);
+
+            // Two recruits sent before either is answered each take their own rookie off the field.
+            stored.Money = new Money(10, 100000);
+            var both = field.GetSoldierTemplates().Take(2).Select(item => item.Id).ToList();
+            field.RecruitTrooper(both[0]);
+            field.RecruitTrooper(both[1]);
+            session.RunUntil(() => player.Army.Soldiers.Length == count + 3, "both recruits");
+            Assert.Empty(field.GetSoldierTemplates().Select(item => item.Id).Intersect(both));
         }
     }
 

@@ -131,14 +131,17 @@ namespace Dranera.PocketTroopers
 
         /// <summary>
         /// The selected index is remembered because the success handler needs it to find the hired
-        /// rookie. If a second recruit starts before the first succeeds, the first handler sees the
-        /// later index.
+        /// rookie. Each request restores its own index before the handler runs.
         /// </summary>
         public void RecruitTrooper(int rookieIndex)
         {
             this.selectedRookieIndex = rookieIndex;
             var createSoldier = this.recruitmentComponent.RecruitSoldier(rookieIndex);
-            createSoldier.Succeeded += this.CreateSoldier_Succeeded;
+            createSoldier.Succeeded += e =>
+            {
+                this.selectedRookieIndex = rookieIndex;
+                this.CreateSoldier_Succeeded(e);
+            };
             createSoldier.Send();
         }
 
