@@ -64,6 +64,7 @@ public sealed class LogmaticLogWriter : LazyPersistentSingleton<LogmaticLogWrite
 			{
 				list.Add(sendQueue.Dequeue());
 			}
+			lastLogSendTime = Time.time;
 			StartCoroutine(SendLogs(list));
 		}
 	}
@@ -142,7 +143,7 @@ public sealed class LogmaticLogWriter : LazyPersistentSingleton<LogmaticLogWrite
 		using (WWW www = logmaticClient.Send(logs))
 		{
 			yield return www;
-			// Timing is reset only after the request finishes, so batches never overlap.
+			// Timing is reset again after the request finishes, so the next batch waits a full interval.
 			lastLogSendTime = Time.time;
 			// Dequeued logs are saved as removed whether or not the send failed, so a failed batch
 			// is not retried.
