@@ -195,8 +195,8 @@ public sealed class AnotherArmyViewController : MonoBehaviour, IEnemyPreviewCont
 			component.SetInteractionCamera(cam);
 			component2.transform.parent = transform;
 			component2.transform.localPosition = Vector3.zero;
-			// Handlers also attach in AddEventHandlers, so a slot created while the view is shown
-			// gets Slot_Selected once here and once more on the next ShowView.
+			// Handlers also attach in AddEventHandlers, which first detaches them, so a slot created
+			// here gets Slot_Selected once.
 			component2.Selected += Slot_Selected;
 		}
 	}
@@ -355,6 +355,7 @@ public sealed class AnotherArmyViewController : MonoBehaviour, IEnemyPreviewCont
 		// handlers.
 		foreach (AbstractSoldierSlotView slot in slots)
 		{
+			slot.Selected -= Slot_Selected;
 			slot.Selected += Slot_Selected;
 		}
 	}

@@ -134,6 +134,7 @@ public class MissionOpponentViewController : EnemyPreviewController
 
         foreach (AbstractSoldierSlotView slot in slots)
         {
+            slot.Selected -= Slot_Selected;
             slot.Selected += Slot_Selected;
         }
     }
