@@ -241,7 +241,14 @@ public class PopupEvolutionInProgress : Popup
         }
         else
         {
-            PopupManager.ShowCannotCoverPriceDialog(newEvolutionBlock.Price, ResourceBuyAcceptedForInstantCompleteHandler, null);
+            int? pendingSoldierId = soldierId;
+            int? pendingSkillSlotId = skillSlotId;
+            PopupManager.ShowCannotCoverPriceDialog(newEvolutionBlock.Price, args =>
+                {
+                    soldierId = pendingSoldierId;
+                    skillSlotId = pendingSkillSlotId;
+                    ResourceBuyAcceptedForInstantCompleteHandler(args);
+                }, null);
         }
 
         Hide();
@@ -258,7 +265,14 @@ public class PopupEvolutionInProgress : Popup
         }
         else
         {
-            PopupManager.ShowCannotCoverPriceDialog(priceToComplete, ResourceBuyAcceptedForCompleteCurrentHandler, null);
+            int? pendingSoldierId = soldierId;
+            int? pendingSkillSlotId = skillSlotId;
+            PopupManager.ShowCannotCoverPriceDialog(priceToComplete, args =>
+                {
+                    soldierId = pendingSoldierId;
+                    skillSlotId = pendingSkillSlotId;
+                    ResourceBuyAcceptedForCompleteCurrentHandler(args);
+                }, null);
         }
 
         Hide();
