@@ -47,8 +47,10 @@ public sealed class SlideOnScreenObject : MonoBehaviour
 
     private void OnDisable()
     {
-        // Unity stops coroutines when the object is disabled, so clearing isAnimating lets the
-        // next call start a new slide.
+        // Unity stops coroutines only when the game object is deactivated, not when this component
+        // alone is disabled, so they are stopped here too; clearing isAnimating lets the next call
+        // start a new slide.
+        StopAllCoroutines();
         ResetAnimationParameters();
     }
 
