@@ -242,7 +242,7 @@ public sealed class SoldierSlotsController : Singleton<SoldierSlotsController>
         foreach (var soldier in soldiersInRoom)
         {
             // Priority slots are preferred. Once the room runs out of free slots, the soldier
-            // overflows into a free Explore slot, and that lookup assumes one exists.
+            // overflows into a free Explore slot, if one exists.
             var priorityFreeSlot = GetRandomSlot(freeSlotsInRoom, prioritySlots);
 
             if (priorityFreeSlot == null)
@@ -252,6 +252,9 @@ public sealed class SoldierSlotsController : Singleton<SoldierSlotsController>
                     );
 
                 var crossRoomSlotForSoldier = GetRandomSlot(crossRoomFreeSlots, prioritySlots);
+
+                if (crossRoomSlotForSoldier == null)
+                    continue;
 
                 crossRoomSlotForSoldier.SetSoldier(soldier, "RealtimeLight");
                 continue;
