@@ -135,7 +135,7 @@ public class StoneLauncher : BaseWeaponLauncher
 	/// </summary>
 	private VectorProjections GetStartVelocityProjections(float deltaX, float deltaY, float startSpeed)
 	{
-		float num = 1f / (9.8f * deltaX) * Mathf.Sqrt(Mathf.Pow(startSpeed, 4f) - 19.6f * deltaY - Mathf.Pow(9.8f, 2f) * deltaX);
+		float num = 1f / (9.8f * deltaX) * Mathf.Sqrt(Mathf.Pow(startSpeed, 4f) - 19.6f * deltaY * Mathf.Pow(startSpeed, 2f) - Mathf.Pow(9.8f, 2f) * Mathf.Pow(deltaX, 2f));
 		float num2 = Mathf.Pow(startSpeed, 2f) / (9.8f * deltaX) - num;
 		float angle = Mathf.Atan(num2);
 		return new VectorProjections(startSpeed, angle);
