@@ -212,7 +212,9 @@ public class UIScrollListController : MonoBehaviour, IUIScrollList, IUISnappingS
                     return 0;
                 }
                 
+                Vector3 momentum = draggablePanel.currentMomentum;
                 float signedDistanceToTheCenter = GetDistanceToTheCenterWithSign(firstSnappingItem);
+                draggablePanel.currentMomentum = momentum;
                 float scrollRange = grid.ElementsArrangement == UIListItemsGrid.Arrangement.Horizontal ?
                                         firstSnappingItem.position.x - lastSnappingItem.position.x :
                                         firstSnappingItem.position.y - lastSnappingItem.position.y;
@@ -409,6 +411,11 @@ public class UIScrollListController : MonoBehaviour, IUIScrollList, IUISnappingS
     }
     public void ScrollToItem(int index, float speedFactor = 8.0f)
     {
+        if(items.Count == 0)
+        {
+            return;
+        }
+
         if(index < 0 || index >= items.Count)
         {
             Debug.LogWarning(string.Format("Attempt to scroll to the item with the index {0}, while indexes " +
@@ -437,9 +444,9 @@ public class UIScrollListController : MonoBehaviour, IUIScrollList, IUISnappingS
             // Each item gets an evenly spaced list position in [0,1]. Example: 5 items give a step
             // of 0.25, so item 2 sits at 0.5. A single item makes the step infinite.
             float step = 1.0f / (itemsCount - 1);
-            // If listPosition is above every item's position, the loop never breaks and item 0
-            // stays selected.
-            int itemclosestToTheCenter = 0;
+            // If listPosition is above every item's position, the loop never breaks and the last
+            // item stays selected.
+            int itemclosestToTheCenter = itemsCount - 1;
             for(int i = 0; i < itemsCount; i++)
             {
                 float currentItemListPosition = i * step;
@@ -452,7 +459,7 @@ public class UIScrollListController : MonoBehaviour, IUIScrollList, IUISnappingS
                 // For i == 0 this is -step, so a listPosition at or below 0 still resolves to item
                 // 0.
                 float prevItemListPosition = (i-1) * step;
-                if(listPosition - prevItemListPosition < currentItemListPosition - listPosition)
+                if(i > 0 && listPosition - prevItemListPosition < currentItemListPosition - listPosition)
                 {
                     itemclosestToTheCenter = i - 1;
                 }
@@ -477,7 +484,7 @@ public class UIScrollListController : MonoBehaviour, IUIScrollList, IUISnappingS
             target = listCenter + AssociatedPanelTransform.TransformDirection(offsetVector);
 
             //To neutralaze a rotation of the panel
-            Vector3 localTarget = AssociatedPanelTransform.InverseTransformDirection(target);
+            Vector3 localTarget = AssociatedPanelTransform.InverseTransformPoint(target);
             target = AssociatedPanelTransform.TransformPoint(localTarget);
         }
 
@@ -518,8 +525,8 @@ public class UIScrollListController : MonoBehaviour, IUIScrollList, IUISnappingS
         float positionToMoveTo = isHorizontal ? lastItemLocalPosition.x - firstItemLocalPosition.x : 
                                                 lastItemLocalPosition.y - firstItemLocalPosition.y;
 
-        float scrollSideLenth = isHorizontal ? associatedPanel.baseClipRegion.x :
-                                                associatedPanel.baseClipRegion.y;
+        float scrollSideLenth = isHorizontal ? associatedPanel.baseClipRegion.z :
+                                                associatedPanel.baseClipRegion.w;
         float cellSideHalfLength = isHorizontal ? grid.CellWidth / 2 :
                                                     grid.CellHeight / 2;
 
@@ -631,6 +638,10 @@ public class UIScrollListController : MonoBehaviour, IUIScrollList, IUISnappingS
         RepositionItems();
 
         Transform itemToSnapTo = GetItemClosetsToCenter();
+        if(itemToSnapTo == null)
+        {
+            return;
+        }
         IUIScrollListItem item = (IUIScrollListItem)itemToSnapTo.GetComponent(typeof(IUIScrollListItem));
         ScrollToItem(item, 1000);
     }
@@ -658,6 +669,8 @@ public class UIScrollListController : MonoBehaviour, IUIScrollList, IUISnappingS
     {
         if(toAdd)
         {
+            scrollLeftButton.Click -= ScrollLeftButton_Click;
+            scrollRightButton.Click -= ScrollRightButton_Click;
             scrollLeftButton.Click +=  ScrollLeftButton_Click;
             scrollRightButton.Click += ScrollRightButton_Click;
         }
@@ -703,7 +716,8 @@ public class UIScrollListController : MonoBehaviour, IUIScrollList, IUISnappingS
         // item not in the list (index -1) becomes the first snappable one.
         if(itemIndex < extremeItemsCount || itemIndex > items.Count - 1 - extremeItemsCount)
         {
-            itemIndex = Mathf.Clamp(itemIndex, extremeItemsCount, items.Count - 1 - extremeItemsCount);
+            itemIndex = Mathf.Clamp(Mathf.Clamp(itemIndex, extremeItemsCount, items.Count - 1 - extremeItemsCount),
+                                    0, items.Count - 1);
             item = items[itemIndex];
         }
         return item;
@@ -752,6 +766,10 @@ public class UIScrollListController : MonoBehaviour, IUIScrollList, IUISnappingS
     void SnapToClosestAvailableItem()
     {
         Transform itemToSnapTo  = GetItemClosetsToCenter();
+        if(itemToSnapTo == null)
+        {
+            return;
+        }
         IUIScrollListItem snapInterface = (IUIScrollListItem)itemToSnapTo.GetComponent(typeof(IUIScrollListItem));
 
         if(snap && extremeItemsCount > 0)
@@ -926,7 +944,6 @@ public class UIScrollListController : MonoBehaviour, IUIScrollList, IUISnappingS
                                               draggablePanel.currentMomentum * (draggablePanel.momentumAmount*MOMENTUM_COEFFICIENT);
         draggablePanel.currentMomentum = Vector3.zero;
 
-        Transform           gridTransform = transform;
         float               smallestDistance = float.MaxValue;
         Transform           closestTransform = null;
         for(int i = 0; i < items.Count; i++)
@@ -938,7 +955,7 @@ public class UIScrollListController : MonoBehaviour, IUIScrollList, IUISnappingS
             // This should absolutely never happen under normal actions
             if(grid.transform.childCount > 0)
             {
-                Transform child = gridTransform.GetChild(i);
+                Transform child = ((Component)items[i]).transform;
 
                 float distance = Vector3.SqrMagnitude(child.position - correctedCenter);
                 if(distance < smallestDistance)
@@ -1033,8 +1050,11 @@ public class UIScrollListController : MonoBehaviour, IUIScrollList, IUISnappingS
         }
         else
         {
-            AddControlButtonsEventHandlers(false);
-            scrollRightButton.isEnabled = scrollLeftButton.isEnabled = false;
+            if (scrollRightButton != null && scrollLeftButton != null)
+            {
+                AddControlButtonsEventHandlers(false);
+                scrollRightButton.isEnabled = scrollLeftButton.isEnabled = false;
+            }
         }
     }
 
