@@ -40,9 +40,9 @@ public sealed class VipMissions : BattleLauncher, IBattleInitiator
     InitiateVipMissionOperation battlePreperationOperation = vipMissionsComponent.InitiateMission(SelectedMissionId);
     battlePreperationOperation.Succeeded += VipMissionsComponent_Succeeded;
     battlePreperationOperation.InitiateBattleError += Operation_InitiateBattleError;
-    // Uses the version captured by the last GoToBattleLocation, which may not match the current
-    // storage if no battle was entered yet, and then the delete is skipped.
-    battlePreperationOperation.VipMissionNotFoundError += () => vipMissionsSummaryStorage.DeleteMission(currentVipMissionsVersions, SelectedMissionId);
+    // Uses the storage version current when the mission is initiated.
+    long initiatedVipMissionsVersion = vipMissionsSummaryStorage.ConfigVersion;
+    battlePreperationOperation.VipMissionNotFoundError += () => vipMissionsSummaryStorage.DeleteMission(initiatedVipMissionsVersion, SelectedMissionId);
     battlePreperationOperation.Send();
   }
 

@@ -187,7 +187,7 @@ public class BattleTests
     }
 
     [Fact]
-    public void AShieldedOpponentAndARefillWithoutMoneyAreRefused()
+    public void AShieldedOpponentAVipMissionTheServerLacksAndARefillWithoutMoneyAreRefused()
     {
         using (var session = new GameSession())
         {
@@ -211,6 +211,14 @@ public class BattleTests
             Assert.Equal(BattleInitiateFailedReason.OpponentHasShield, reason);
             Assert.Null(made.BattlePreparingState);
             Assert.IsType<MilitaryBaseLocation>(game.CurrentLocation);
+
+            var vipMissions = game.Player.VipMissions;
+            var missing = vipMissions.GetMissions().First().Id;
+            made.VipCampaignProgress.MissionsInfo.Missions = made.VipCampaignProgress.MissionsInfo.Missions.Where(mission => mission.Id != missing).ToList();
+            vipMissions.SelectedMissionId = missing;
+            vipMissions.InitiateBattle();
+            session.RunUntil(() => vipMissions.GetMissions().All(mission => mission == null || mission.Id != missing), "the VIP mission the server lacks dropped");
+            Assert.Null(made.BattlePreparingState);
 
             game.Player.Farm.SelectedMissionId = game.Player.Farm.GetMissions().Single().Id;
             Initiate(session, game.Player.Farm.InitiateBattle);
