@@ -98,7 +98,7 @@ public class StoneLauncher : BaseWeaponLauncher
 		stoneTransform.parent = null;
 		Vector3 startPosition = stoneTransform.position;
 		Vector3 endPosition = GetTargetPoint(endPositionOfTrajectory, targetRange);
-		yield return StartCoroutine(FlightCoroutine(startPosition, endPosition, 30f));
+		yield return StartCoroutine(FlightCoroutine(startPosition, endPosition, THROW_VELOCITY));
 		Logger.Log("Stone launcher has finished work. " + base.name, "BULLET_LAUNCHER");
 		OnTargetHit(new TargetHitEventArgs(targetTransform, CurrentWeapon, !shotHitTheTarget));
 	}
@@ -135,9 +135,9 @@ public class StoneLauncher : BaseWeaponLauncher
 	/// </summary>
 	private VectorProjections GetStartVelocityProjections(float deltaX, float deltaY, float startSpeed)
 	{
-		float num = 1f / (9.8f * deltaX) * Mathf.Sqrt(Mathf.Pow(startSpeed, 4f) - 19.6f * deltaY * Mathf.Pow(startSpeed, 2f) - Mathf.Pow(9.8f, 2f) * Mathf.Pow(deltaX, 2f));
-		float num2 = Mathf.Pow(startSpeed, 2f) / (9.8f * deltaX) - num;
-		float angle = Mathf.Atan(num2);
+		float rootTerm = 1f / (GRAVITY_ACCELERATION * deltaX) * Mathf.Sqrt(Mathf.Pow(startSpeed, 4f) - 19.6f * deltaY * Mathf.Pow(startSpeed, 2f) - Mathf.Pow(GRAVITY_ACCELERATION, 2f) * Mathf.Pow(deltaX, 2f));
+		float angleTangent = Mathf.Pow(startSpeed, 2f) / (GRAVITY_ACCELERATION * deltaX) - rootTerm;
+		float angle = Mathf.Atan(angleTangent);
 		return new VectorProjections(startSpeed, angle);
 	}
 
@@ -153,9 +153,9 @@ public class StoneLauncher : BaseWeaponLauncher
 
 	private static Vector3 GetInstantaneousVelocity(float time, VectorProjections velocityProjections, Vector3 xzUnitVector)
 	{
-		Vector3 lhs = new Vector3(0f, velocityProjections.YProjection - 9.8f * time);
-		Vector3 rhs = xzUnitVector * velocityProjections.XZProjection;
-		return lhs + rhs;
+		Vector3 verticalVelocity = new Vector3(0f, velocityProjections.YProjection - GRAVITY_ACCELERATION * time);
+		Vector3 horizontalVelocity = xzUnitVector * velocityProjections.XZProjection;
+		return verticalVelocity + horizontalVelocity;
 	}
 
 	/// <summary>
@@ -168,11 +168,11 @@ public class StoneLauncher : BaseWeaponLauncher
 		Vector3 vector = trooperPosition + dispersionVector;
 		if (stoneTransform.position.x > vector.x)
 		{
-			vector.x += 0.285f;
+			vector.x += TROOPER_FATNESS;
 		}
 		else
 		{
-			vector.x -= 0.285f;
+			vector.x -= TROOPER_FATNESS;
 		}
 		return vector;
 	}
@@ -192,27 +192,27 @@ public class StoneLauncher : BaseWeaponLauncher
 	{
 		// Divides by stoneVelocity.x, so an impact with zero x velocity gives Infinity or NaN,
 		// which the check below catches.
-		float num = -1f / stoneVelocity.x * (stoneTransform.position.x * stoneVelocity.x + stoneTransform.position.y * stoneVelocity.y + stoneTransform.position.z * stoneVelocity.z);
-		Vector3 lhs = new Vector3(num - stoneTransform.position.x, 0f - stoneTransform.position.y, 0f - stoneTransform.position.z).normalized;
-		Vector3 normalized = Vector3.Cross(lhs, stoneVelocity).normalized;
-		Vector3 normalized2 = (UnityEngine.Random.Range(-1f, 1f) * lhs + UnityEngine.Random.Range(-1f, 1f) * normalized).normalized;
-		float max = UnityEngine.Random.Range(stoneVelocity.magnitude * 0.05f, stoneVelocity.magnitude * 0.1f);
-		Vector3 vector = (normalized2 - stoneVelocity).normalized * max;
+		float axisPointX = -1f / stoneVelocity.x * (stoneTransform.position.x * stoneVelocity.x + stoneTransform.position.y * stoneVelocity.y + stoneTransform.position.z * stoneVelocity.z);
+		Vector3 towardAxisPoint = new Vector3(axisPointX - stoneTransform.position.x, 0f - stoneTransform.position.y, 0f - stoneTransform.position.z).normalized;
+		Vector3 perpendicularDirection = Vector3.Cross(towardAxisPoint, stoneVelocity).normalized;
+		Vector3 randomDirection = (UnityEngine.Random.Range(-1f, 1f) * towardAxisPoint + UnityEngine.Random.Range(-1f, 1f) * perpendicularDirection).normalized;
+		float reboundSpeed = UnityEngine.Random.Range(stoneVelocity.magnitude * MIN_REBOUND_VELOCITY_FACTOR, stoneVelocity.magnitude * MAX_REBOUND_VELOCITY_FACTOR);
+		Vector3 reboundVelocity = (randomDirection - stoneVelocity).normalized * reboundSpeed;
 		// A degenerate vector would leave the rigidbody with NaN values, so the stone just drops
 		// instead.
-		if (!IsVectorValid(vector))
+		if (!IsVectorValid(reboundVelocity))
 		{
-			vector = Vector3.zero;
+			reboundVelocity = Vector3.zero;
 		}
 		stoneRigidbody.isKinematic = false;
 		stoneRigidbody.useGravity = true;
-		stoneRigidbody.velocity = vector;
+		stoneRigidbody.velocity = reboundVelocity;
 	}
 
 	private static bool IsVectorValid(Vector3 vector)
 	{
-		bool flag = float.IsInfinity(vector.x) || float.IsInfinity(vector.y) || float.IsInfinity(vector.z);
-		bool flag2 = float.IsNaN(vector.x) || float.IsNaN(vector.y) || float.IsNaN(vector.z);
-		return !flag2 && !flag;
+		bool hasInfinity = float.IsInfinity(vector.x) || float.IsInfinity(vector.y) || float.IsInfinity(vector.z);
+		bool hasNaN = float.IsNaN(vector.x) || float.IsNaN(vector.y) || float.IsNaN(vector.z);
+		return !hasNaN && !hasInfinity;
 	}
 }
