@@ -169,12 +169,12 @@ public sealed class AnotherArmyViewController : MonoBehaviour, IEnemyPreviewCont
 	{
 		for (int i = 0; i < slots.Count; i++)
 		{
-			AbstractSoldierSlotView abstractSoldierSlotView = slots[i];
-			Transform transform = abstractSoldierSlotView.transform;
+			AbstractSoldierSlotView slot = slots[i];
+			Transform slotTransform = slot.transform;
 			// Slot i sits at i * distanceBetweenSlots on local x; with spacing 1, slots 0..4 are
 			// at x = 0..4.
 			float x = (float)i * distanceBetweenSlots;
-			transform.localPosition = new Vector3(x, 0f, 0f);
+			slotTransform.localPosition = new Vector3(x, 0f, 0f);
 		}
 	}
 
@@ -183,45 +183,45 @@ public sealed class AnotherArmyViewController : MonoBehaviour, IEnemyPreviewCont
 		for (; slotsLack > 0; slotsLack--)
 		{
 			int count = slots.Count;
-			Transform transform = slotsParent.transform;
-			GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(slotPrefab);
+			Transform parent = slotsParent.transform;
+			GameObject slotObject = (GameObject)UnityEngine.Object.Instantiate(slotPrefab);
 			// The name is count + slotsLack, not the final index, so names count down from the top
 			// while indices count up. With 2 existing slots and 3 to add, the new slots are named
 			// 5, 4, 3.
-			gameObject.name = $"{count + slotsLack}";
-			InteractiveObjectInputController component = gameObject.GetComponent<InteractiveObjectInputController>();
-			AbstractSoldierSlotView component2 = gameObject.GetComponent<AbstractSoldierSlotView>();
-			slots.Add(component2);
-			component.SetInteractionCamera(cam);
-			component2.transform.parent = transform;
-			component2.transform.localPosition = Vector3.zero;
+			slotObject.name = $"{count + slotsLack}";
+			InteractiveObjectInputController inputController = slotObject.GetComponent<InteractiveObjectInputController>();
+			AbstractSoldierSlotView slot = slotObject.GetComponent<AbstractSoldierSlotView>();
+			slots.Add(slot);
+			inputController.SetInteractionCamera(cam);
+			slot.transform.parent = parent;
+			slot.transform.localPosition = Vector3.zero;
 			// Handlers also attach in AddEventHandlers, which first detaches them, so a slot created
 			// here gets Slot_Selected once.
-			component2.Selected += Slot_Selected;
+			slot.Selected += Slot_Selected;
 		}
 	}
 
 	private void FillSlots(MissionEnemySummary[] enemies)
 	{
-		int num = enemies.Length;
-		enemySoldierSummaryLabels = new List<GameObject>(num);
+		int enemiesCount = enemies.Length;
+		enemySoldierSummaryLabels = new List<GameObject>(enemiesCount);
 		// Starts the filled run in the middle of the slot list. With 7 slots and 3 enemies, slots
 		// 2..4 are filled.
-		int num2 = (slots.Count - num) / 2;
-		List<AbstractSoldierSlotView> list = new List<AbstractSoldierSlotView>(slots.Count);
-		foreach (MissionEnemySummary missionEnemySummary in enemies)
+		int fromIndex = (slots.Count - enemiesCount) / 2;
+		List<AbstractSoldierSlotView> filledSlots = new List<AbstractSoldierSlotView>(slots.Count);
+		foreach (MissionEnemySummary enemy in enemies)
 		{
-			AbstractSoldierSlotView slot = slots[num2];
-			SetupSlot(slot, missionEnemySummary);
-			list.Add(slot);
-			num2++;
+			AbstractSoldierSlotView slot = slots[fromIndex];
+			SetupSlot(slot, enemy);
+			filledSlots.Add(slot);
+			fromIndex++;
 		}
-		// Throws if enemies is empty, because list has no elements.
-		Transform transform = list[0].transform;
-		Transform transform2 = list[list.Count - 1].transform;
-		RepositionSlots(transform, transform2);
-		SetupCameraBlocker(transform, transform2);
-		soldierSwitcher.Initialize(list);
+		// Throws if enemies is empty, because filledSlots has no elements.
+		Transform firstFilledSlot = filledSlots[0].transform;
+		Transform lastFilledSlot = filledSlots[filledSlots.Count - 1].transform;
+		RepositionSlots(firstFilledSlot, lastFilledSlot);
+		SetupCameraBlocker(firstFilledSlot, lastFilledSlot);
+		soldierSwitcher.Initialize(filledSlots);
 		// Cached only after a successful fill, so a failed fill is retried on the next call.
 		cachedOpponentData = enemies;
 	}
@@ -245,20 +245,20 @@ public sealed class AnotherArmyViewController : MonoBehaviour, IEnemyPreviewCont
 	private void RepositionSlots(Transform firstFilledSlot, Transform lastFilledSlot)
 	{
 		RepositionSlots();
-		Transform transform = slotsParent.transform;
-		float x = (lastFilledSlot.localPosition - firstFilledSlot.localPosition).x;
+		Transform slotParentTransform = slotsParent.transform;
+		float slotsCenterOffset = (lastFilledSlot.localPosition - firstFilledSlot.localPosition).x;
 		// Moves the parent so the filled run's span is centred. With slots 2..4 at spacing 1, the
 		// span is 2 and the parent ends at local x = -1 plus its previous offset being cancelled.
-		float x2 = (0f - x) / 2f - transform.localPosition.x;
-		transform.localPosition += new Vector3(x2, 0f, 0f);
-		Transform parent = cameraAnchor.parent;
+		float deltaX = (0f - slotsCenterOffset) / 2f - slotParentTransform.localPosition.x;
+		slotParentTransform.localPosition += new Vector3(deltaX, 0f, 0f);
+		Transform currentCameraAnchorParent = cameraAnchor.parent;
 		// The anchor is briefly reparented so its x can be set in the slots' local space. It is
 		// then restored to its own parent, keeping the world position.
 		cameraAnchor.parent = slotsParent.transform;
 		// Midpoint of the first and last filled slot. For x = 2 and 4 it is 3.
-		float x3 = (lastFilledSlot.localPosition + firstFilledSlot.localPosition).x / 2f;
-		cameraAnchor.localPosition += new Vector3(x3 - cameraAnchor.localPosition.x, 0f, 0f);
-		cameraAnchor.parent = parent;
+		float cameraCenterOffset = (lastFilledSlot.localPosition + firstFilledSlot.localPosition).x / 2f;
+		cameraAnchor.localPosition += new Vector3(cameraCenterOffset - cameraAnchor.localPosition.x, 0f, 0f);
+		cameraAnchor.parent = currentCameraAnchorParent;
 		// Snaps the camera without a tween on every refill.
 		cam.transform.position = cameraAnchor.position;
 		cam.transform.rotation = cameraAnchor.rotation;
@@ -274,23 +274,23 @@ public sealed class AnotherArmyViewController : MonoBehaviour, IEnemyPreviewCont
 	private void SetupCameraBlocker(Transform firstFilledSlot, Transform lastFilledSlot)
 	{
 		// Borders extend one slot spacing past each end of the filled run.
-		Vector3 vector = firstFilledSlot.position - new Vector3(distanceBetweenSlots, 0f, 0f);
-		Vector3 vector2 = lastFilledSlot.position + new Vector3(distanceBetweenSlots, 0f, 0f);
-		cameraBlocker.SetBorders(vector, vector2);
+		Vector3 firstFilledSlotPosition = firstFilledSlot.position - new Vector3(distanceBetweenSlots, 0f, 0f);
+		Vector3 lastFilledSlotPosition = lastFilledSlot.position + new Vector3(distanceBetweenSlots, 0f, 0f);
+		cameraBlocker.SetBorders(firstFilledSlotPosition, lastFilledSlotPosition);
 	}
 
 	private void SetupSoldierCountLabel(AbstractSoldierSlotView slot, int count)
 	{
-		GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(enemySummaryCountPrefab);
-		Transform transform = gameObject.transform;
-		UILabel componentInChildren = gameObject.GetComponentInChildren<UILabel>();
-		transform.parent = slot.RankBadgePivot;
-		transform.localRotation = Quaternion.identity;
+		GameObject labelObject = (GameObject)UnityEngine.Object.Instantiate(enemySummaryCountPrefab);
+		Transform labelTransform = labelObject.transform;
+		UILabel label = labelObject.GetComponentInChildren<UILabel>();
+		labelTransform.parent = slot.RankBadgePivot;
+		labelTransform.localRotation = Quaternion.identity;
 		// Fixed offset under the rank badge pivot, in that pivot's local units.
-		transform.localPosition = new Vector3(175f, -600f, 0f);
-		transform.localScale = Vector3.one;
-		componentInChildren.text = Loc.GetFormatedTranslation("OpponentSelectionScreen", "EnemiesCount", count.ToString(CultureInfo.InvariantCulture));
-		enemySoldierSummaryLabels.Add(gameObject);
+		labelTransform.localPosition = new Vector3(175f, -600f, 0f);
+		labelTransform.localScale = Vector3.one;
+		label.text = Loc.GetFormatedTranslation("OpponentSelectionScreen", "EnemiesCount", count.ToString(CultureInfo.InvariantCulture));
+		enemySoldierSummaryLabels.Add(labelObject);
 	}
 
 	private void UpdatePresenters(AbstractSoldierData soldier)
@@ -304,21 +304,20 @@ public sealed class AnotherArmyViewController : MonoBehaviour, IEnemyPreviewCont
 	/// </summary>
 	private bool IsSlotFitScreen()
 	{
-		AbstractSoldierSlotView abstractSoldierSlotView = null;
+		AbstractSoldierSlotView firstFilledSlot = null;
 		foreach (AbstractSoldierSlotView slot in slots)
 		{
 			if (!slot.IsEmpty)
 			{
-				abstractSoldierSlotView = slot;
+				firstFilledSlot = slot;
 				break;
 			}
 		}
-		if (abstractSoldierSlotView != null)
+		if (firstFilledSlot != null)
 		{
-			Transform transform = abstractSoldierSlotView.transform;
-			Vector3 position = transform.position - new Vector3(distanceBetweenSlots, 0f, 0f);
-			Vector3 vector = cam.WorldToScreenPoint(position);
-			return vector.x > 0f;
+			Vector3 position = firstFilledSlot.transform.position - new Vector3(distanceBetweenSlots, 0f, 0f);
+			Vector3 screenPoint = cam.WorldToScreenPoint(position);
+			return screenPoint.x > 0f;
 		}
 		throw new ArgumentException($"Attempt to show mission without opponents!");
 	}
