@@ -35,10 +35,10 @@ public sealed class LogmaticLogWriter : LazyPersistentSingleton<LogmaticLogWrite
 
 	private void Awake()
 	{
-		JSONSerializer jSONSerializer = new JSONSerializer();
+		JSONSerializer serializer = new JSONSerializer();
 		// The same serializer instance is shared with the client, so queue storage and sent
 		// payloads use one format.
-		sendQueue = new FileObjectQueue<LogObject>(Path.Combine(Application.persistentDataPath, "LogmaticLogQueue.txt"), jSONSerializer);
+		sendQueue = new FileObjectQueue<LogObject>(Path.Combine(Application.persistentDataPath, FILE_NAME), serializer);
 		// Only reports from the current client version pass, and these three known noisy messages
 		// are dropped.
 		SetConfiguration(LogLevel.Info, new string[]
@@ -51,7 +51,7 @@ public sealed class LogmaticLogWriter : LazyPersistentSingleton<LogmaticLogWrite
 			"Unavailable product"
 		});
 		string logmaticApiKey = AppConfiguration.Credentials.LogmaticApiKey;
-		logmaticClient = new LogmaticClient(logmaticApiKey, jSONSerializer);
+		logmaticClient = new LogmaticClient(logmaticApiKey, serializer);
 	}
 
 	private void Update()
@@ -59,23 +59,23 @@ public sealed class LogmaticLogWriter : LazyPersistentSingleton<LogmaticLogWrite
 		// Dequeues up to batchSize items now; the file is rewritten only after the send completes.
 		if (this.CanSendReport)
 		{
-			List<LogObject> list = new List<LogObject>();
+			List<LogObject> batch = new List<LogObject>();
 			for (int i = 0; i < batchSize && sendQueue.Count > 0; i++)
 			{
-				list.Add(sendQueue.Dequeue());
+				batch.Add(sendQueue.Dequeue());
 			}
 			lastLogSendTime = Time.time;
-			StartCoroutine(SendLogs(list));
+			StartCoroutine(SendLogs(batch));
 		}
 	}
 
 	public void SetConfiguration(LogLevel minLogLevel)
 	{
 		// Replaces any existing level filter so repeated calls never stack filters.
-		ILogObjectFilter logObjectFilter = filters.FirstOrDefault((ILogObjectFilter item) => item is LevelLogFilter);
-		if (logObjectFilter != null)
+		ILogObjectFilter levelFilter = filters.FirstOrDefault((ILogObjectFilter item) => item is LevelLogFilter);
+		if (levelFilter != null)
 		{
-			filters.Remove(logObjectFilter);
+			filters.Remove(levelFilter);
 		}
 		filters.Add(new LevelLogFilter(minLogLevel));
 	}
@@ -85,16 +85,16 @@ public sealed class LogmaticLogWriter : LazyPersistentSingleton<LogmaticLogWrite
 		AssertUtils.NotNull(supportedClientVersions, "supportedVersions");
 		AssertUtils.NotNull(messagesToFilter, "messagesToFilter");
 		SetConfiguration(minLogLevel);
-		ILogObjectFilter logObjectFilter = filters.FirstOrDefault((ILogObjectFilter item) => item is ClientVersionLogFilter);
-		if (logObjectFilter != null)
+		ILogObjectFilter versionFilter = filters.FirstOrDefault((ILogObjectFilter item) => item is ClientVersionLogFilter);
+		if (versionFilter != null)
 		{
-			filters.Remove(logObjectFilter);
+			filters.Remove(versionFilter);
 		}
 		filters.Add(new ClientVersionLogFilter(supportedClientVersions));
-		ILogObjectFilter logObjectFilter2 = filters.FirstOrDefault((ILogObjectFilter item) => item is MessageLogFilter);
-		if (logObjectFilter2 != null)
+		ILogObjectFilter messageFilter = filters.FirstOrDefault((ILogObjectFilter item) => item is MessageLogFilter);
+		if (messageFilter != null)
 		{
-			filters.Remove(logObjectFilter2);
+			filters.Remove(messageFilter);
 		}
 		filters.Add(new MessageLogFilter(messagesToFilter));
 	}
@@ -123,9 +123,9 @@ public sealed class LogmaticLogWriter : LazyPersistentSingleton<LogmaticLogWrite
 			return false;
 		}
 		// A message equal to the last queued one is skipped, collapsing consecutive duplicates.
-		bool flag = sendQueue.Last != null && sendQueue.Last.Message.Equals(logObject.Message);
+		bool isRepeated = sendQueue.Last != null && sendQueue.Last.Message.Equals(logObject.Message);
 		// The check is "<=" so the queue can reach queueSize + 1 items. Every filter must pass.
-		return sendQueue.Count <= queueSize && filters.All((ILogObjectFilter filter) => filter.IsLogPasses(logObject)) && !flag;
+		return sendQueue.Count <= queueSize && filters.All((ILogObjectFilter filter) => filter.IsLogPasses(logObject)) && !isRepeated;
 	}
 
 	private bool CanSendReport
