@@ -36,12 +36,12 @@ public class CollectFXSystem<T> : MonoBehaviour where T : CollectFX
 	/// </summary>
 	protected IEnumerable<T> GetFXObjects(int count)
 	{
-		T[] array = new T[count];
+		T[] fxObjects = new T[count];
 		for (int i = 0; i < count; i++)
 		{
-			array[i] = collectFXPool.GetObject(base.transform);
+			fxObjects[i] = collectFXPool.GetObject(base.transform);
 		}
-		return array;
+		return fxObjects;
 	}
 
 	protected T GetFXObject()

@@ -72,9 +72,9 @@ public sealed class OpponentArmyPreviewPresenter : MonoBehaviour
 	{
 		// The opponent switcher is shown only for arena initiators, and then filled from the
 		// arena's active opponents.
-		bool flag = battleInitiator is IArena;
-		((Component)opponentsSwitcher).gameObject.SetActive(flag);
-		if (flag)
+		bool isArena = battleInitiator is IArena;
+		opponentsSwitcher.gameObject.SetActive(isArena);
+		if (isArena)
 		{
 			InitializeSoldierSwitcher(arena.ActiveOpponents, opponentInfo);
 		}
@@ -104,13 +104,12 @@ public sealed class OpponentArmyPreviewPresenter : MonoBehaviour
 
 	private void InitializeSoldierSwitcher(IList<OpponentData> opponents, OpponentData currentOpponent)
 	{
-		string[] array = new string[opponents.Count];
+		string[] opponentIds = new string[opponents.Count];
 		for (int i = 0; i < opponents.Count; i++)
 		{
-			OpponentData opponentData = opponents[i];
-			array[i] = opponentData.RaidOpponentData.Id;
+			opponentIds[i] = opponents[i].RaidOpponentData.Id;
 		}
-		opponentsSwitcher.Initialize(array);
+		opponentsSwitcher.Initialize(opponentIds);
 		opponentsSwitcher.SetCurrentObject(currentOpponent.RaidOpponentData.Id);
 	}
 

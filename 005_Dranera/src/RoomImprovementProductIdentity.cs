@@ -23,9 +23,9 @@ public sealed class RoomImprovementProductIdentity : ShopProductIdentity
 	{
 		if (identity is RoomImprovementProductIdentity roomImprovementProductIdentity)
 		{
-			bool flag = ImprovementName == roomImprovementProductIdentity.ImprovementName;
-			bool flag2 = ImprovementLevel > roomImprovementProductIdentity.ImprovementLevel;
-			return flag && flag2;
+			bool isSameImprovement = ImprovementName == roomImprovementProductIdentity.ImprovementName;
+			bool isHigherLevel = ImprovementLevel > roomImprovementProductIdentity.ImprovementLevel;
+			return isSameImprovement && isHigherLevel;
 		}
 		return false;
 	}

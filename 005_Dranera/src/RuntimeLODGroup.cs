@@ -9,18 +9,18 @@ public class RuntimeLODGroup : MonoBehaviour
 {
 	private SoldierSlotsController soldierSlotsController;
 
-	private LODGroup lODGroup;
+	private LODGroup lodGroup;
 
 	private List<SkinnedMeshRenderer> renderers;
 
 	private void Awake()
 	{
 		soldierSlotsController = base.gameObject.GetComponent<SoldierSlotsController>();
-		lODGroup = base.gameObject.AddComponent<LODGroup>();
+		lodGroup = base.gameObject.AddComponent<LODGroup>();
 		renderers = new List<SkinnedMeshRenderer>();
 		// Starts with no renderers because slots are not filled yet; the list is rebuilt when
 		// slots change.
-		lODGroup.SetLODS(new LOD[2]
+		lodGroup.SetLODS(new LOD[2]
 		{
 			new LOD(1f, renderers.ToArray()),
 			new LOD(0.8f, new Renderer[0])
@@ -33,7 +33,7 @@ public class RuntimeLODGroup : MonoBehaviour
 		// Collects every skinned mesh under the soldier, so newly equipped slot parts join the
 		// near level.
 		renderers = new List<SkinnedMeshRenderer>(GetComponentsInChildren<SkinnedMeshRenderer>());
-		lODGroup.SetLODS(new LOD[2]
+		lodGroup.SetLODS(new LOD[2]
 		{
 			new LOD(1f, renderers.ToArray()),
 			new LOD(0.8f, new Renderer[0])

@@ -38,7 +38,6 @@ public class Shaker : MonoBehaviour
 	
 	private void OnShakeFinished(PivotInfo initialPivot)
 	{
-		Transform transform = gameObject.transform;
 		transform.position = initialPivot.Position;
 		transform.rotation = initialPivot.Rotation;
 	}

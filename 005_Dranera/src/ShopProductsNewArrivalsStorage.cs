@@ -129,18 +129,18 @@ public sealed class ShopProductsNewArrivalsStorage : LazyPersistentSingleton<Sho
 		{
 			return;
 		}
-		List<ShopProductNewArrivalSeenMarker> list = new List<ShopProductNewArrivalSeenMarker>(ProductMarkers.Count);
+		List<ShopProductNewArrivalSeenMarker> replacedMarkers = new List<ShopProductNewArrivalSeenMarker>(ProductMarkers.Count);
 		foreach (ShopProductNewArrivalSeenMarker productMarker in ProductMarkers)
 		{
 			// Markers of other players are kept.
-			bool flag = productMarker.PlayerId == GetPlayerId();
-			if (flag && identity.IsReplace(productMarker.ProductIdentity))
+			bool isPlayersMarker = productMarker.PlayerId == GetPlayerId();
+			if (isPlayersMarker && identity.IsReplace(productMarker.ProductIdentity))
 			{
-				list.Add(productMarker);
+				replacedMarkers.Add(productMarker);
 			}
 		}
 		// Removal happens after the scan, because changing the list during foreach would throw.
-		foreach (ShopProductNewArrivalSeenMarker item in list)
+		foreach (ShopProductNewArrivalSeenMarker item in replacedMarkers)
 		{
 			ProductMarkers.Remove(item);
 		}
@@ -155,13 +155,13 @@ public sealed class ShopProductsNewArrivalsStorage : LazyPersistentSingleton<Sho
 	private List<ShopProductNewArrivalSeenMarker> LoadNewArrivalsList()
 	{
 		// Nothing stored, or a deserialize result of null, gives an empty list.
-		string @string = PlayerPrefs.GetString("ShopNewArrivals", string.Empty);
-		if (!string.IsNullOrEmpty(@string))
+		string serializedMarkers = PlayerPrefs.GetString("ShopNewArrivals", string.Empty);
+		if (!string.IsNullOrEmpty(serializedMarkers))
 		{
-			List<ShopProductNewArrivalSeenMarker> list = DeserializeNewArrivalsList(@string);
-			if (list != null)
+			List<ShopProductNewArrivalSeenMarker> markers = DeserializeNewArrivalsList(serializedMarkers);
+			if (markers != null)
 			{
-				return list;
+				return markers;
 			}
 		}
 		return new List<ShopProductNewArrivalSeenMarker>();

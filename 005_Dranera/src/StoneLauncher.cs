@@ -165,16 +165,16 @@ public class StoneLauncher : BaseWeaponLauncher
 	private Vector3 GetTargetPoint(Vector3 trooperPosition, float range)
 	{
 		Vector3 dispersionVector = GetDispersionVector(range);
-		Vector3 vector = trooperPosition + dispersionVector;
-		if (stoneTransform.position.x > vector.x)
+		Vector3 targetPoint = trooperPosition + dispersionVector;
+		if (stoneTransform.position.x > targetPoint.x)
 		{
-			vector.x += TROOPER_FATNESS;
+			targetPoint.x += TROOPER_FATNESS;
 		}
 		else
 		{
-			vector.x -= TROOPER_FATNESS;
+			targetPoint.x -= TROOPER_FATNESS;
 		}
-		return vector;
+		return targetPoint;
 	}
 
 	private static Vector3 GetXZUnitVector(Vector3 displacement)
