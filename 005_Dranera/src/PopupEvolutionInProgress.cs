@@ -25,6 +25,8 @@ public class PopupEvolutionInProgress : Popup
     private EvolutionProgressBlock newEvolutionBlock;
 
     private ViewType viewType;
+    // The ids outlive Hide, because a missing resource bought from the price dialog completes the
+    // evolution after the popup has closed.
     private int? soldierId;
     private int? skillSlotId;
 
@@ -68,14 +70,6 @@ public class PopupEvolutionInProgress : Popup
 
         SetupCurrentEvolutionBlock();
         SetupNewEvolutionBlock();
-    }
-
-    public override void Hide()
-    {
-        base.Hide();
-
-        soldierId = null;
-        skillSlotId = null;
     }
 
     /// <summary>
@@ -241,14 +235,7 @@ public class PopupEvolutionInProgress : Popup
         }
         else
         {
-            int? pendingSoldierId = soldierId;
-            int? pendingSkillSlotId = skillSlotId;
-            PopupManager.ShowCannotCoverPriceDialog(newEvolutionBlock.Price, args =>
-                {
-                    soldierId = pendingSoldierId;
-                    skillSlotId = pendingSkillSlotId;
-                    ResourceBuyAcceptedForInstantCompleteHandler(args);
-                }, null);
+            PopupManager.ShowCannotCoverPriceDialog(newEvolutionBlock.Price, ResourceBuyAcceptedForInstantCompleteHandler, null);
         }
 
         Hide();
@@ -265,14 +252,7 @@ public class PopupEvolutionInProgress : Popup
         }
         else
         {
-            int? pendingSoldierId = soldierId;
-            int? pendingSkillSlotId = skillSlotId;
-            PopupManager.ShowCannotCoverPriceDialog(priceToComplete, args =>
-                {
-                    soldierId = pendingSoldierId;
-                    skillSlotId = pendingSkillSlotId;
-                    ResourceBuyAcceptedForCompleteCurrentHandler(args);
-                }, null);
+            PopupManager.ShowCannotCoverPriceDialog(priceToComplete, ResourceBuyAcceptedForCompleteCurrentHandler, null);
         }
 
         Hide();
