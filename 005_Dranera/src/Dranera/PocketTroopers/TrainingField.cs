@@ -135,7 +135,6 @@ namespace Dranera.PocketTroopers
         /// </summary>
         public void RecruitTrooper(int rookieIndex)
         {
-            this.selectedRookieIndex = rookieIndex;
             var createSoldier = this.recruitmentComponent.RecruitSoldier(rookieIndex);
             createSoldier.Succeeded += e =>
             {
