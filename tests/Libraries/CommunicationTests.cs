@@ -25,6 +25,8 @@ public class CommunicationTests
         var error = JsonConvert.DeserializeObject<LoginResponseError>("{\"Code\":50,\"Message\":\"no\",\"DeviceArmyName\":\"x\"}");
         Assert.Equal(ApiErrorCode.PlayerNotFound, error.Code);
         Assert.Equal("x", error.DeviceArmyName);
+        // A refused context tutorial step must not read as a refused VIP stage reward.
+        Assert.NotEqual(ApiErrorCode.CannotCollectVipCampaignStageReward, RoundTrip(new ResponseError { Code = ApiErrorCode.CannotUpdateContextTutorialProgress }).Code);
 
         var player = RoundTrip(new PlayerDTO
         {

@@ -91,10 +91,6 @@ namespace Dranera.PocketTroopers.Communication
 		CannotUpdateTutorialProgress			= 216,
 		CannotCollectVipCampaignStageReward	= 217,
 		CannotCollectCampaignStageReward		= 218,
-        /// <summary>
-        /// This shares the number 217 with CannotCollectVipCampaignStageReward, so a received 217
-        /// converts back to whichever name the runtime picks for that value.
-        /// </summary>
-        CannotUpdateContextTutorialProgress     = 217
+        CannotUpdateContextTutorialProgress     = 219
     }
 }
