@@ -129,7 +129,9 @@ public class MissionOpponentViewController : EnemyPreviewController
     private void AddEventHandlers()
     {
         soldierSwitcher.IsEnabled = true;
+        soldierSwitcher.MovedForward -= SoldierSwitcher_MoveForward;
         soldierSwitcher.MovedForward += SoldierSwitcher_MoveForward;
+        soldierSwitcher.MovedBackward -= SoldierSwitcher_MoveBackward;
         soldierSwitcher.MovedBackward += SoldierSwitcher_MoveBackward;
 
         foreach (AbstractSoldierSlotView slot in slots)

@@ -100,13 +100,16 @@ public class OpponentViewController : EnemyPreviewController
     private void AddEventHandlers()
     {
         this.soldierSwitcher.IsEnabled = true;
+        this.soldierSwitcher.MovedForward -= SoldierSwitcher_MoveForward;
         this.soldierSwitcher.MovedForward += SoldierSwitcher_MoveForward;
+        this.soldierSwitcher.MovedBackward -= SoldierSwitcher_MoveBackward;
         this.soldierSwitcher.MovedBackward += SoldierSwitcher_MoveBackward;
 
-        // Handlers are added on show and removed on hide in matching pairs. Calling ShowView twice
-        // without HideView would subscribe each handler twice.
+        // Handlers are removed before they are added, because the soldier preview screen calls
+        // ShowView again while the view is shown.
         foreach (SoldierSlotView slot in this.soldierSlotViews)
         {
+            slot.Selected -= Slot_Selected;
             slot.Selected += Slot_Selected;
         }
     }
