@@ -49,7 +49,7 @@ using Dranera.PocketTroopers.Common.Utils;
         protected Color selectedLableColor = Color.white;
 
         [SerializeField]
-        UIEventButton friendsHelpButton;
+        protected UIEventButton friendsHelpButton;
 
         protected IBattleSquadConsumableActions consumables;
 

@@ -5,9 +5,6 @@ using UnityEngine;
 
 public sealed class SetupBattleWithFriendsView : SetupBattleView
 {
-    [SerializeField]
-    private UIEventButton friendsHelpButton;
-
     public event Action FriendsHelpRequested;
 
     private SocialConnections SocialConnections
